@@ -1,0 +1,13 @@
+namespace Blow
+{
+    using Microsoft.Xna.Framework;
+
+    internal class ClassWeather
+    {
+        public Vector2 DirectionShow;
+        public Vector2 DirectionActual;
+        public float TemperatureShow;
+        public float TemperatureActual;
+        public float WindSpeed;
+    }
+}
