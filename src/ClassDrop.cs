@@ -18,7 +18,7 @@ namespace Blow
         public float Speed;
         public Microsoft.Xna.Framework.Vector2 Position;
         public Microsoft.Xna.Framework.Vector2 Direction;
-        public Microsoft.Xna.Framework.Graphics.Color Colour;
+        public Microsoft.Xna.Framework.Color Colour;
         public TypeOfDrop Type;
     }
 }

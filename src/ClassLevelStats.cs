@@ -24,9 +24,9 @@ namespace Blow
         public float Menu_Level;
         public float Menu_Month;
         public float Menu_Day;
-        public Microsoft.Xna.Framework.Graphics.Color BorderColor;
-        public Microsoft.Xna.Framework.Graphics.Color LogColor;
-        public Microsoft.Xna.Framework.Graphics.Color BackColor;
+        public Microsoft.Xna.Framework.Color BorderColor;
+        public Microsoft.Xna.Framework.Color LogColor;
+        public Microsoft.Xna.Framework.Color BackColor;
         public TypeOfTheme Theme;
         public int Bonus_Level;
         public int Bonus_Level_Max;

@@ -35,7 +35,7 @@ namespace Blow
         public float MinFanDistance;
         public Microsoft.Xna.Framework.Vector2 MoneyPointer;
         public Overlapping Overlap;
-        public Microsoft.Xna.Framework.Graphics.Color GuideColour;
-        public Microsoft.Xna.Framework.Graphics.Color BlackOut;
+        public Microsoft.Xna.Framework.Color GuideColour;
+        public Microsoft.Xna.Framework.Color BlackOut;
     }
 }

@@ -130,7 +130,7 @@ namespace Blow
 
         private void DrawGuideDots()
         {
-            spriteBatch.Draw(imagedots, Fans[PointerFan].Position, null, new Color(255, 255, 255, (byte)(255 - Pointer.FadeGuide)), MathHelper.ToRadians(Fans[PointerFan].Angle), new Vector2(imagedots.Width / 2, imagedots.Height - 38), 1f, SpriteEffects.None, 0f);
+            spriteBatch.Draw(imagedots, Fans[PointerFan].Position, null, new Color(255, 255, 255, 255 - Pointer.FadeGuide), MathHelper.ToRadians(Fans[PointerFan].Angle), new Vector2(imagedots.Width / 2, imagedots.Height - 38), 1f, SpriteEffects.None, 0f);
         }
 
     }

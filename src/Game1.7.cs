@@ -31,6 +31,7 @@ namespace Blow
 
     public enum TypeOfMenu
     {
+        NA,
         TitleScreenMain,
         NewOrContinue,
         HelpOptions,
@@ -82,7 +83,8 @@ namespace Blow
         MovingOut,
         MovingIn,
         IsOut,
-        IsIn
+        IsIn,
+        None
     }
 
     public enum TypeOfTip
@@ -212,7 +214,8 @@ namespace Blow
         Heat,
         Cool,
         Push,
-        Pull
+        Pull,
+        None
     }
 
     public enum TypeOfDataAccess

@@ -20,7 +20,7 @@ namespace Blow
         public string[] Text = new string[9]; //The text of the slots
 
         //Depending on the menu type ^^
-        public TypeOfMenu Type = TypeOfMenu.Default;
+        public TypeOfMenu Type = TypeOfMenu.NA;
 
     }
 }

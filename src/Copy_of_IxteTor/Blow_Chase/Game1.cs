@@ -514,6 +514,7 @@ namespace Blow
                     if ( !Flowers[ a ].Active )
                     {
                         int counter = 10000;
+                        bool abort = false;
 
                         do
                         {
@@ -534,7 +535,7 @@ namespace Blow
 
                             Flowers[ a ].Boundry.Center = new Vector3( Flowers[ a ].Position, 0 );
                             Pass = false;
-                            bool abort = false;
+                            abort = false;
 
                             for ( int a2 = 0; a2 < Paths.Length; a2++ )
                             {
@@ -594,7 +595,7 @@ namespace Blow
                         Flowers[ a ].FadeTarget = 0;
                         Flowers[ a ].Scale = 0;
                         Flowers[ a ].Blooming = false;
-                        Flowers[ a ].Colour = new Microsoft.Xna.Framework.Graphics.Color( ( byte )MyMath.GetRandomInteger( 170, 255 ), ( byte )MyMath.GetRandomInteger( 170, 255 ), ( byte )MyMath.GetRandomInteger( 170, 255 ) );
+                        Flowers[ a ].Colour = new Microsoft.Xna.Framework.Color( ( byte )MyMath.GetRandomInteger( 170, 255 ), ( byte )MyMath.GetRandomInteger( 170, 255 ), ( byte )MyMath.GetRandomInteger( 170, 255 ) );
 
                         for ( int ak = 0; ak < 5; ak++ )
                             CreateFey( Flowers[ a ].Position, a );
@@ -619,6 +620,7 @@ namespace Blow
                     if ( !Flames[ a ].Active )
                     {
                         int counter = 10000;
+                        bool abort = false;
 
                         do
                         {
@@ -640,7 +642,7 @@ namespace Blow
 
                             Flames[ a ].Boundry.Center = new Vector3( Flames[ a ].Position, 0 );
                             Pass = false;
-                            bool abort = false;
+                            abort = false;
 
                             for ( int a2 = 0; a2 < Paths.Length; a2++ )
                             {
@@ -908,13 +910,13 @@ namespace Blow
                     Zones[ b2 ].Position = new Vector2( MyMath.GetRandomInteger( ( int )Left, ( int )Right ), MyMath.GetRandomInteger( ( int )Top, ( int )Bottom ) );
 
                 if ( Zones[ b2 ].Type == TypeOfZone.Heat )
-                    Zones[ b2 ].Colour = Microsoft.Xna.Framework.Graphics.Color.Red;
+                    Zones[ b2 ].Colour = Microsoft.Xna.Framework.Color.Red;
                 else if ( Zones[ b2 ].Type == TypeOfZone.Cool )
-                    Zones[ b2 ].Colour = Microsoft.Xna.Framework.Graphics.Color.Blue;
+                    Zones[ b2 ].Colour = Microsoft.Xna.Framework.Color.Blue;
                 else if ( Zones[ b2 ].Type == TypeOfZone.Push )
-                    Zones[ b2 ].Colour = Microsoft.Xna.Framework.Graphics.Color.Orange;
+                    Zones[ b2 ].Colour = Microsoft.Xna.Framework.Color.Orange;
                 else
-                    Zones[ b2 ].Colour = Microsoft.Xna.Framework.Graphics.Color.Violet;
+                    Zones[ b2 ].Colour = Microsoft.Xna.Framework.Color.Violet;
             }
 
             i = MyMath.GetRandomInteger( 0, 3 );
@@ -931,7 +933,7 @@ namespace Blow
                 Effects[ a ].Scale = MyMath.GetRandomInteger( 1, 5 );
                 Effects[ a ].Position = Shrubs[ MyMath.GetRandomInteger( 0, total ) ].Position;
                 Effects[ a ].Image = imagefxlight;
-                Effects[ a ].Colour = new Microsoft.Xna.Framework.Graphics.Color( ( byte )MyMath.GetRandomInteger( 0, 255 ), ( byte )MyMath.GetRandomInteger( 0, 255 ), ( byte )MyMath.GetRandomInteger( 0, 255 ) );
+                Effects[ a ].Colour = new Microsoft.Xna.Framework.Color( ( byte )MyMath.GetRandomInteger( 0, 255 ), ( byte )MyMath.GetRandomInteger( 0, 255 ), ( byte )MyMath.GetRandomInteger( 0, 255 ) );
                 if ( MyMath.GetRandomInteger( 0, 1 ) == 0 )
                     Effects[ a ].Direction = TypeOfDirection.Up;
                 else

@@ -13,7 +13,7 @@ namespace Blow
         protected override void Draw(GameTime gameTime)
         {
             graphics.GraphicsDevice.Clear(Color.Black);
-            spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
             if (CurrentView == ViewState.Controls)
             {
                 spriteBatch.Draw(imagebackdrop, new Vector2(640.0f, 360.0f), null, Color.White, 0f, new Vector2(imagebackdrop.Width / 2, imagebackdrop.Height / 2), 1f, SpriteEffects.None, 0f);
