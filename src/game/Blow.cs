@@ -95,8 +95,8 @@ namespace Blow
             }
             if (Help.Tip == TypeOfTip.WARNING_GoToFlames)
             {
-                if (Controller.ButtonsX == Microsoft.Xna.Framework.Input.ButtonState.Released) Player.APressed = false;
-                if (Controller.ButtonsX == Microsoft.Xna.Framework.Input.ButtonState.Pressed && !Player.APressed)
+                if (Controller.ButtonsX == Microsoft.Xna.Framework.Input.ButtonState.Released) Player.XPressed = false;
+                if (Controller.ButtonsX == Microsoft.Xna.Framework.Input.ButtonState.Pressed && !Player.XPressed)
                 {
                     HelpClose();
                     QuickFlame = true;
