@@ -1,19 +1,11 @@
 using System;
-using System.Reflection;
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.Audio;
 using Xunit;
 
 namespace Blow.Tests
 {
     public class AdventureTests
     {
-        public AdventureTests()
-        {
-            // Game.Dispose shuts OpenAL down but leaves SoundEffect marked initialized: let the next game start it again
-            typeof(SoundEffect).GetField("_systemState", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, Enum.ToObject(typeof(SoundEffect).GetNestedType("SoundSystemState", BindingFlags.NonPublic), 0));
-        }
-
         [Fact]
         public void NewAdventureGoesThroughTheWarningAndTheDayMenuToARandomLevel()
         {

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Reflection;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.GamerServices;
 
 namespace Blow.Tests
@@ -23,6 +24,8 @@ namespace Blow.Tests
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", SaveFolder);
             Guide.SimulateTrialMode = true;
             Gamer.SignedInGamers.SignedIn = true;
+            // Game.Dispose shuts OpenAL down but leaves SoundEffect marked initialized: let this game start it again
+            typeof(SoundEffect).GetField("_systemState", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, Enum.ToObject(typeof(SoundEffect).GetNestedType("SoundSystemState", BindingFlags.NonPublic), 0));
             Game = new Game1();
             Game.IsFixedTimeStep = false;
             Game.RunOneFrame();
