@@ -24,6 +24,7 @@ namespace Blow.Tests
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", SaveFolder);
             Guide.SimulateTrialMode = true;
             Gamer.SignedInGamers.SignedIn = true;
+            Gamer.SignedInGamers.Local.Gamertag = Environment.UserName;
             // Game.Dispose shuts OpenAL down but leaves SoundEffect marked initialized: let this game start it again
             typeof(SoundEffect).GetField("_systemState", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, Enum.ToObject(typeof(SoundEffect).GetNestedType("SoundSystemState", BindingFlags.NonPublic), 0));
             Game = new Game1();

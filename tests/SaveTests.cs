@@ -1,30 +1,14 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Xml.Serialization;
-using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.GamerServices;
 using Xunit;
 
 namespace Blow.Tests
 {
     // Jobs 9, 10, 11: save and load, trial and upsell, sign-out and profile change
-    public class SaveTests : IDisposable
+    public class SaveTests
     {
-        // MonoGame leaves its sound system marked as started after a game is disposed: let the next game start it again
-        static GameDriver NewDriver()
-        {
-            FieldInfo state = typeof(SoundEffect).GetField("_systemState", BindingFlags.Static | BindingFlags.NonPublic);
-            state.SetValue(null, Enum.ToObject(state.FieldType, 0));
-            return new GameDriver();
-        }
-
-        public void Dispose()
-        {
-            FieldInfo state = typeof(SoundEffect).GetField("_systemState", BindingFlags.Static | BindingFlags.NonPublic);
-            state.SetValue(null, Enum.ToObject(state.FieldType, 0));
-        }
-
         static string SaveFile(GameDriver driver)
         {
             return Path.Combine(driver.SaveFolder, "BlowSave", "collection.sav");
@@ -70,7 +54,7 @@ namespace Blow.Tests
         [Fact]
         public void FirstAOnTheTitleCreatesTheDefaultFileOrLoadsTheOneThere()
         {
-            using (GameDriver driver = NewDriver())
+            using (GameDriver driver = new GameDriver())
             {
                 driver.ToTitle();
                 driver.Press(VirtualPad.A);
@@ -82,7 +66,7 @@ namespace Blow.Tests
                 Assert.True(saved.HelpShowTips);
                 Assert.Equal(96, saved.Flames.Length);
             }
-            using (GameDriver driver = NewDriver())
+            using (GameDriver driver = new GameDriver())
             {
                 Game1.SaveGameData data = new Game1.SaveGameData { PlayerGold = 777, SettingMusic = 3, HelpShowTips = true };
                 data.Flames[5] = 2;
@@ -99,7 +83,7 @@ namespace Blow.Tests
         [Fact]
         public void ACorruptFileIsReplacedWithTheDefaultsAndReported()
         {
-            using (GameDriver driver = NewDriver())
+            using (GameDriver driver = new GameDriver())
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(SaveFile(driver)));
                 File.WriteAllText(SaveFile(driver), "<SaveGameData><PlayerGold>lots");
@@ -115,7 +99,7 @@ namespace Blow.Tests
         [Fact]
         public void TrialRefusesSavesAndUnlockAndExitLeadToTheUpsell()
         {
-            using (GameDriver driver = NewDriver())
+            using (GameDriver driver = new GameDriver())
             {
                 driver.ToTitle();
                 for (int i = 0; i < 4; i++) driver.Press(VirtualPad.DPadDown);
@@ -151,32 +135,25 @@ namespace Blow.Tests
         [Fact]
         public void SignOutPausesUntilSignedInAndAProfileChangeInPlayReturnsToTheTitle()
         {
-            using (GameDriver driver = NewDriver())
+            using (GameDriver driver = new GameDriver())
             {
-                try
-                {
-                    driver.ToTitle();
-                    ToAdventurePlay(driver);
-                    driver.Frames(30);
-                    TypeOfTip tip = Help(driver).Tip;
-                    Gamer.SignedInGamers.SignedIn = false;
-                    driver.Until(() => Help(driver).Tip == TypeOfTip.WARNING_SignOutA && Help(driver).Pause);
-                    driver.Frames(30);
-                    driver.Press(VirtualPad.B);
-                    driver.Until(() => Help(driver).Tip == tip);
-                    Assert.True(Gamer.SignedInGamers.SignedIn);
-                    Assert.Equal(GameState.Playing, driver.State);
+                driver.ToTitle();
+                ToAdventurePlay(driver);
+                driver.Frames(30);
+                TypeOfTip tip = Help(driver).Tip;
+                Gamer.SignedInGamers.SignedIn = false;
+                driver.Until(() => Help(driver).Tip == TypeOfTip.WARNING_SignOutA && Help(driver).Pause);
+                driver.Frames(30);
+                driver.Press(VirtualPad.B);
+                driver.Until(() => Help(driver).Tip == tip);
+                Assert.True(Gamer.SignedInGamers.SignedIn);
+                Assert.Equal(GameState.Playing, driver.State);
 
-                    Gamer.SignedInGamers.Local.Gamertag = "Someone Else";
-                    driver.Until(() => Help(driver).Tip == TypeOfTip.WARNING_ProfileChange);
-                    driver.Frames(30);
-                    driver.Press(VirtualPad.B);
-                    driver.Until(() => driver.State == GameState.TitleScreen);
-                }
-                finally
-                {
-                    Gamer.SignedInGamers.Local.Gamertag = Environment.UserName;
-                }
+                Gamer.SignedInGamers.Local.Gamertag = "Someone Else";
+                driver.Until(() => Help(driver).Tip == TypeOfTip.WARNING_ProfileChange);
+                driver.Frames(30);
+                driver.Press(VirtualPad.B);
+                driver.Until(() => driver.State == GameState.TitleScreen);
             }
         }
     }
