@@ -170,6 +170,7 @@ namespace Blow
                             Flames[l].Boundry.Center = new Vector3(Flames[l].Position, 0);
                             Flames[l].FlameNumber = Colour[e + d * levelmap.Width].G;
                             Flames[l].Price = (int)Math.Pow((Flames[l].FlameNumber + 1), 2);
+                            Flames[l].Rarity = (TypeOfRarity)(Flames[l].FlameNumber / 16); // Flames 16*r to 16*r+15 have rarity r, as BuildRandomLevel gives
                             Flames[l].Size = 0.5f;
                             Flames[l].Boundry.Radius = 31.25f; //Update this if fire should ever change
                             Flames[l].Action = TypeOfAction.Nothing;
@@ -328,7 +329,7 @@ namespace Blow
             {
                 if (MaxLog > 0) //Check There Is At Least 1 Item In The Array Populated
                 {
-                    int Log = MyMath.GetRandomInteger(0, MaxLog);
+                    int Log = MyMath.GetRandomInteger(0, MaxLog - 1);
                     Feys[Fey].Action = TypeOfAction.FlyingToPerch;
                     Feys[Fey].PerchPosition = Logs[Log].Position;
                     Feys[Fey].Direction = MyMath.PointTo(Feys[Fey].Position, Logs[Log].Position);
@@ -339,7 +340,7 @@ namespace Blow
                 if (MaxShrub > 0)
                 {
                     Pass = true;
-                    int Shrub = MyMath.GetRandomInteger(0, MaxShrub);
+                    int Shrub = MyMath.GetRandomInteger(0, MaxShrub - 1);
                     Feys[Fey].PerchPosition = Shrubs[Shrub].Position + (MyMath.GetVector(MathHelper.ToRadians(MyMath.GetRandomInteger(0, 359))) * (float)MyMath.GetRandomInteger(0, (int)Shrubs[Shrub].Boundry.Radius));
                     if (Feys[Fey].PerchPosition.X < Left || Feys[Fey].PerchPosition.X > Right || Feys[Fey].PerchPosition.Y < Top || Feys[Fey].PerchPosition.Y > Bottom)
                         Pass = false;
