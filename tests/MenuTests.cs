@@ -5,21 +5,8 @@ using Xunit;
 
 namespace Blow.Tests
 {
-    public class MenuTests : IDisposable
+    public class MenuTests
     {
-        // MonoGame shuts OpenAL down with a game but leaves it marked started:
-        // mark it unstarted before and after each test so the next game starts it again
-        public MenuTests()
-        {
-            Dispose();
-        }
-
-        public void Dispose()
-        {
-            FieldInfo state = typeof(SoundEffect).GetField("_systemState", BindingFlags.Static | BindingFlags.NonPublic);
-            state.SetValue(null, Enum.ToObject(state.FieldType, 0));
-        }
-
         [Fact]
         public void TitleMenuWrapsAndHelpOptionsLeadsToHowToPlayAndSettings()
         {
