@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.IO;
 using System.Reflection;
 using Microsoft.Xna.Framework;
@@ -25,8 +26,12 @@ namespace Blow.Tests
             Guide.SimulateTrialMode = true;
             Gamer.SignedInGamers.SignedIn = true;
             Gamer.SignedInGamers.Local.Gamertag = Environment.UserName;
-            // Game.Dispose shuts OpenAL down but leaves SoundEffect marked initialized: let this game start it again
+            // Game.Dispose shuts OpenAL down but leaves SoundEffect marked initialized, and pooled
+            // instances holding the old sources: let this game start it again with none
             typeof(SoundEffect).GetField("_systemState", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, Enum.ToObject(typeof(SoundEffect).GetNestedType("SoundSystemState", BindingFlags.NonPublic), 0));
+            Type pool = typeof(SoundEffect).Assembly.GetType("Microsoft.Xna.Framework.Audio.SoundEffectInstancePool");
+            foreach (string list in new string[] { "_playingInstances", "_pooledInstances" })
+                ((IList)pool.GetField(list, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
             Game = new Game1();
             Game.IsFixedTimeStep = false;
             Game.RunOneFrame();

@@ -77,6 +77,7 @@ namespace Blow.Tests
                 driver.Press(VirtualPad.Start);
                 Assert.True(driver.Get<bool>("Paused"));
                 Assert.Equal(TypeOfMenu.Pause, driver.Menu.Type);
+                Assert.True(driver.Get<ClassPlaylist>("Playlist").BackgroundMusic.IsPaused);
 
                 // View Flames: move the pointer onto flame 6 (index 5) and buy it with bonus points
                 driver.Press(VirtualPad.DPadDown);
