@@ -170,7 +170,7 @@ namespace Blow
                             Flames[l].Boundry.Center = new Vector3(Flames[l].Position, 0);
                             Flames[l].FlameNumber = Colour[e + d * levelmap.Width].G;
                             Flames[l].Price = (int)Math.Pow((Flames[l].FlameNumber + 1), 2);
-                            Flames[l].Rarity = (TypeOfRarity)(Flames[l].FlameNumber / 16); // Flames 16*r to 16*r+15 have rarity r, as BuildRandomLevel gives
+                            Flames[l].Rarity = (TypeOfRarity)(Flames[l].FlameNumber / 16); //Flames 16*r to 16*r+15 have rarity r
                             Flames[l].Size = 0.5f;
                             Flames[l].Boundry.Radius = 31.25f; //Update this if fire should ever change
                             Flames[l].Action = TypeOfAction.Nothing;
