@@ -86,12 +86,20 @@ namespace Blow.Tests
                 ClassBonus bonus = driver.Get<ClassBonus>("Bonus");
                 int[] flames = driver.Get<ClassPlayer>("Player").Flames;
                 bonus.AdventurePoints = 1000;
+                // A full second group (flames 17 to 32) counts each flame's square alone, in its row and in its group
+                int group = 0;
+                for (int flame = 16; flame < 32; flame++)
+                {
+                    flames[flame] = 1;
+                    group += (flame + 1) * (flame + 1);
+                }
                 Stick(driver, VirtualPad.LeftX, -1f, 13);
                 Stick(driver, VirtualPad.LeftY, 1f, 4);
                 Assert.Equal(5, driver.Get<ClassPointer>("Pointer").SelectedFlame);
                 driver.Press(VirtualPad.X);
                 Assert.Equal(700, bonus.AdventurePoints);
                 Assert.Equal(1, flames[5]);
+                Assert.Equal(3 * group + 6 * 6 + bonus.ArcadePoints, driver.Get<int>("PointTotal"));
                 bonus.AdventurePoints = 100;
                 driver.Press(VirtualPad.X);
                 Assert.Equal(100, bonus.AdventurePoints);

@@ -299,7 +299,7 @@ namespace Blow
                     for (int Index3 = 0; Index3 < 4; Index3++)
                     {
                         for (int Index2 = 0; Index2 < 4; Index2++)
-                            SmallestNumber += (int)Math.Pow(Index * 6 + Index3 * 4 + Index2 + 1, 2);
+                            SmallestNumber += (int)Math.Pow(Index * 16 + Index3 * 4 + Index2 + 1, 2);
                     }
                     SkillLevel += (SmallestNumber * FlameView.Rarities[Index]);
                 }
