@@ -38,6 +38,7 @@ namespace Blow.Tests
                     Assert.Equal(GameState.Playing, driver.State);
                     Assert.Equal((int)MathHelper.Lerp(2, 6, month / 11f), stats.Flowers);
                     AssertRandomLevel(driver);
+                    AssertPathLeavesTheHolesRow(driver, month);
                 }
             }
         }
@@ -121,6 +122,27 @@ namespace Blow.Tests
                     Assert.All(all, other => Assert.True(Vector2.Distance(spot, other) >= 128));
                 }
                 all = Concat(all, group);
+            }
+        }
+
+        // Enter and exit on one row: each such path wanders off that row by half the field's height
+        static void AssertPathLeavesTheHolesRow(GameDriver driver, int month)
+        {
+            ClassLevelStats stats = driver.Get<ClassLevelStats>("LevelStats");
+            for (int rows = 0; rows < 20; )
+            {
+                stats.Month = month;
+                stats.Day = 1;
+                driver.Call("InitLevel");
+                Vector2 enter = driver.Get<ClassHole>("EnterHole").Position;
+                if (enter.Y != driver.Get<ClassHole>("ExitHole").Position.Y)
+                    continue;
+                rows++;
+                float spread = 0;
+                foreach (ClassPath path in driver.Get<ClassPath[]>("Paths"))
+                    if (path.Active)
+                        spread = Math.Max(spread, Math.Abs(path.Position.Y - enter.Y));
+                Assert.True(spread >= (driver.Get<float>("Bottom") - driver.Get<float>("Top")) / 2);
             }
         }
 

@@ -180,12 +180,12 @@ namespace Blow
                         if ( Math.Abs( v.X - ( Right - 32 ) ) > large )
                             large = Math.Abs( v.X - ( Right - 32 ) );
                     }
-                    else if ( EnterHole.Position.Y == ( Top + 96 ) && ExitHole.Position.X == ( Top + 96 ) )
+                    else if ( EnterHole.Position.Y == ( Top + 96 ) && ExitHole.Position.Y == ( Top + 96 ) )
                     {
                         if ( Math.Abs( v.Y - ( Top + 96 ) ) > large )
                             large = Math.Abs( v.Y - ( Top + 96 ) );
                     }
-                    else if ( EnterHole.Position.Y == ( Bottom - 96 ) && ExitHole.Position.X == ( Bottom - 96 ) )
+                    else if ( EnterHole.Position.Y == ( Bottom - 96 ) && ExitHole.Position.Y == ( Bottom - 96 ) )
                     {
                         if ( Math.Abs( v.Y - ( Bottom - 96 ) ) > large )
                             large = Math.Abs( v.Y - ( Bottom - 96 ) );
@@ -287,7 +287,7 @@ namespace Blow
 
                 Pass = false;
 
-                if ( k < LevelStats.MinPathTurns || large < ( ( Right - Left ) / 2 ) )
+                if ( k < LevelStats.MinPathTurns || large < ( ( EnterHole.Position.Y == ExitHole.Position.Y ? Bottom - Top : Right - Left ) / 2 ) )
                     Pass = true;
             }
             while ( Pass );
