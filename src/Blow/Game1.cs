@@ -255,7 +255,7 @@ namespace Blow
                             p++;
                             e++;
                         }
-                        else if (Colour[e + d * levelmap.Width].R >= 19 && Colour[e + d * levelmap.Width].R <= 22)
+                        else if (Colour[e + d * levelmap.Width].R >= 19 && Colour[e + d * levelmap.Width].R <= 21)
                         {
                             if (Colour[e + d * levelmap.Width].R == 19)
                                 Effects[p].Image = imagebark1;
