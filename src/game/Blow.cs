@@ -26,7 +26,7 @@ namespace Blow
                 {
                     Zoom.Active = true;
                     Zoom.Scale = 1;
-                    if (Right - Left - 1024 > Bottom - Top - 576)
+                    if ((Right - Left) / 1024 > (Bottom - Top) / 576)
                     {
                         Zoom.ScaleTarget = 1024 / (Right - Left);
                     }
