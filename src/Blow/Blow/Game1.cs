@@ -108,13 +108,13 @@ namespace Blow
                         if (Particles[x].OldPosition.X < Particles[x].Position.X)
                             Particles[x].Rotation += Vector2.Distance(Particles[x].Position, Particles[x].OldPosition) + 0.1f;
                         else if (Particles[x].OldPosition.X > Particles[x].Position.X)
-                            Particles[x].Rotation -= Vector2.Distance(Particles[x].Position, Particles[x].OldPosition) - 0.1f;
+                            Particles[x].Rotation -= Vector2.Distance(Particles[x].Position, Particles[x].OldPosition) + 0.1f;
                         else
                         {
                             if (Particles[x].Spin == TypeOfDirection.Right)
                                 Particles[x].Rotation += Vector2.Distance(Particles[x].Position, Particles[x].OldPosition) + 0.1f;
                             else
-                                Particles[x].Rotation -= Vector2.Distance(Particles[x].Position, Particles[x].OldPosition) - 0.1f;
+                                Particles[x].Rotation -= Vector2.Distance(Particles[x].Position, Particles[x].OldPosition) + 0.1f;
                         }
                     }
 
