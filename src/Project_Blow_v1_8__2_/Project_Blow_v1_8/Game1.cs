@@ -260,7 +260,7 @@ namespace Blow
                                 if (Drops[h].Life > 300)
                                     spriteBatch.Draw(imagedrop, Drops[h].Position, null, Drops[h].Colour, 0f, new Vector2(imagedrop.Width / 2, imagedrop.Height / 2), 1f, SpriteEffects.None, 0f);
                                 else
-                                    spriteBatch.Draw(imagedrop, Drops[h].Position, null, new Color(Drops[h].Colour.R, Drops[h].Colour.G, Drops[h].Colour.B, (byte) (Drops[h].Position.Y * 20.0)), 0f, new Vector2(imagedrop.Width / 2, imagedrop.Height / 2), 1f, SpriteEffects.None, 0f);
+                                    spriteBatch.Draw(imagedrop, Drops[h].Position, null, new Color(Drops[h].Colour.R, Drops[h].Colour.G, Drops[h].Colour.B, (byte) MathHelper.Lerp(0.0f, byte.MaxValue, Drops[h].Life / 300f)), 0f, new Vector2(imagedrop.Width / 2, imagedrop.Height / 2), 1f, SpriteEffects.None, 0f);
                             }
                         }
                     }
@@ -531,7 +531,7 @@ namespace Blow
                                     else if (Drops[h].Life > 300)
                                         spriteBatch.Draw(imagedrop, Drops[h].Position + View, null, Drops[h].Colour, 0f, new Vector2(imagedrop.Width / 2, imagedrop.Height / 2), 1f, SpriteEffects.None, 0f);
                                     else
-                                        spriteBatch.Draw(imagedrop, Drops[h].Position + View, null, new Color(Drops[h].Colour.R, Drops[h].Colour.G, Drops[h].Colour.B, (byte) (Drops[h].Position.Y * 20.0)), 0f, new Vector2(imagedrop.Width / 2, imagedrop.Height / 2), 1f, SpriteEffects.None, 0f);
+                                        spriteBatch.Draw(imagedrop, Drops[h].Position + View, null, new Color(Drops[h].Colour.R, Drops[h].Colour.G, Drops[h].Colour.B, (byte) MathHelper.Lerp(0.0f, byte.MaxValue, Drops[h].Life / 300f)), 0f, new Vector2(imagedrop.Width / 2, imagedrop.Height / 2), 1f, SpriteEffects.None, 0f);
                                 }
                             }
                             for (v = 0; v < Feys.Length; ++v)
@@ -675,7 +675,7 @@ namespace Blow
                                     if (Fans[PointerFan].Temperature > 0.0)
                                         Pointer.GuideColour = new Color((byte) 255, (byte) (byte.MaxValue - 40f * Fans[PointerFan].Temperature), (byte) (byte.MaxValue - 40f * Fans[PointerFan].Temperature));
                                     else if (Fans[PointerFan].Temperature < 0.0)
-                                        Pointer.GuideColour = new Color((byte) (40f * Fans[PointerFan].Temperature), (byte) (40f * Fans[PointerFan].Temperature), byte.MaxValue);
+                                        Pointer.GuideColour = new Color((byte) (byte.MaxValue + 40f * Fans[PointerFan].Temperature), (byte) (byte.MaxValue + 40f * Fans[PointerFan].Temperature), byte.MaxValue);
                                     else
                                         Pointer.GuideColour = new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue);
                                     if (Pointer.Overlap == Overlapping.Scene)
