@@ -116,10 +116,12 @@ namespace Blow.Tests
                 Assert.True(InField(driver, spot));
             foreach (Vector2[] group in new Vector2[][] { flowers, flames })
             {
+                // A flame placed at the field's edge is then pushed inside it, by up to its radius
+                float apart = group == flames ? 128 - 31.25f : 128;
                 foreach (Vector2 spot in group)
                 {
                     Assert.True(InField(driver, spot));
-                    Assert.All(all, other => Assert.True(Vector2.Distance(spot, other) >= 128));
+                    Assert.All(all, other => Assert.True(Vector2.Distance(spot, other) >= apart));
                 }
                 all = Concat(all, group);
             }
