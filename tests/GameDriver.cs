@@ -32,6 +32,10 @@ namespace Blow.Tests
             Type pool = typeof(SoundEffect).Assembly.GetType("Microsoft.Xna.Framework.Audio.SoundEffectInstancePool");
             foreach (string list in new string[] { "_playingInstances", "_pooledInstances" })
                 ((IList)pool.GetField(list, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
+            // Finalizing the old instances frees their source numbers: do it now, while no sound context
+            // exists, not later in this game's, where those numbers name its own sources
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             Game = new Game1();
             Game.IsFixedTimeStep = false;
             Game.RunOneFrame();
