@@ -5,7 +5,6 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using System.Security.Cryptography;
 namespace Blow
 {
     public partial class Game1 : Microsoft.Xna.Framework.Game

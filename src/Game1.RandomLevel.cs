@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
@@ -553,7 +552,7 @@ namespace Blow
                                 {
                                     if ( Flowers[ a2 ].Active )
                                     {
-                                        if ( Microsoft.Xna.Framework.Vector2.Distance( Flowers[ a ].Position, Flowers[ a2 ].Position ) < ( 128 ) )
+                                        if ( Vector2.Distance( Flowers[ a ].Position, Flowers[ a2 ].Position ) < ( 128 ) )
                                         {
                                             Pass = false;
                                             break;
@@ -564,8 +563,8 @@ namespace Blow
 
                             if ( Pass == true )
                             {
-                                if ( Microsoft.Xna.Framework.Vector2.Distance( Flowers[ a ].Position, EnterHole.Position ) < ( 128 ) ||
-                                    Microsoft.Xna.Framework.Vector2.Distance( Flowers[ a ].Position, ExitHole.Position ) < ( 128 ) )
+                                if ( Vector2.Distance( Flowers[ a ].Position, EnterHole.Position ) < ( 128 ) ||
+                                    Vector2.Distance( Flowers[ a ].Position, ExitHole.Position ) < ( 128 ) )
                                     Pass = false;
                             }
 
@@ -595,7 +594,7 @@ namespace Blow
                         Flowers[ a ].FadeTarget = 0;
                         Flowers[ a ].Scale = 0;
                         Flowers[ a ].Blooming = false;
-                        Flowers[ a ].Colour = new Microsoft.Xna.Framework.Color( ( byte )MyMath.GetRandomInteger( 170, 255 ), ( byte )MyMath.GetRandomInteger( 170, 255 ), ( byte )MyMath.GetRandomInteger( 170, 255 ) );
+                        Flowers[ a ].Colour = new Color( ( byte )MyMath.GetRandomInteger( 170, 255 ), ( byte )MyMath.GetRandomInteger( 170, 255 ), ( byte )MyMath.GetRandomInteger( 170, 255 ) );
 
                         for ( int ak = 0; ak < 5; ak++ )
                             CreateFey( Flowers[ a ].Position, a );
@@ -660,7 +659,7 @@ namespace Blow
                                 {
                                     if ( Flames[ a2 ].Active )
                                     {
-                                        if ( Microsoft.Xna.Framework.Vector2.Distance( Flames[ a ].Position, Flames[ a2 ].Position ) < ( 128 ) )
+                                        if ( Vector2.Distance( Flames[ a ].Position, Flames[ a2 ].Position ) < ( 128 ) )
                                         {
                                             Pass = false;
                                             break;
@@ -671,8 +670,8 @@ namespace Blow
 
                             if ( Pass == true )
                             {
-                                if ( Microsoft.Xna.Framework.Vector2.Distance( Flames[ a ].Position, EnterHole.Position ) < ( 128 ) ||
-                                    Microsoft.Xna.Framework.Vector2.Distance( Flames[ a ].Position, ExitHole.Position ) < ( 128 ) )
+                                if ( Vector2.Distance( Flames[ a ].Position, EnterHole.Position ) < ( 128 ) ||
+                                    Vector2.Distance( Flames[ a ].Position, ExitHole.Position ) < ( 128 ) )
                                 {
                                     Pass = false;
                                 }
@@ -684,7 +683,7 @@ namespace Blow
                                 {
                                     if ( Flowers[ a2 ].Active )
                                     {
-                                        if ( Microsoft.Xna.Framework.Vector2.Distance( Flowers[ a2 ].Position, Flames[ a ].Position ) < ( 128 ) )
+                                        if ( Vector2.Distance( Flowers[ a2 ].Position, Flames[ a ].Position ) < ( 128 ) )
                                         {
                                             Pass = false;
                                             break;
@@ -846,7 +845,7 @@ namespace Blow
                     {
                         for ( int b3 = 0; b3 < Wheels.Length; b3++ )
                         {
-                            if ( Wheels[ b3 ].Active == true && b2 != b3 && Microsoft.Xna.Framework.Vector2.Distance( Wheels[ b2 ].PositionWheel, Wheels[ b3 ].PositionWheel ) < imagewheel.Width )
+                            if ( Wheels[ b3 ].Active == true && b2 != b3 && Vector2.Distance( Wheels[ b2 ].PositionWheel, Wheels[ b3 ].PositionWheel ) < imagewheel.Width )
                             {
                                 Pass = false;
                                 break;
@@ -858,7 +857,7 @@ namespace Blow
                     {
                         for ( int b3 = 0; b3 < Wheels.Length; b3++ )
                         {
-                            if ( Wheels[ b3 ].Active == true && b2 != b3 && Microsoft.Xna.Framework.Vector2.Distance( Wheels[ b2 ].PositionGear, Wheels[ b3 ].PositionGear ) < imagegear.Width + imagedots.Width )
+                            if ( Wheels[ b3 ].Active == true && b2 != b3 && Vector2.Distance( Wheels[ b2 ].PositionGear, Wheels[ b3 ].PositionGear ) < imagegear.Width + imagedots.Width )
                             {
                                 Pass = false;
                                 break;
@@ -910,13 +909,13 @@ namespace Blow
                     Zones[ b2 ].Position = new Vector2( MyMath.GetRandomInteger( ( int )Left, ( int )Right ), MyMath.GetRandomInteger( ( int )Top, ( int )Bottom ) );
 
                 if ( Zones[ b2 ].Type == TypeOfZone.Heat )
-                    Zones[ b2 ].Colour = Microsoft.Xna.Framework.Color.Red;
+                    Zones[ b2 ].Colour = Color.Red;
                 else if ( Zones[ b2 ].Type == TypeOfZone.Cool )
-                    Zones[ b2 ].Colour = Microsoft.Xna.Framework.Color.Blue;
+                    Zones[ b2 ].Colour = Color.Blue;
                 else if ( Zones[ b2 ].Type == TypeOfZone.Push )
-                    Zones[ b2 ].Colour = Microsoft.Xna.Framework.Color.Orange;
+                    Zones[ b2 ].Colour = Color.Orange;
                 else
-                    Zones[ b2 ].Colour = Microsoft.Xna.Framework.Color.Violet;
+                    Zones[ b2 ].Colour = Color.Violet;
             }
 
             i = MyMath.GetRandomInteger( 0, 3 );
@@ -933,7 +932,7 @@ namespace Blow
                 Effects[ a ].Scale = MyMath.GetRandomInteger( 1, 5 );
                 Effects[ a ].Position = Shrubs[ MyMath.GetRandomInteger( 0, total ) ].Position;
                 Effects[ a ].Image = imagefxlight;
-                Effects[ a ].Colour = new Microsoft.Xna.Framework.Color( ( byte )MyMath.GetRandomInteger( 0, 255 ), ( byte )MyMath.GetRandomInteger( 0, 255 ), ( byte )MyMath.GetRandomInteger( 0, 255 ) );
+                Effects[ a ].Colour = new Color( ( byte )MyMath.GetRandomInteger( 0, 255 ), ( byte )MyMath.GetRandomInteger( 0, 255 ), ( byte )MyMath.GetRandomInteger( 0, 255 ) );
                 if ( MyMath.GetRandomInteger( 0, 1 ) == 0 )
                     Effects[ a ].Direction = TypeOfDirection.Up;
                 else
