@@ -13,8 +13,8 @@ namespace Blow
         void Actions()
         {
             PauseGame();
-            if (Controller.ButtonsRightShoulder == Microsoft.Xna.Framework.Input.ButtonState.Released) Player.RSPressed = false;
-            if (Controller.ButtonsRightShoulder == Microsoft.Xna.Framework.Input.ButtonState.Pressed && !Player.RSPressed && (!Zoom.Active || (Zoom.Active && Zoom.Scale == Zoom.ScaleTarget)))
+            if (Controller.ButtonsRightShoulder == ButtonState.Released) Player.RSPressed = false;
+            if (Controller.ButtonsRightShoulder == ButtonState.Pressed && !Player.RSPressed && (!Zoom.Active || (Zoom.Active && Zoom.Scale == Zoom.ScaleTarget)))
             {
                 if (Zoom.Active)
                 {
@@ -52,8 +52,8 @@ namespace Blow
             }
             if (Zoom.Active && Zoom.Scale == Zoom.ScaleTarget)
             {            
-                if (Controller.ButtonsLeftShoulder == Microsoft.Xna.Framework.Input.ButtonState.Released) Player.LSPressed = false;
-                if (Controller.ButtonsLeftShoulder == Microsoft.Xna.Framework.Input.ButtonState.Pressed && !Player.LSPressed)
+                if (Controller.ButtonsLeftShoulder == ButtonState.Released) Player.LSPressed = false;
+                if (Controller.ButtonsLeftShoulder == ButtonState.Pressed && !Player.LSPressed)
                 {
                     if (Zoom.Scale == Zoom.ScaleFull) Zoom.ScaleTarget = Zoom.ScaleHalf; else Zoom.ScaleTarget = Zoom.ScaleFull;
                     MySoundBank.PlayCue("soundmenumove");
@@ -62,22 +62,22 @@ namespace Blow
             }
             if (Zoom.Active)
             {
-                Controller.ButtonsA = Microsoft.Xna.Framework.Input.ButtonState.Released;
-                Controller.ButtonsB = Microsoft.Xna.Framework.Input.ButtonState.Released;
-                Controller.ButtonsBack = Microsoft.Xna.Framework.Input.ButtonState.Released;
-                Controller.ButtonsStart = Microsoft.Xna.Framework.Input.ButtonState.Released;
-                Controller.ButtonsX = Microsoft.Xna.Framework.Input.ButtonState.Released;
-                Controller.ButtonsY = Microsoft.Xna.Framework.Input.ButtonState.Released;
-                Controller.DPadDown = Microsoft.Xna.Framework.Input.ButtonState.Released;
-                Controller.DPadUp = Microsoft.Xna.Framework.Input.ButtonState.Released;
+                Controller.ButtonsA = ButtonState.Released;
+                Controller.ButtonsB = ButtonState.Released;
+                Controller.ButtonsBack = ButtonState.Released;
+                Controller.ButtonsStart = ButtonState.Released;
+                Controller.ButtonsX = ButtonState.Released;
+                Controller.ButtonsY = ButtonState.Released;
+                Controller.DPadDown = ButtonState.Released;
+                Controller.DPadUp = ButtonState.Released;
                 Controller.ThumbSticksLeft = Vector2.Zero;
                 Controller.TriggerLeft = 0;
                 Controller.TriggerRight = 0;
             }
             if (WonLevel)
             {
-                if (Controller.ButtonsA == Microsoft.Xna.Framework.Input.ButtonState.Released) Player.APressed = false;
-                if (Controller.ButtonsA == Microsoft.Xna.Framework.Input.ButtonState.Pressed && !Player.APressed)
+                if (Controller.ButtonsA == ButtonState.Released) Player.APressed = false;
+                if (Controller.ButtonsA == ButtonState.Pressed && !Player.APressed)
                 {
                     HelpClose();
                     LevelStats.Menu_Level = LevelStats.Level;
@@ -95,8 +95,8 @@ namespace Blow
             }
             if (Help.Tip == TypeOfTip.WARNING_GoToFlames)
             {
-                if (Controller.ButtonsX == Microsoft.Xna.Framework.Input.ButtonState.Released) Player.XPressed = false;
-                if (Controller.ButtonsX == Microsoft.Xna.Framework.Input.ButtonState.Pressed && !Player.XPressed)
+                if (Controller.ButtonsX == ButtonState.Released) Player.XPressed = false;
+                if (Controller.ButtonsX == ButtonState.Pressed && !Player.XPressed)
                 {
                     HelpClose();
                     QuickFlame = true;
@@ -106,7 +106,7 @@ namespace Blow
             }
             if (!FollowKing)
             {
-                if (Pointer.Overlap != Overlapping.Flame || Controller.ButtonsX != Microsoft.Xna.Framework.Input.ButtonState.Pressed)
+                if (Pointer.Overlap != Overlapping.Flame || Controller.ButtonsX != ButtonState.Pressed)
                 {
                     if (Pointer.FineTuningOn)
                     {
@@ -122,10 +122,10 @@ namespace Blow
                     {
                         TempDirection = new Vector2(-Controller.ThumbSticksRight.X, Controller.ThumbSticksRight.Y) * 25;
                         ScreenScroll(TempDirection);
-                        if (ScreenPosition.X > Right - 640 + 128) ScreenScroll(new Vector2(0 - Math.Abs(ScreenPosition.X - (Right - 640 + 128)), 0));
-                        if (ScreenPosition.X < Left + 640 - 128) ScreenScroll(new Vector2(0 + Math.Abs(ScreenPosition.X - (Left + 640 - 128)), 0));
-                        if (ScreenPosition.Y > Bottom - 360 + 72) ScreenScroll(new Vector2(0, 0 - Math.Abs(ScreenPosition.Y - (Bottom - 360 + 72))));
-                        if (ScreenPosition.Y < Top + 360 - 72) ScreenScroll(new Vector2(0, 0 + Math.Abs(ScreenPosition.Y - (Top + 360 - 72))));
+                        if (ScreenPosition.X > Right - 640 + 128) ScreenScroll(new Vector2(-Math.Abs(ScreenPosition.X - (Right - 640 + 128)), 0));
+                        if (ScreenPosition.X < Left + 640 - 128) ScreenScroll(new Vector2(Math.Abs(ScreenPosition.X - (Left + 640 - 128)), 0));
+                        if (ScreenPosition.Y > Bottom - 360 + 72) ScreenScroll(new Vector2(0, -Math.Abs(ScreenPosition.Y - (Bottom - 360 + 72))));
+                        if (ScreenPosition.Y < Top + 360 - 72) ScreenScroll(new Vector2(0, Math.Abs(ScreenPosition.Y - (Top + 360 - 72))));
                     }
                     Fans[PointerFan].Position += new Vector2(Controller.ThumbSticksLeft.X, -Controller.ThumbSticksLeft.Y) * Pointer.Movement;
                     if (Controller.ThumbSticksLeft != Vector2.Zero)
@@ -205,7 +205,7 @@ namespace Blow
                         {
                             if (Vector2.Distance(Fans[PointerFan].Position - View, Flames[i].Position) < 75)
                             {
-                                if (Controller.ButtonsX == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
+                                if (Controller.ButtonsX == ButtonState.Pressed)
                                 {
                                     Pointer.Overlap = Overlapping.Flame;
                                     Pointer.SelectedFlame = i;
@@ -218,8 +218,8 @@ namespace Blow
                         }
                     }                    
                     if (Pointer.Overlap == Overlapping.None) Pointer.FadeGuideTarget = 0; else Pointer.FadeGuideTarget = 255;
-                    if (Controller.ButtonsA == Microsoft.Xna.Framework.Input.ButtonState.Released) Player.APressed = false;
-                    if (Controller.ButtonsA == Microsoft.Xna.Framework.Input.ButtonState.Pressed && !Player.APressed && !WonLevel)
+                    if (Controller.ButtonsA == ButtonState.Released) Player.APressed = false;
+                    if (Controller.ButtonsA == ButtonState.Pressed && !Player.APressed && !WonLevel)
                     {
                         if (Pointer.Overlap == Overlapping.Scene || Pointer.Overlap == Overlapping.Fan)
                         {
@@ -316,15 +316,15 @@ namespace Blow
                         }
                         Player.APressed = true;
                     }                    
-                    if (Controller.ButtonsB == Microsoft.Xna.Framework.Input.ButtonState.Released) Player.BPressed = false;
-                    if (Controller.ButtonsB == Microsoft.Xna.Framework.Input.ButtonState.Pressed && !Player.BPressed && !FollowKing && NotTutorial())
+                    if (Controller.ButtonsB == ButtonState.Released) Player.BPressed = false;
+                    if (Controller.ButtonsB == ButtonState.Pressed && !Player.BPressed && !FollowKing && NotTutorial())
                     {
                         QuickFlame = true;
                         MySoundBank.PlayCue("soundmenuclick");
                         Player.BPressed = true;
                     }
-                    if (Controller.ButtonsY == Microsoft.Xna.Framework.Input.ButtonState.Released) Player.YPressed = false;
-                    if (Controller.ButtonsY == Microsoft.Xna.Framework.Input.ButtonState.Pressed && !Player.YPressed && (Pointer.Overlap == Overlapping.Scene || Pointer.Overlap == Overlapping.None))
+                    if (Controller.ButtonsY == ButtonState.Released) Player.YPressed = false;
+                    if (Controller.ButtonsY == ButtonState.Pressed && !Player.YPressed && (Pointer.Overlap == Overlapping.Scene || Pointer.Overlap == Overlapping.None))
                     {
                         if (Fans[PointerFan].Speed == SpeedSetting.Low) Fans[PointerFan].Speed = SpeedSetting.Medium; else if (Fans[PointerFan].Speed == SpeedSetting.Medium) Fans[PointerFan].Speed = SpeedSetting.High; else Fans[PointerFan].Speed = SpeedSetting.Low;
                         Fans[PointerFan].OriginalSpeed = Fans[PointerFan].Speed;
@@ -332,24 +332,24 @@ namespace Blow
                         MySoundBank.PlayCue("soundmenumove");
                         Player.YPressed = true;
                     }
-                    if (Controller.TriggerLeft > 0 && ((int)Pointer.Overlap == 0 || Pointer.Overlap == Overlapping.Scene))
+                    if (Controller.TriggerLeft > 0 && (Pointer.Overlap == Overlapping.None || Pointer.Overlap == Overlapping.Scene))
                     {                      
                         Fans[PointerFan].Angle -= Controller.TriggerLeft * Pointer.Rotation;
                         if (Fans[PointerFan].Angle < 0) Fans[PointerFan].Angle += 360;
                     }
-                    if (Controller.TriggerRight > 0 && ((int)Pointer.Overlap == 0 || Pointer.Overlap == Overlapping.Scene))
+                    if (Controller.TriggerRight > 0 && (Pointer.Overlap == Overlapping.None || Pointer.Overlap == Overlapping.Scene))
                     {
                         Fans[PointerFan].Angle += Controller.TriggerRight * Pointer.Rotation;
                         if (Fans[PointerFan].Angle >= 360) Fans[PointerFan].Angle -= 360;
                     }                   
-                    if (Controller.DPadUp == Microsoft.Xna.Framework.Input.ButtonState.Released && Controller.DPadDown == Microsoft.Xna.Framework.Input.ButtonState.Released)
+                    if (Controller.DPadUp == ButtonState.Released && Controller.DPadDown == ButtonState.Released)
                     {
                         Player.DPadUpPressed = false;
                         Player.DPadDownPressed = false;
                     }
-                    if ((Controller.DPadUp == Microsoft.Xna.Framework.Input.ButtonState.Pressed || Controller.DPadDown == Microsoft.Xna.Framework.Input.ButtonState.Pressed) && !Player.DPadUpPressed && !Player.DPadDownPressed && (Pointer.Overlap == Overlapping.Scene || Pointer.Overlap == Overlapping.None))
+                    if ((Controller.DPadUp == ButtonState.Pressed || Controller.DPadDown == ButtonState.Pressed) && !Player.DPadUpPressed && !Player.DPadDownPressed && (Pointer.Overlap == Overlapping.Scene || Pointer.Overlap == Overlapping.None))
                     {
-                        if (Controller.DPadUp == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
+                        if (Controller.DPadUp == ButtonState.Pressed)
                         {
                             if (Fans[PointerFan].Temperature < 5)
                             {
@@ -357,7 +357,7 @@ namespace Blow
                                 MySoundBank.PlayCue("soundmenumove");
                             }
                         }
-                        if (Controller.DPadDown == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
+                        if (Controller.DPadDown == ButtonState.Pressed)
                         {
                             if (Fans[PointerFan].Temperature > -5)
                             {
@@ -368,8 +368,8 @@ namespace Blow
                         Player.DPadUpPressed = true;
                         Player.DPadDownPressed = true;
                     }
-                    if (Controller.ButtonsBack == Microsoft.Xna.Framework.Input.ButtonState.Released) Player.BackPressed = false;
-                    if (Controller.ButtonsBack == Microsoft.Xna.Framework.Input.ButtonState.Pressed && !Player.BackPressed && CurrentState == GameState.Playing)
+                    if (Controller.ButtonsBack == ButtonState.Released) Player.BackPressed = false;
+                    if (Controller.ButtonsBack == ButtonState.Pressed && !Player.BackPressed && CurrentState == GameState.Playing)
                     {
                         if (AllFlowersOn)
                         {
@@ -408,8 +408,8 @@ namespace Blow
                         }
                         Player.BackPressed = true;
                     }
-                    if (Controller.ButtonsLeftShoulder == Microsoft.Xna.Framework.Input.ButtonState.Released) Player.LSPressed = false;
-                    if (Controller.ButtonsLeftShoulder == Microsoft.Xna.Framework.Input.ButtonState.Pressed && !Player.LSPressed && ((int)Pointer.Overlap == 0 || Pointer.Overlap == Overlapping.Scene))
+                    if (Controller.ButtonsLeftShoulder == ButtonState.Released) Player.LSPressed = false;
+                    if (Controller.ButtonsLeftShoulder == ButtonState.Pressed && !Player.LSPressed && (Pointer.Overlap == Overlapping.None || Pointer.Overlap == Overlapping.Scene))
                     {                 
                         if (Pointer.FineTuningOn)
                         {
@@ -425,7 +425,7 @@ namespace Blow
                     }
                     if (Pointer.Overlap == Overlapping.Scene) Fans[PointerFan].Active = true; else Fans[PointerFan].Active = false;
                 }
-                if (Controller.ButtonsX == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
+                if (Controller.ButtonsX == ButtonState.Pressed)
                 {
                     Pointer.FlameInfoYPosition += Pointer.FlameInfoMoveAmount;
                     Pointer.FlameInfoMoveAmount *= 0.81f;
@@ -438,8 +438,8 @@ namespace Blow
             }
             else
             {
-                if (Controller.ButtonsBack == Microsoft.Xna.Framework.Input.ButtonState.Released) Player.BackPressed = false;
-                if (Controller.ButtonsBack == Microsoft.Xna.Framework.Input.ButtonState.Pressed && !Player.BackPressed)
+                if (Controller.ButtonsBack == ButtonState.Released) Player.BackPressed = false;
+                if (Controller.ButtonsBack == ButtonState.Pressed && !Player.BackPressed)
                 {
                     Bubbles[KingBubble].Active = false;
                     Bubbles[KingBubble].Enter = false;
@@ -458,10 +458,10 @@ namespace Blow
                 Temp.X = MathHelper.Clamp(640 - Bubbles[KingBubble].Position.X - View.X, -15, 15);
                 Temp.Y = MathHelper.Clamp(360 - Bubbles[KingBubble].Position.Y - View.Y, -15, 15);
                 ScreenScroll(Temp);
-                if (ScreenPosition.X > Right - 640 + 128) ScreenScroll(new Vector2(0 - Math.Abs(ScreenPosition.X - (Right - 640 + 128)), 0));
-                if (ScreenPosition.X < Left + 640 - 128) ScreenScroll(new Vector2(0 + Math.Abs(ScreenPosition.X - (Left + 640 - 128)), 0));
-                if (ScreenPosition.Y > Bottom - 360 + 72) ScreenScroll(new Vector2(0, 0 - Math.Abs(ScreenPosition.Y - (Bottom - 360 + 72))));
-                if (ScreenPosition.Y < Top + 360 - 72) ScreenScroll(new Vector2(0, 0 + Math.Abs(ScreenPosition.Y - (Top + 360 - 72))));
+                if (ScreenPosition.X > Right - 640 + 128) ScreenScroll(new Vector2(-Math.Abs(ScreenPosition.X - (Right - 640 + 128)), 0));
+                if (ScreenPosition.X < Left + 640 - 128) ScreenScroll(new Vector2(Math.Abs(ScreenPosition.X - (Left + 640 - 128)), 0));
+                if (ScreenPosition.Y > Bottom - 360 + 72) ScreenScroll(new Vector2(0, -Math.Abs(ScreenPosition.Y - (Bottom - 360 + 72))));
+                if (ScreenPosition.Y < Top + 360 - 72) ScreenScroll(new Vector2(0, Math.Abs(ScreenPosition.Y - (Top + 360 - 72))));
             }
         }
     }
