@@ -37,26 +37,6 @@ namespace Blow
             }
             else
             {
-                int d;
-                int e;
-                int f;
-                int g;
-                int h;
-                int i;
-                int j;
-                int k;
-                int l;
-                int m;
-                int n;
-                int o2;
-                int p;
-                float q;
-                int r;
-                int s;
-                int t;
-                int u;
-                int v;
-                int w;
                 if (CurrentView == ViewState.Flames)
                 {
                     spriteBatch.Draw(imagebackdrop, new Vector2(640.0f, 360.0f), null, Color.White, 0f, new Vector2(imagebackdrop.Width / 2, imagebackdrop.Height / 2), 1f, SpriteEffects.None, 0f);
@@ -66,47 +46,47 @@ namespace Blow
                     spriteBatch.DrawString(BubbleGum, "very rare", new Vector2(640f, FlameView.ViewY + 2525f), Color.Orange, 0f, new Vector2(BubbleGum.MeasureString("very rare").X / 2f, BubbleGum.MeasureString("H").Y / 2f), 0.75f, SpriteEffects.None, 0f);
                     spriteBatch.DrawString(BubbleGum, "ultra rare", new Vector2(640f, FlameView.ViewY + 3325f), Color.Red, 0f, new Vector2(BubbleGum.MeasureString("ultra rare").X / 2f, BubbleGum.MeasureString("H").Y / 2f), 0.75f, SpriteEffects.None, 0f);
                     spriteBatch.DrawString(BubbleGum, "legendary", new Vector2(640f, FlameView.ViewY + 4125f), Color.Violet, 0f, new Vector2(BubbleGum.MeasureString("legendary").X / 2f, BubbleGum.MeasureString("H").Y / 2f), 0.75f, SpriteEffects.None, 0f);
-                    for (d = 0; d < imageflames.Length / 4; ++d)
+                    for (int row = 0; row < imageflames.Length / 4; ++row)
                     {
-                        for (e = 0; e < 4; ++e)
+                        for (int column = 0; column < 4; ++column)
                         {
-                            ViewFlamePositions[e + d * 4] = new Vector2(e * 256 + 256, d * 200 + 200 + FlameView.ViewY);
-                            if (Player.Flames[e + d * 4] > 0)
+                            ViewFlamePositions[column + row * 4] = new Vector2(column * 256 + 256, row * 200 + 200 + FlameView.ViewY);
+                            if (Player.Flames[column + row * 4] > 0)
                             {
-                                if (Pointer.Overlap == Overlapping.Flame && Pointer.SelectedFlame == e + d * 4)
-                                    DrawFlame(imageflames[e + d * 4], Player.Flames[e + d * 4], new Vector2(e * 256 + 256, d * 200 + 200 + FlameView.ViewY), false);
+                                if (Pointer.Overlap == Overlapping.Flame && Pointer.SelectedFlame == column + row * 4)
+                                    DrawFlame(imageflames[column + row * 4], Player.Flames[column + row * 4], new Vector2(column * 256 + 256, row * 200 + 200 + FlameView.ViewY), false);
                                 else
-                                    DrawFlame(imageflames[e + d * 4], Player.Flames[e + d * 4], new Vector2(e * 256 + 256, d * 200 + 200 + FlameView.ViewY), true);
+                                    DrawFlame(imageflames[column + row * 4], Player.Flames[column + row * 4], new Vector2(column * 256 + 256, row * 200 + 200 + FlameView.ViewY), true);
                             }
                             else
                             {
-                                spriteBatch.Draw(imagenoflame, new Vector2(e * 256 + 256, d * 200 + 200 + FlameView.ViewY), null, Color.White, 0f, new Vector2(imagenoflame.Width / 2, imagenoflame.Height / 2), 1f, SpriteEffects.None, 0f);
-                                spriteBatch.DrawString(BubbleGum, "?", new Vector2(e * 256 + 256, d * 200 + 200 + FlameView.ViewY), Color.Red, 0f, new Vector2(BubbleGum.MeasureString("?").X / 2f, BubbleGum.MeasureString("?").Y / 2f), 1f, SpriteEffects.None, 0f);
+                                spriteBatch.Draw(imagenoflame, new Vector2(column * 256 + 256, row * 200 + 200 + FlameView.ViewY), null, Color.White, 0f, new Vector2(imagenoflame.Width / 2, imagenoflame.Height / 2), 1f, SpriteEffects.None, 0f);
+                                spriteBatch.DrawString(BubbleGum, "?", new Vector2(column * 256 + 256, row * 200 + 200 + FlameView.ViewY), Color.Red, 0f, new Vector2(BubbleGum.MeasureString("?").X / 2f, BubbleGum.MeasureString("?").Y / 2f), 1f, SpriteEffects.None, 0f);
                             }
-                            if (Pointer.Overlap == Overlapping.Flame && Pointer.SelectedFlame == e + d * 4 && GameMode != TypeOfGameMode.None)
+                            if (Pointer.Overlap == Overlapping.Flame && Pointer.SelectedFlame == column + row * 4 && GameMode != TypeOfGameMode.None)
                             {
                                 if (Player.Flames[Pointer.SelectedFlame] > 0 && GameMode == TypeOfGameMode.Adventure)
                                 {
-                                    spriteBatch.Draw(imageviewflamebar, new Vector2(e * 256 + 256, d * 200 + 200 + FlameView.ViewY + 75f + MathHelper.Lerp(-25f, 0.0f, FlameView.SellCounter / 5f)), null, Color.White, 0f, new Vector2(imageviewflamebar.Width / 2, imageviewflamebar.Height / 2), 1f, SpriteEffects.None, 0f);
-                                    spriteBatch.DrawString(ArialNarrow, "sell $" + ((e + d * 4 + 1) * 2), new Vector2((float)(e * 256 + 256 - 61 + imagebuttona.Width / 2 + (e * 256 + 256 + imageviewflamebar.Width / 2 - (e * 256 + 256 - 61 + imagebuttona.Width / 2)) / 2), (float)(d * 200 + 200 + FlameView.ViewY + 75.0 + MathHelper.Lerp(-25f, 0.0f, FlameView.SellCounter / 5f) + 2.0)), Color.Gold, 0f, new Vector2(ArialNarrow.MeasureString("sell $" + ((e + d * 4 + 1) * 2)).X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
-                                    spriteBatch.Draw(imagebuttona, new Vector2(e * 256 + 256 - 61, d * 200 + 200 + FlameView.ViewY + 75f + MathHelper.Lerp(-25f, 0.0f, FlameView.SellCounter / 5f)), null, Color.White, 0f, new Vector2(imagebuttona.Width / 2, imagebuttona.Height / 2), 1f, SpriteEffects.None, 0f);
+                                    spriteBatch.Draw(imageviewflamebar, new Vector2(column * 256 + 256, row * 200 + 200 + FlameView.ViewY + 75f + MathHelper.Lerp(-25f, 0.0f, FlameView.SellCounter / 5f)), null, Color.White, 0f, new Vector2(imageviewflamebar.Width / 2, imageviewflamebar.Height / 2), 1f, SpriteEffects.None, 0f);
+                                    spriteBatch.DrawString(ArialNarrow, "sell $" + ((column + row * 4 + 1) * 2), new Vector2((float)(column * 256 + 256 - 61 + imagebuttona.Width / 2 + (column * 256 + 256 + imageviewflamebar.Width / 2 - (column * 256 + 256 - 61 + imagebuttona.Width / 2)) / 2), (float)(row * 200 + 200 + FlameView.ViewY + 75.0 + MathHelper.Lerp(-25f, 0.0f, FlameView.SellCounter / 5f) + 2.0)), Color.Gold, 0f, new Vector2(ArialNarrow.MeasureString("sell $" + ((column + row * 4 + 1) * 2)).X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                                    spriteBatch.Draw(imagebuttona, new Vector2(column * 256 + 256 - 61, row * 200 + 200 + FlameView.ViewY + 75f + MathHelper.Lerp(-25f, 0.0f, FlameView.SellCounter / 5f)), null, Color.White, 0f, new Vector2(imagebuttona.Width / 2, imagebuttona.Height / 2), 1f, SpriteEffects.None, 0f);
                                 }
-                                spriteBatch.Draw(imageviewflamebar, new Vector2(e * 256 + 256, d * 200 + 200 + FlameView.ViewY - 75f - MathHelper.Lerp(-25f, 0.0f, FlameView.SellCounter / 5f)), null, Color.White, 0f, new Vector2(imageviewflamebar.Width / 2, imageviewflamebar.Height / 2), 1f, SpriteEffects.None, 0f);
-                                if ((e + d * 4 + 1) * FlameCost > Bonus.AdventurePoints)
-                                    spriteBatch.DrawString(ArialNarrow, "buy " + ((e + d * 4 + 1) * FlameCost), new Vector2((float)(e * 256 + 256 - 61 + imagebuttona.Width / 2 + (e * 256 + 256 + imageviewflamebar.Width / 2 - (e * 256 + 256 - 61 + imagebuttona.Width / 2)) / 2), (float)(d * 200 + 200 + FlameView.ViewY - 75.0 - MathHelper.Lerp(-25f, 0.0f, FlameView.SellCounter / 5f) + 2.0)), Color.Red, 0f, new Vector2(ArialNarrow.MeasureString("buy " + ((e + d * 4 + 1) * FlameCost)).X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                                spriteBatch.Draw(imageviewflamebar, new Vector2(column * 256 + 256, row * 200 + 200 + FlameView.ViewY - 75f - MathHelper.Lerp(-25f, 0.0f, FlameView.SellCounter / 5f)), null, Color.White, 0f, new Vector2(imageviewflamebar.Width / 2, imageviewflamebar.Height / 2), 1f, SpriteEffects.None, 0f);
+                                if ((column + row * 4 + 1) * FlameCost > Bonus.AdventurePoints)
+                                    spriteBatch.DrawString(ArialNarrow, "buy " + ((column + row * 4 + 1) * FlameCost), new Vector2((float)(column * 256 + 256 - 61 + imagebuttona.Width / 2 + (column * 256 + 256 + imageviewflamebar.Width / 2 - (column * 256 + 256 - 61 + imagebuttona.Width / 2)) / 2), (float)(row * 200 + 200 + FlameView.ViewY - 75.0 - MathHelper.Lerp(-25f, 0.0f, FlameView.SellCounter / 5f) + 2.0)), Color.Red, 0f, new Vector2(ArialNarrow.MeasureString("buy " + ((column + row * 4 + 1) * FlameCost)).X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                                 else
-                                    spriteBatch.DrawString(ArialNarrow, "buy " + ((e + d * 4 + 1) * FlameCost), new Vector2((float)(e * 256 + 256 - 61 + imagebuttona.Width / 2 + (e * 256 + 256 + imageviewflamebar.Width / 2 - (e * 256 + 256 - 61 + imagebuttona.Width / 2)) / 2), (float)(d * 200 + 200 + FlameView.ViewY - 75.0 - MathHelper.Lerp(-25f, 0.0f, FlameView.SellCounter / 5f) + 2.0)), Color.LightGreen, 0f, new Vector2(ArialNarrow.MeasureString("buy " + ((e + d * 4 + 1) * FlameCost)).X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
-                                spriteBatch.Draw(imagebuttonx, new Vector2(e * 256 + 256 - 61, d * 200 + 200 + FlameView.ViewY - 75f - MathHelper.Lerp(-25f, 0.0f, FlameView.SellCounter / 5f)), null, Color.White, 0f, new Vector2(imagebuttonx.Width / 2, imagebuttonx.Height / 2), 1f, SpriteEffects.None, 0f);
+                                    spriteBatch.DrawString(ArialNarrow, "buy " + ((column + row * 4 + 1) * FlameCost), new Vector2((float)(column * 256 + 256 - 61 + imagebuttona.Width / 2 + (column * 256 + 256 + imageviewflamebar.Width / 2 - (column * 256 + 256 - 61 + imagebuttona.Width / 2)) / 2), (float)(row * 200 + 200 + FlameView.ViewY - 75.0 - MathHelper.Lerp(-25f, 0.0f, FlameView.SellCounter / 5f) + 2.0)), Color.LightGreen, 0f, new Vector2(ArialNarrow.MeasureString("buy " + ((column + row * 4 + 1) * FlameCost)).X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                                spriteBatch.Draw(imagebuttonx, new Vector2(column * 256 + 256 - 61, row * 200 + 200 + FlameView.ViewY - 75f - MathHelper.Lerp(-25f, 0.0f, FlameView.SellCounter / 5f)), null, Color.White, 0f, new Vector2(imagebuttonx.Width / 2, imagebuttonx.Height / 2), 1f, SpriteEffects.None, 0f);
                             }
                             else
-                                spriteBatch.DrawString(ArialNarrow, ((e + d * 4 + 1) * 2).ToString(), new Vector2(e * 256 + 256, d * 200 + 200 + FlameView.ViewY + 75f), Color.Gold, 0f, new Vector2(ArialNarrow.MeasureString(((e + d * 4 + 1) * 2).ToString()).X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                                spriteBatch.DrawString(ArialNarrow, ((column + row * 4 + 1) * 2).ToString(), new Vector2(column * 256 + 256, row * 200 + 200 + FlameView.ViewY + 75f), Color.Gold, 0f, new Vector2(ArialNarrow.MeasureString(((column + row * 4 + 1) * 2).ToString()).X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                         }
-                        spriteBatch.Draw(imagerowbonus, new Vector2(1110f, d * 200 + 200 + FlameView.ViewY), null, Color.White, 0f, new Vector2(imagerowbonus.Width / 2, imagerowbonus.Height / 2), 1f, SpriteEffects.None, 0f);
-                        spriteBatch.DrawString(ArialNarrow, "x" + FlameView.Rows[d], new Vector2(1110f, d * 200 + 200 + FlameView.ViewY + 2f), Color.White, 0f, new Vector2(ArialNarrow.MeasureString("x" + FlameView.Rows[d]).X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
-                        if (d / 4f == d / 4)
+                        spriteBatch.Draw(imagerowbonus, new Vector2(1110f, row * 200 + 200 + FlameView.ViewY), null, Color.White, 0f, new Vector2(imagerowbonus.Width / 2, imagerowbonus.Height / 2), 1f, SpriteEffects.None, 0f);
+                        spriteBatch.DrawString(ArialNarrow, "x" + FlameView.Rows[row], new Vector2(1110f, row * 200 + 200 + FlameView.ViewY + 2f), Color.White, 0f, new Vector2(ArialNarrow.MeasureString("x" + FlameView.Rows[row]).X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                        if (row / 4f == row / 4)
                         {
-                            spriteBatch.Draw(imageraritybonus, new Vector2(640f, d * 200 + 500 + FlameView.ViewY), null, Color.White, 0f, new Vector2(imageraritybonus.Width / 2, imageraritybonus.Height / 2), 1f, SpriteEffects.None, 0f);
-                            spriteBatch.DrawString(ArialNarrow, "x" + FlameView.Rarities[d / 4], new Vector2(640f, d * 200 + 500 + FlameView.ViewY + 2f), Color.White, 0f, new Vector2(ArialNarrow.MeasureString("x" + FlameView.Rarities[d / 4]).X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                            spriteBatch.Draw(imageraritybonus, new Vector2(640f, row * 200 + 500 + FlameView.ViewY), null, Color.White, 0f, new Vector2(imageraritybonus.Width / 2, imageraritybonus.Height / 2), 1f, SpriteEffects.None, 0f);
+                            spriteBatch.DrawString(ArialNarrow, "x" + FlameView.Rarities[row / 4], new Vector2(640f, row * 200 + 500 + FlameView.ViewY + 2f), Color.White, 0f, new Vector2(ArialNarrow.MeasureString("x" + FlameView.Rarities[row / 4]).X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                         }
                     }
                     spriteBatch.Draw(imageuserinterface, new Vector2(640.0f, 360.0f), null, Color.White, 0f, new Vector2(imageuserinterface.Width / 2, imageuserinterface.Height / 2), 1f, SpriteEffects.None, 0f);
@@ -169,51 +149,51 @@ namespace Blow
                     spriteBatch.Draw(imagebackdrop, new Vector2(640.0f, 360.0f), null, Color.White, 0f, new Vector2(imagebackdrop.Width / 2, imagebackdrop.Height / 2), 1f, SpriteEffects.None, 0f);
                     spriteBatch.Draw(imageuserinterface, new Vector2(640.0f, 360.0f), null, Color.White, 0f, new Vector2(imageuserinterface.Width / 2, imageuserinterface.Height / 2), 1f, SpriteEffects.None, 0f);
                     spriteBatch.DrawString(BubbleGum, "CREDITS", new Vector2(640f, 56f), Color.SkyBlue, 0f, new Vector2(BubbleGum.MeasureString("CREDITS").X / 2f, BubbleGum.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
-                    for (f = 0; f < 5; ++f)
+                    for (int line = 0; line < 5; ++line)
                     {
-                        if (f == 0)
+                        if (line == 0)
                         {
-                            spriteBatch.DrawString(ArialNarrow, "Game Design", new Vector2(365f, CreditsStart + f * CreditsSpacing), Color.White, 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
-                            spriteBatch.DrawString(ArialNarrow, "Alex Marlow", new Vector2(915f - ArialNarrow.MeasureString("Alex Marlow").X, CreditsStart + f * CreditsSpacing), Color.White, 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                            spriteBatch.DrawString(ArialNarrow, "Game Design", new Vector2(365f, CreditsStart + line * CreditsSpacing), Color.White, 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                            spriteBatch.DrawString(ArialNarrow, "Alex Marlow", new Vector2(915f - ArialNarrow.MeasureString("Alex Marlow").X, CreditsStart + line * CreditsSpacing), Color.White, 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                         }
-                        else if (f == 1)
+                        else if (line == 1)
                         {
-                            spriteBatch.DrawString(ArialNarrow, "Programming", new Vector2(365f, CreditsStart + f * CreditsSpacing), Color.White, 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
-                            spriteBatch.DrawString(ArialNarrow, "Alex Marlow", new Vector2(915f - ArialNarrow.MeasureString("Alex Marlow").X, CreditsStart + f * CreditsSpacing), Color.White, 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                            spriteBatch.DrawString(ArialNarrow, "Programming", new Vector2(365f, CreditsStart + line * CreditsSpacing), Color.White, 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                            spriteBatch.DrawString(ArialNarrow, "Alex Marlow", new Vector2(915f - ArialNarrow.MeasureString("Alex Marlow").X, CreditsStart + line * CreditsSpacing), Color.White, 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                         }
-                        else if (f == 2)
+                        else if (line == 2)
                         {
-                            spriteBatch.DrawString(ArialNarrow, "Graphics", new Vector2(365f, CreditsStart + f * CreditsSpacing), Color.White, 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
-                            spriteBatch.DrawString(ArialNarrow, "Alex Marlow", new Vector2(915f - ArialNarrow.MeasureString("Alex Marlow").X, CreditsStart + f * CreditsSpacing), Color.White, 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                            spriteBatch.DrawString(ArialNarrow, "Graphics", new Vector2(365f, CreditsStart + line * CreditsSpacing), Color.White, 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                            spriteBatch.DrawString(ArialNarrow, "Alex Marlow", new Vector2(915f - ArialNarrow.MeasureString("Alex Marlow").X, CreditsStart + line * CreditsSpacing), Color.White, 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                         }
-                        else if (f == 3)
+                        else if (line == 3)
                         {
-                            spriteBatch.DrawString(ArialNarrow, "Quality Assurance", new Vector2(365f, CreditsStart + f * CreditsSpacing), Color.White, 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
-                            spriteBatch.DrawString(ArialNarrow, "Sam Marlow", new Vector2(915f - ArialNarrow.MeasureString("Sam Marlow").X, CreditsStart + f * CreditsSpacing), Color.White, 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                            spriteBatch.DrawString(ArialNarrow, "Quality Assurance", new Vector2(365f, CreditsStart + line * CreditsSpacing), Color.White, 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                            spriteBatch.DrawString(ArialNarrow, "Sam Marlow", new Vector2(915f - ArialNarrow.MeasureString("Sam Marlow").X, CreditsStart + line * CreditsSpacing), Color.White, 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                         }
-                        else if (f == 4)
+                        else if (line == 4)
                         {
-                            spriteBatch.DrawString(ArialNarrow, "Level Design", new Vector2(365f, CreditsStart + f * CreditsSpacing), Color.White, 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
-                            spriteBatch.DrawString(ArialNarrow, "Sam Marlow", new Vector2(915f - ArialNarrow.MeasureString("Sam Marlow").X, CreditsStart + f * CreditsSpacing), Color.White, 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                            spriteBatch.DrawString(ArialNarrow, "Level Design", new Vector2(365f, CreditsStart + line * CreditsSpacing), Color.White, 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                            spriteBatch.DrawString(ArialNarrow, "Sam Marlow", new Vector2(915f - ArialNarrow.MeasureString("Sam Marlow").X, CreditsStart + line * CreditsSpacing), Color.White, 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                         }
-                        spriteBatch.DrawString(ArialNarrow, ". . . . . . .", new Vector2(640f, CreditsStart + f * CreditsSpacing), Color.White, 0f, new Vector2(ArialNarrow.MeasureString(". . . . . . .").X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                        spriteBatch.DrawString(ArialNarrow, ". . . . . . .", new Vector2(640f, CreditsStart + line * CreditsSpacing), Color.White, 0f, new Vector2(ArialNarrow.MeasureString(". . . . . . .").X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                     }
-                    for (f = 0; f < 13; ++f)
+                    for (int line = 0; line < 13; ++line)
                     {
-                        if (f == 6)
-                            spriteBatch.DrawString(ArialNarrow, "Music courtesy of SequoiaRecords.com", new Vector2(640f, CreditsStart + f * CreditsSpacing), Color.PaleGreen, 0f, new Vector2(ArialNarrow.MeasureString("Music courtesy of SequoiaRecords.com").X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
-                        else if (f == 7)
-                            spriteBatch.DrawString(ArialNarrow, "Piano Lullaby #2, Fly Away Lullaby, Sometimes,", new Vector2(640f, CreditsStart + f * CreditsSpacing), Color.PaleGreen, 0f, new Vector2(ArialNarrow.MeasureString("Piano Lullaby #2, Fly Away Lullaby, Sometimes,").X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
-                        else if (f == 8)
-                            spriteBatch.DrawString(ArialNarrow, "Moonflight, Whispers, Ring Of Magic", new Vector2(640f, CreditsStart + f * CreditsSpacing), Color.PaleGreen, 0f, new Vector2(ArialNarrow.MeasureString("Moonflight, Whispers, Ring Of Magic").X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
-                        else if (f == 9)
-                            spriteBatch.DrawString(ArialNarrow, "Performed and composed by Gary Stadler", new Vector2(640f, CreditsStart + f * CreditsSpacing), Color.PaleGreen, 0f, new Vector2(ArialNarrow.MeasureString("Performed and composed by Gary Stadler").X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
-                        else if (f == 10)
-                            spriteBatch.DrawString(ArialNarrow, "Garden Lullaby", new Vector2(640f, CreditsStart + f * CreditsSpacing), Color.PaleGreen, 0f, new Vector2(ArialNarrow.MeasureString("Garden Lullaby").X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
-                        else if (f == 11)
-                            spriteBatch.DrawString(ArialNarrow, "Performed and composed by Gary Stadler and Stephannie", new Vector2(640f, CreditsStart + f * CreditsSpacing), Color.PaleGreen, 0f, new Vector2(ArialNarrow.MeasureString("Performed and composed by Gary Stadler and Stephannie").X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
-                        else if (f == 12)
-                            spriteBatch.DrawString(ArialNarrow, "All songs copyright 1996-2002 Earth Vision Music", new Vector2(640f, CreditsStart + f * CreditsSpacing), Color.PaleGreen, 0f, new Vector2(ArialNarrow.MeasureString("All songs copyright 1996-2002 Earth Vision Music").X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                        if (line == 6)
+                            spriteBatch.DrawString(ArialNarrow, "Music courtesy of SequoiaRecords.com", new Vector2(640f, CreditsStart + line * CreditsSpacing), Color.PaleGreen, 0f, new Vector2(ArialNarrow.MeasureString("Music courtesy of SequoiaRecords.com").X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                        else if (line == 7)
+                            spriteBatch.DrawString(ArialNarrow, "Piano Lullaby #2, Fly Away Lullaby, Sometimes,", new Vector2(640f, CreditsStart + line * CreditsSpacing), Color.PaleGreen, 0f, new Vector2(ArialNarrow.MeasureString("Piano Lullaby #2, Fly Away Lullaby, Sometimes,").X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                        else if (line == 8)
+                            spriteBatch.DrawString(ArialNarrow, "Moonflight, Whispers, Ring Of Magic", new Vector2(640f, CreditsStart + line * CreditsSpacing), Color.PaleGreen, 0f, new Vector2(ArialNarrow.MeasureString("Moonflight, Whispers, Ring Of Magic").X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                        else if (line == 9)
+                            spriteBatch.DrawString(ArialNarrow, "Performed and composed by Gary Stadler", new Vector2(640f, CreditsStart + line * CreditsSpacing), Color.PaleGreen, 0f, new Vector2(ArialNarrow.MeasureString("Performed and composed by Gary Stadler").X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                        else if (line == 10)
+                            spriteBatch.DrawString(ArialNarrow, "Garden Lullaby", new Vector2(640f, CreditsStart + line * CreditsSpacing), Color.PaleGreen, 0f, new Vector2(ArialNarrow.MeasureString("Garden Lullaby").X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                        else if (line == 11)
+                            spriteBatch.DrawString(ArialNarrow, "Performed and composed by Gary Stadler and Stephannie", new Vector2(640f, CreditsStart + line * CreditsSpacing), Color.PaleGreen, 0f, new Vector2(ArialNarrow.MeasureString("Performed and composed by Gary Stadler and Stephannie").X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                        else if (line == 12)
+                            spriteBatch.DrawString(ArialNarrow, "All songs copyright 1996-2002 Earth Vision Music", new Vector2(640f, CreditsStart + line * CreditsSpacing), Color.PaleGreen, 0f, new Vector2(ArialNarrow.MeasureString("All songs copyright 1996-2002 Earth Vision Music").X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                     }
                     spriteBatch.Draw(imagebuttonb, new Vector2(270f, 667f), null, Color.White, 0f, new Vector2(0.0f, imagebuttonb.Height / 2), 1f, SpriteEffects.None, 0f);
                     spriteBatch.DrawString(BubbleGum, "EXIT", new Vector2(315f, 669f), Color.LightCoral, 0f, new Vector2(0.0f, BubbleGum.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
@@ -246,21 +226,21 @@ namespace Blow
                         spriteBatch.Draw(imagewing, Feys[0].Position + new Vector2(-3f, -3f), null, Feys[0].Colour, (float)Math.Sin((double)MathHelper.ToRadians(Feys[0].WingAngle)), new Vector2(0.0f, imagewing.Height / 2), 1f, SpriteEffects.None, 0f);
                         spriteBatch.Draw(imagewing, Feys[0].Position + new Vector2(3f, -3f), null, Feys[0].Colour, (float)Math.Sin((double)MathHelper.ToRadians(Feys[0].WingAngle + 180f)), new Vector2(imagewing.Width, imagewing.Height / 2), 1f, SpriteEffects.None, 0f);
                         spriteBatch.Draw(imagefey, Feys[0].Position, null, Feys[0].Colour, MathHelper.ToRadians((Feys[0].Position.X - Feys[0].OldPosition.X) * 5f), new Vector2(imagefey.Width / 2, imagefey.Height / 2), 1f, SpriteEffects.None, 0f);
-                        for (g = 0; g < Effects.Length; ++g)
+                        for (int effect = 0; effect < Effects.Length; ++effect)
                         {
-                            if (Effects[g].Image == imagefxlight)
-                                spriteBatch.Draw(imagefxlight, Effects[g].Position, null, new Color(Effects[g].Colour.R, Effects[g].Colour.G, Effects[g].Colour.B, (byte) Effects[g].Fade), Effects[g].Rotation, new Vector2(imagefxlight.Width / 2, imagefxlight.Height - 64), Effects[g].Scale, SpriteEffects.None, 0f);
+                            if (Effects[effect].Image == imagefxlight)
+                                spriteBatch.Draw(imagefxlight, Effects[effect].Position, null, new Color(Effects[effect].Colour.R, Effects[effect].Colour.G, Effects[effect].Colour.B, (byte) Effects[effect].Fade), Effects[effect].Rotation, new Vector2(imagefxlight.Width / 2, imagefxlight.Height - 64), Effects[effect].Scale, SpriteEffects.None, 0f);
                         }
                         spriteBatch.Draw(imagewhitebox, new Rectangle(0, 0, 1280, 72), Color.Black);
                         spriteBatch.Draw(imagewhitebox, new Rectangle(1152, 0, 128, 720), Color.Black);
-                        for (h = 0; h < Drops.Length; ++h)
+                        for (int drop = 0; drop < Drops.Length; ++drop)
                         {
-                            if (Drops[h].Active)
+                            if (Drops[drop].Active)
                             {
-                                if (Drops[h].Life > 300)
-                                    spriteBatch.Draw(imagedrop, Drops[h].Position, null, Drops[h].Colour, 0f, new Vector2(imagedrop.Width / 2, imagedrop.Height / 2), 1f, SpriteEffects.None, 0f);
+                                if (Drops[drop].Life > 300)
+                                    spriteBatch.Draw(imagedrop, Drops[drop].Position, null, Drops[drop].Colour, 0f, new Vector2(imagedrop.Width / 2, imagedrop.Height / 2), 1f, SpriteEffects.None, 0f);
                                 else
-                                    spriteBatch.Draw(imagedrop, Drops[h].Position, null, new Color(Drops[h].Colour.R, Drops[h].Colour.G, Drops[h].Colour.B, (byte) MathHelper.Lerp(0.0f, byte.MaxValue, Drops[h].Life / 300f)), 0f, new Vector2(imagedrop.Width / 2, imagedrop.Height / 2), 1f, SpriteEffects.None, 0f);
+                                    spriteBatch.Draw(imagedrop, Drops[drop].Position, null, new Color(Drops[drop].Colour.R, Drops[drop].Colour.G, Drops[drop].Colour.B, (byte) MathHelper.Lerp(0.0f, byte.MaxValue, Drops[drop].Life / 300f)), 0f, new Vector2(imagedrop.Width / 2, imagedrop.Height / 2), 1f, SpriteEffects.None, 0f);
                             }
                         }
                     }
@@ -283,51 +263,51 @@ namespace Blow
                         spriteBatch.Draw(imagebackdrop, new Vector2(640.0f, 360.0f), null, Color.White, 0f, new Vector2(imagebackdrop.Width / 2, imagebackdrop.Height / 2), 1f, SpriteEffects.None, 0f);
                         spriteBatch.Draw(imageflames[FIN.Flame1], new Vector2(640.0f, 360.0f), null, new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue, (byte) (byte.MaxValue - FIN.Fade)), PulseCounter / 20f, new Vector2(imageflames[FIN.Flame1].Width / 2, imageflames[FIN.Flame1].Height / 2), 10f, SpriteEffects.None, 0f);
                         spriteBatch.Draw(imageflames[FIN.Flame2], new Vector2(640.0f, 360.0f), null, new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue, (byte) FIN.Fade), PulseCounter / 20f, new Vector2(imageflames[FIN.Flame2].Width / 2, imageflames[FIN.Flame2].Height / 2), 10f, SpriteEffects.None, 0f);
-                        for (f = 0; f < 5; ++f)
+                        for (int line = 0; line < 5; ++line)
                         {
-                            if (f == 0)
+                            if (line == 0)
                             {
-                                spriteBatch.DrawString(ArialNarrow, "Game Design", new Vector2(365f, CreditsStart + f * CreditsSpacing), Color.White, 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
-                                spriteBatch.DrawString(ArialNarrow, "Alex Marlow", new Vector2(915f - ArialNarrow.MeasureString("Alex Marlow").X, CreditsStart + f * CreditsSpacing), Color.White, 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                                spriteBatch.DrawString(ArialNarrow, "Game Design", new Vector2(365f, CreditsStart + line * CreditsSpacing), Color.White, 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                                spriteBatch.DrawString(ArialNarrow, "Alex Marlow", new Vector2(915f - ArialNarrow.MeasureString("Alex Marlow").X, CreditsStart + line * CreditsSpacing), Color.White, 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                             }
-                            else if (f == 1)
+                            else if (line == 1)
                             {
-                                spriteBatch.DrawString(ArialNarrow, "Programming", new Vector2(365f, CreditsStart + f * CreditsSpacing), Color.White, 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
-                                spriteBatch.DrawString(ArialNarrow, "Alex Marlow", new Vector2(915f - ArialNarrow.MeasureString("Alex Marlow").X, CreditsStart + f * CreditsSpacing), Color.White, 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                                spriteBatch.DrawString(ArialNarrow, "Programming", new Vector2(365f, CreditsStart + line * CreditsSpacing), Color.White, 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                                spriteBatch.DrawString(ArialNarrow, "Alex Marlow", new Vector2(915f - ArialNarrow.MeasureString("Alex Marlow").X, CreditsStart + line * CreditsSpacing), Color.White, 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                             }
-                            else if (f == 2)
+                            else if (line == 2)
                             {
-                                spriteBatch.DrawString(ArialNarrow, "Graphics", new Vector2(365f, CreditsStart + f * CreditsSpacing), Color.White, 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
-                                spriteBatch.DrawString(ArialNarrow, "Alex Marlow", new Vector2(915f - ArialNarrow.MeasureString("Alex Marlow").X, CreditsStart + f * CreditsSpacing), Color.White, 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                                spriteBatch.DrawString(ArialNarrow, "Graphics", new Vector2(365f, CreditsStart + line * CreditsSpacing), Color.White, 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                                spriteBatch.DrawString(ArialNarrow, "Alex Marlow", new Vector2(915f - ArialNarrow.MeasureString("Alex Marlow").X, CreditsStart + line * CreditsSpacing), Color.White, 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                             }
-                            else if (f == 3)
+                            else if (line == 3)
                             {
-                                spriteBatch.DrawString(ArialNarrow, "Quality Assurance", new Vector2(365f, CreditsStart + f * CreditsSpacing), Color.White, 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
-                                spriteBatch.DrawString(ArialNarrow, "Sam Marlow", new Vector2(915f - ArialNarrow.MeasureString("Sam Marlow").X, CreditsStart + f * CreditsSpacing), Color.White, 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                                spriteBatch.DrawString(ArialNarrow, "Quality Assurance", new Vector2(365f, CreditsStart + line * CreditsSpacing), Color.White, 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                                spriteBatch.DrawString(ArialNarrow, "Sam Marlow", new Vector2(915f - ArialNarrow.MeasureString("Sam Marlow").X, CreditsStart + line * CreditsSpacing), Color.White, 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                             }
-                            else if (f == 4)
+                            else if (line == 4)
                             {
-                                spriteBatch.DrawString(ArialNarrow, "Level Design", new Vector2(365f, CreditsStart + f * CreditsSpacing), Color.White, 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
-                                spriteBatch.DrawString(ArialNarrow, "Sam Marlow", new Vector2(915f - ArialNarrow.MeasureString("Sam Marlow").X, CreditsStart + f * CreditsSpacing), Color.White, 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                                spriteBatch.DrawString(ArialNarrow, "Level Design", new Vector2(365f, CreditsStart + line * CreditsSpacing), Color.White, 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                                spriteBatch.DrawString(ArialNarrow, "Sam Marlow", new Vector2(915f - ArialNarrow.MeasureString("Sam Marlow").X, CreditsStart + line * CreditsSpacing), Color.White, 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                             }
-                            spriteBatch.DrawString(ArialNarrow, ". . . . . . .", new Vector2(640f, CreditsStart + f * CreditsSpacing), Color.White, 0f, new Vector2(ArialNarrow.MeasureString(". . . . . . .").X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                            spriteBatch.DrawString(ArialNarrow, ". . . . . . .", new Vector2(640f, CreditsStart + line * CreditsSpacing), Color.White, 0f, new Vector2(ArialNarrow.MeasureString(". . . . . . .").X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                         }
-                        for (f = 0; f < 13; ++f)
+                        for (int line = 0; line < 13; ++line)
                         {
-                            if (f == 6)
-                                spriteBatch.DrawString(ArialNarrow, "Music courtesy of SequoiaRecords.com", new Vector2(640f, CreditsStart + f * CreditsSpacing), Color.PaleGreen, 0f, new Vector2(ArialNarrow.MeasureString("Music courtesy of SequoiaRecords.com").X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
-                            else if (f == 7)
-                                spriteBatch.DrawString(ArialNarrow, "Piano Lullaby #2, Fly Away Lullaby, Sometimes,", new Vector2(640f, CreditsStart + f * CreditsSpacing), Color.PaleGreen, 0f, new Vector2(ArialNarrow.MeasureString("Piano Lullaby #2, Fly Away Lullaby, Sometimes,").X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
-                            else if (f == 8)
-                                spriteBatch.DrawString(ArialNarrow, "Moonflight, Whispers, Ring Of Magic", new Vector2(640f, CreditsStart + f * CreditsSpacing), Color.PaleGreen, 0f, new Vector2(ArialNarrow.MeasureString("Moonflight, Whispers, Ring Of Magic").X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
-                            else if (f == 9)
-                                spriteBatch.DrawString(ArialNarrow, "Performed and composed by Gary Stadler", new Vector2(640f, CreditsStart + f * CreditsSpacing), Color.PaleGreen, 0f, new Vector2(ArialNarrow.MeasureString("Performed and composed by Gary Stadler").X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
-                            else if (f == 10)
-                                spriteBatch.DrawString(ArialNarrow, "Garden Lullaby", new Vector2(640f, CreditsStart + f * CreditsSpacing), Color.PaleGreen, 0f, new Vector2(ArialNarrow.MeasureString("Garden Lullaby").X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
-                            else if (f == 11)
-                                spriteBatch.DrawString(ArialNarrow, "Performed and composed by Gary Stadler and Stephannie", new Vector2(640f, CreditsStart + f * CreditsSpacing), Color.PaleGreen, 0f, new Vector2(ArialNarrow.MeasureString("Performed and composed by Gary Stadler and Stephannie").X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
-                            else if (f == 12)
-                                spriteBatch.DrawString(ArialNarrow, "All songs copyright 1996-2002 Earth Vision Music", new Vector2(640f, CreditsStart + f * CreditsSpacing), Color.PaleGreen, 0f, new Vector2(ArialNarrow.MeasureString("All songs copyright 1996-2002 Earth Vision Music").X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                            if (line == 6)
+                                spriteBatch.DrawString(ArialNarrow, "Music courtesy of SequoiaRecords.com", new Vector2(640f, CreditsStart + line * CreditsSpacing), Color.PaleGreen, 0f, new Vector2(ArialNarrow.MeasureString("Music courtesy of SequoiaRecords.com").X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                            else if (line == 7)
+                                spriteBatch.DrawString(ArialNarrow, "Piano Lullaby #2, Fly Away Lullaby, Sometimes,", new Vector2(640f, CreditsStart + line * CreditsSpacing), Color.PaleGreen, 0f, new Vector2(ArialNarrow.MeasureString("Piano Lullaby #2, Fly Away Lullaby, Sometimes,").X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                            else if (line == 8)
+                                spriteBatch.DrawString(ArialNarrow, "Moonflight, Whispers, Ring Of Magic", new Vector2(640f, CreditsStart + line * CreditsSpacing), Color.PaleGreen, 0f, new Vector2(ArialNarrow.MeasureString("Moonflight, Whispers, Ring Of Magic").X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                            else if (line == 9)
+                                spriteBatch.DrawString(ArialNarrow, "Performed and composed by Gary Stadler", new Vector2(640f, CreditsStart + line * CreditsSpacing), Color.PaleGreen, 0f, new Vector2(ArialNarrow.MeasureString("Performed and composed by Gary Stadler").X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                            else if (line == 10)
+                                spriteBatch.DrawString(ArialNarrow, "Garden Lullaby", new Vector2(640f, CreditsStart + line * CreditsSpacing), Color.PaleGreen, 0f, new Vector2(ArialNarrow.MeasureString("Garden Lullaby").X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                            else if (line == 11)
+                                spriteBatch.DrawString(ArialNarrow, "Performed and composed by Gary Stadler and Stephannie", new Vector2(640f, CreditsStart + line * CreditsSpacing), Color.PaleGreen, 0f, new Vector2(ArialNarrow.MeasureString("Performed and composed by Gary Stadler and Stephannie").X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                            else if (line == 12)
+                                spriteBatch.DrawString(ArialNarrow, "All songs copyright 1996-2002 Earth Vision Music", new Vector2(640f, CreditsStart + line * CreditsSpacing), Color.PaleGreen, 0f, new Vector2(ArialNarrow.MeasureString("All songs copyright 1996-2002 Earth Vision Music").X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                         }
                         spriteBatch.Draw(imageuserinterface, new Vector2(640.0f, 360.0f), null, Color.White, 0f, new Vector2(imageuserinterface.Width / 2, imageuserinterface.Height / 2), 1f, SpriteEffects.None, 0f);
                         spriteBatch.DrawString(BubbleGum, "Thank You for playing Blow", new Vector2(640f, 56f), Color.SkyBlue, 0f, new Vector2(BubbleGum.MeasureString("Thank You for playing Blow").X / 2f, BubbleGum.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
@@ -344,104 +324,104 @@ namespace Blow
                         else
                         {
                             spriteBatch.Draw(imagebackground, new Vector2(640.0f, 360.0f), null, LevelStats.BackColor, 0f, new Vector2(imagebackground.Width / 2, imagebackground.Height / 2), 1f, SpriteEffects.None, 0f);
-                            for (i = 0; i < BackShrubs.Length; ++i)
+                            for (int backShrub = 0; backShrub < BackShrubs.Length; ++backShrub)
                             {
-                                if (BackShrubs[i].Active)
-                                    spriteBatch.Draw(imagebackshrub, BackShrubs[i].Position + View / BackShrubs[i].ScrollSpeed, null, Color.Black, BackShrubs[i].Angle, new Vector2(imagebackshrub.Width / 2, imagebackshrub.Height / 2), BackShrubs[i].Scale, SpriteEffects.None, 0f);
+                                if (BackShrubs[backShrub].Active)
+                                    spriteBatch.Draw(imagebackshrub, BackShrubs[backShrub].Position + View / BackShrubs[backShrub].ScrollSpeed, null, Color.Black, BackShrubs[backShrub].Angle, new Vector2(imagebackshrub.Width / 2, imagebackshrub.Height / 2), BackShrubs[backShrub].Scale, SpriteEffects.None, 0f);
                             }
                             spriteBatch.Draw(imagewhitebox, new Rectangle(0, 0, 1280, 720), new Color((byte) 0, (byte) 0, (byte) 0, (byte) 150));
-                            for (j = 0; j < Particles.Length; ++j)
+                            for (int particle = 0; particle < Particles.Length; ++particle)
                             {
-                                if (Particles[j].Active && !Particles[j].InFront)
+                                if (Particles[particle].Active && !Particles[particle].InFront)
                                 {
-                                    if (Particles[j].Spin == TypeOfDirection.Left)
-                                        spriteBatch.Draw(Particles[j].Image, Particles[j].Position + View, null, Color.White, MathHelper.ToRadians(Particles[j].Rotation), new Vector2(Particles[j].Image.Width / 2, Particles[j].Image.Height / 2), 1f, SpriteEffects.None, 0f);
+                                    if (Particles[particle].Spin == TypeOfDirection.Left)
+                                        spriteBatch.Draw(Particles[particle].Image, Particles[particle].Position + View, null, Color.White, MathHelper.ToRadians(Particles[particle].Rotation), new Vector2(Particles[particle].Image.Width / 2, Particles[particle].Image.Height / 2), 1f, SpriteEffects.None, 0f);
                                     else
-                                        spriteBatch.Draw(Particles[j].Image, Particles[j].Position + View, null, Color.White, MathHelper.ToRadians(Particles[j].Rotation), new Vector2(Particles[j].Image.Width / 2, Particles[j].Image.Height / 2), 1f, SpriteEffects.FlipHorizontally, 0f);
+                                        spriteBatch.Draw(Particles[particle].Image, Particles[particle].Position + View, null, Color.White, MathHelper.ToRadians(Particles[particle].Rotation), new Vector2(Particles[particle].Image.Width / 2, Particles[particle].Image.Height / 2), 1f, SpriteEffects.FlipHorizontally, 0f);
                                 }
                             }
-                            for (g = 0; g < Effects.Length; ++g)
+                            for (int effect = 0; effect < Effects.Length; ++effect)
                             {
-                                if (Effects[g].Image == imagefxlight)
+                                if (Effects[effect].Image == imagefxlight)
                                 {
-                                    if (Effects[g].IsBlinking)
-                                        spriteBatch.Draw(imagefxlight, Effects[g].Position + View, null, new Color(Effects[g].Colour.R, Effects[g].Colour.G, Effects[g].Colour.B, (byte) (MathHelper.Lerp(byte.MaxValue, 25f, Effects[g].Scale / 5f) + Math.Sin(PulseCounter / 100.0) * Effects[g].Flicker)), Effects[g].Rotation, new Vector2(imagefxlight.Width / 2, imagefxlight.Height - 64), Effects[g].Scale, SpriteEffects.None, 0f);
+                                    if (Effects[effect].IsBlinking)
+                                        spriteBatch.Draw(imagefxlight, Effects[effect].Position + View, null, new Color(Effects[effect].Colour.R, Effects[effect].Colour.G, Effects[effect].Colour.B, (byte) (MathHelper.Lerp(byte.MaxValue, 25f, Effects[effect].Scale / 5f) + Math.Sin(PulseCounter / 100.0) * Effects[effect].Flicker)), Effects[effect].Rotation, new Vector2(imagefxlight.Width / 2, imagefxlight.Height - 64), Effects[effect].Scale, SpriteEffects.None, 0f);
                                     else
-                                        spriteBatch.Draw(imagefxlight, Effects[g].Position + View, null, new Color(Effects[g].Colour.R, Effects[g].Colour.G, Effects[g].Colour.B, (byte) Effects[g].Fade), Effects[g].Rotation, new Vector2(imagefxlight.Width / 2, imagefxlight.Height - 64), Effects[g].Scale, SpriteEffects.None, 0f);
+                                        spriteBatch.Draw(imagefxlight, Effects[effect].Position + View, null, new Color(Effects[effect].Colour.R, Effects[effect].Colour.G, Effects[effect].Colour.B, (byte) Effects[effect].Fade), Effects[effect].Rotation, new Vector2(imagefxlight.Width / 2, imagefxlight.Height - 64), Effects[effect].Scale, SpriteEffects.None, 0f);
                                 }
                             }
-                            for (g = 0; g < Effects.Length; ++g)
+                            for (int effect = 0; effect < Effects.Length; ++effect)
                             {
-                                if (Effects[g].Image == imagebark1 || Effects[g].Image == imagebark2 || Effects[g].Image == imagebark3)
-                                    spriteBatch.Draw(Effects[g].Image, Effects[g].Position + View, null, Effects[g].Colour, Effects[g].Rotation, new Vector2(Effects[g].Image.Width / 2, Effects[g].Image.Height / 2), Effects[g].Scale, SpriteEffects.None, 0f);
+                                if (Effects[effect].Image == imagebark1 || Effects[effect].Image == imagebark2 || Effects[effect].Image == imagebark3)
+                                    spriteBatch.Draw(Effects[effect].Image, Effects[effect].Position + View, null, Effects[effect].Colour, Effects[effect].Rotation, new Vector2(Effects[effect].Image.Width / 2, Effects[effect].Image.Height / 2), Effects[effect].Scale, SpriteEffects.None, 0f);
                             }
-                            for (k = 0; k < Zones.Length; ++k)
+                            for (int zone = 0; zone < Zones.Length; ++zone)
                             {
-                                if (Zones[k].Active)
-                                    spriteBatch.Draw(imagezone, Zones[k].Position + View, null, Zones[k].Colour, 0f, new Vector2(imagezone.Width / 2, imagezone.Height / 2), 1f, SpriteEffects.None, 0f);
+                                if (Zones[zone].Active)
+                                    spriteBatch.Draw(imagezone, Zones[zone].Position + View, null, Zones[zone].Colour, 0f, new Vector2(imagezone.Width / 2, imagezone.Height / 2), 1f, SpriteEffects.None, 0f);
                             }
-                            for (l = 0; l < MaxLog; ++l)
+                            for (int log = 0; log < MaxLog; ++log)
                             {
-                                if (Logs[l].IsBeingTouched)
+                                if (Logs[log].IsBeingTouched)
                                 {
-                                    spriteBatch.Draw(imagelog, Logs[l].Position + View, null, LevelStats.LogColor, Logs[l].Angle, new Vector2(imagelog.Width / 2, imagelog.Height / 2), Logs[l].Scale, SpriteEffects.None, 0f);
-                                    spriteBatch.Draw(imageloghigh, Logs[l].Position + View, null, new Color(byte.MaxValue, byte.MaxValue, (byte) 0, (byte) 128), Logs[l].Angle, new Vector2(imageloghigh.Width / 2, imageloghigh.Height / 2), Logs[l].Scale, SpriteEffects.None, 0f);
-                                }
-                                else
-                                    spriteBatch.Draw(imagelog, Logs[l].Position + View, null, LevelStats.LogColor, Logs[l].Angle, new Vector2(imagelog.Width / 2, imagelog.Height / 2), Logs[l].Scale, SpriteEffects.None, 0f);
-                            }
-                            for (m = 0; m < MaxShrub; ++m)
-                            {
-                                if (Shrubs[m].IsBouncy)
-                                {
-                                    if (Shrubs[m].IsBeingTouched)
-                                    {
-                                        spriteBatch.Draw(imagebouncy, new Rectangle((int)(Shrubs[m].Position.X + View.X - imagebouncy.Width / 2 * Shrubs[m].Scale - Shrubs[m].SinWobble), (int)(Shrubs[m].Position.Y + View.Y - imagebouncy.Height / 2 * Shrubs[m].Scale + Shrubs[m].SinWobble), (int)(imagebouncy.Width * Shrubs[m].Scale + Shrubs[m].SinWobble * 2f), (int)(imagebouncy.Height * Shrubs[m].Scale - Shrubs[m].SinWobble * 2f)), Color.White);
-                                        spriteBatch.Draw(imagebouncyhigh, new Rectangle((int)(Shrubs[m].Position.X + View.X - imagebouncyhigh.Width / 2 * Shrubs[m].Scale - Shrubs[m].SinWobble), (int)(Shrubs[m].Position.Y + View.Y - imagebouncyhigh.Height / 2 * Shrubs[m].Scale + Shrubs[m].SinWobble), (int)(imagebouncyhigh.Width * Shrubs[m].Scale + Shrubs[m].SinWobble * 2f), (int)(imagebouncyhigh.Height * Shrubs[m].Scale - Shrubs[m].SinWobble * 2f)), new Color(byte.MaxValue, byte.MaxValue, (byte) 0, (byte) 128));
-                                    }
-                                    else
-                                        spriteBatch.Draw(imagebouncy, new Rectangle((int)(Shrubs[m].Position.X + View.X - imagebouncy.Width / 2 * Shrubs[m].Scale - Shrubs[m].SinWobble), (int)(Shrubs[m].Position.Y + View.Y - imagebouncy.Height / 2 * Shrubs[m].Scale + Shrubs[m].SinWobble), (int)(imagebouncy.Width * Shrubs[m].Scale + Shrubs[m].SinWobble * 2f), (int)(imagebouncy.Height * Shrubs[m].Scale - Shrubs[m].SinWobble * 2f)), Color.White);
+                                    spriteBatch.Draw(imagelog, Logs[log].Position + View, null, LevelStats.LogColor, Logs[log].Angle, new Vector2(imagelog.Width / 2, imagelog.Height / 2), Logs[log].Scale, SpriteEffects.None, 0f);
+                                    spriteBatch.Draw(imageloghigh, Logs[log].Position + View, null, new Color(byte.MaxValue, byte.MaxValue, (byte) 0, (byte) 128), Logs[log].Angle, new Vector2(imageloghigh.Width / 2, imageloghigh.Height / 2), Logs[log].Scale, SpriteEffects.None, 0f);
                                 }
                                 else
+                                    spriteBatch.Draw(imagelog, Logs[log].Position + View, null, LevelStats.LogColor, Logs[log].Angle, new Vector2(imagelog.Width / 2, imagelog.Height / 2), Logs[log].Scale, SpriteEffects.None, 0f);
+                            }
+                            for (int shrub = 0; shrub < MaxShrub; ++shrub)
+                            {
+                                if (Shrubs[shrub].IsBouncy)
                                 {
-                                    if (Shrubs[m].IsBeingTouched)
+                                    if (Shrubs[shrub].IsBeingTouched)
                                     {
-                                        spriteBatch.Draw(imageshrub, Shrubs[m].Position + View, null, Color.White, Shrubs[m].Angle, new Vector2(imageshrub.Width / 2, imageshrub.Height / 2), Shrubs[m].Scale, SpriteEffects.None, 0f);
-                                        spriteBatch.Draw(imageshrubhigh, Shrubs[m].Position + View, null, new Color(byte.MaxValue, byte.MaxValue, (byte) 0, (byte) 128), Shrubs[m].Angle, new Vector2(imageshrubhigh.Width / 2, imageshrubhigh.Height / 2), Shrubs[m].Scale, SpriteEffects.None, 0f);
+                                        spriteBatch.Draw(imagebouncy, new Rectangle((int)(Shrubs[shrub].Position.X + View.X - imagebouncy.Width / 2 * Shrubs[shrub].Scale - Shrubs[shrub].SinWobble), (int)(Shrubs[shrub].Position.Y + View.Y - imagebouncy.Height / 2 * Shrubs[shrub].Scale + Shrubs[shrub].SinWobble), (int)(imagebouncy.Width * Shrubs[shrub].Scale + Shrubs[shrub].SinWobble * 2f), (int)(imagebouncy.Height * Shrubs[shrub].Scale - Shrubs[shrub].SinWobble * 2f)), Color.White);
+                                        spriteBatch.Draw(imagebouncyhigh, new Rectangle((int)(Shrubs[shrub].Position.X + View.X - imagebouncyhigh.Width / 2 * Shrubs[shrub].Scale - Shrubs[shrub].SinWobble), (int)(Shrubs[shrub].Position.Y + View.Y - imagebouncyhigh.Height / 2 * Shrubs[shrub].Scale + Shrubs[shrub].SinWobble), (int)(imagebouncyhigh.Width * Shrubs[shrub].Scale + Shrubs[shrub].SinWobble * 2f), (int)(imagebouncyhigh.Height * Shrubs[shrub].Scale - Shrubs[shrub].SinWobble * 2f)), new Color(byte.MaxValue, byte.MaxValue, (byte) 0, (byte) 128));
                                     }
                                     else
-                                        spriteBatch.Draw(imageshrub, Shrubs[m].Position + View, null, Color.White, Shrubs[m].Angle, new Vector2(imageshrub.Width / 2, imageshrub.Height / 2), Shrubs[m].Scale, SpriteEffects.None, 0f);
+                                        spriteBatch.Draw(imagebouncy, new Rectangle((int)(Shrubs[shrub].Position.X + View.X - imagebouncy.Width / 2 * Shrubs[shrub].Scale - Shrubs[shrub].SinWobble), (int)(Shrubs[shrub].Position.Y + View.Y - imagebouncy.Height / 2 * Shrubs[shrub].Scale + Shrubs[shrub].SinWobble), (int)(imagebouncy.Width * Shrubs[shrub].Scale + Shrubs[shrub].SinWobble * 2f), (int)(imagebouncy.Height * Shrubs[shrub].Scale - Shrubs[shrub].SinWobble * 2f)), Color.White);
+                                }
+                                else
+                                {
+                                    if (Shrubs[shrub].IsBeingTouched)
+                                    {
+                                        spriteBatch.Draw(imageshrub, Shrubs[shrub].Position + View, null, Color.White, Shrubs[shrub].Angle, new Vector2(imageshrub.Width / 2, imageshrub.Height / 2), Shrubs[shrub].Scale, SpriteEffects.None, 0f);
+                                        spriteBatch.Draw(imageshrubhigh, Shrubs[shrub].Position + View, null, new Color(byte.MaxValue, byte.MaxValue, (byte) 0, (byte) 128), Shrubs[shrub].Angle, new Vector2(imageshrubhigh.Width / 2, imageshrubhigh.Height / 2), Shrubs[shrub].Scale, SpriteEffects.None, 0f);
+                                    }
+                                    else
+                                        spriteBatch.Draw(imageshrub, Shrubs[shrub].Position + View, null, Color.White, Shrubs[shrub].Angle, new Vector2(imageshrub.Width / 2, imageshrub.Height / 2), Shrubs[shrub].Scale, SpriteEffects.None, 0f);
                                 }
                             }
-                            for (n = 0; n < Wheels.Length; ++n)
+                            for (int wheel = 0; wheel < Wheels.Length; ++wheel)
                             {
-                                if (Wheels[n].Active)
+                                if (Wheels[wheel].Active)
                                 {
-                                    spriteBatch.Draw(imagewheel, Wheels[n].PositionWheel + View, null, Wheels[n].Colour, MathHelper.ToRadians((float)(-(double)Wheels[n].Rotation / 3.0 + 7.5)), new Vector2(imagewheel.Width / 2, imagewheel.Height / 2), 1f, SpriteEffects.None, 0f);
-                                    if (Wheels[n].IsBeingTouched)
+                                    spriteBatch.Draw(imagewheel, Wheels[wheel].PositionWheel + View, null, Wheels[wheel].Colour, MathHelper.ToRadians((float)(-(double)Wheels[wheel].Rotation / 3.0 + 7.5)), new Vector2(imagewheel.Width / 2, imagewheel.Height / 2), 1f, SpriteEffects.None, 0f);
+                                    if (Wheels[wheel].IsBeingTouched)
                                     {
-                                        spriteBatch.Draw(imagegear, Wheels[n].PositionGear + View, null, Color.White, MathHelper.ToRadians(Wheels[n].Rotation), new Vector2(imagegear.Width / 2, imagegear.Height / 2), 1f, SpriteEffects.None, 0f);
-                                        spriteBatch.Draw(imagegearhigh, Wheels[n].PositionGear + View, null, new Color(byte.MaxValue, byte.MaxValue, (byte) 0, (byte) 128), MathHelper.ToRadians(Wheels[n].Rotation), new Vector2(imagegearhigh.Width / 2, imagegearhigh.Height / 2), 1f, SpriteEffects.None, 0f);
+                                        spriteBatch.Draw(imagegear, Wheels[wheel].PositionGear + View, null, Color.White, MathHelper.ToRadians(Wheels[wheel].Rotation), new Vector2(imagegear.Width / 2, imagegear.Height / 2), 1f, SpriteEffects.None, 0f);
+                                        spriteBatch.Draw(imagegearhigh, Wheels[wheel].PositionGear + View, null, new Color(byte.MaxValue, byte.MaxValue, (byte) 0, (byte) 128), MathHelper.ToRadians(Wheels[wheel].Rotation), new Vector2(imagegearhigh.Width / 2, imagegearhigh.Height / 2), 1f, SpriteEffects.None, 0f);
                                     }
                                     else
-                                        spriteBatch.Draw(imagegear, Wheels[n].PositionGear + View, null, Color.White, MathHelper.ToRadians(Wheels[n].Rotation), new Vector2(imagegear.Width / 2, imagegear.Height / 2), 1f, SpriteEffects.None, 0f);
-                                    if (Wheels[n].ShowExit)
+                                        spriteBatch.Draw(imagegear, Wheels[wheel].PositionGear + View, null, Color.White, MathHelper.ToRadians(Wheels[wheel].Rotation), new Vector2(imagegear.Width / 2, imagegear.Height / 2), 1f, SpriteEffects.None, 0f);
+                                    if (Wheels[wheel].ShowExit)
                                     {
-                                        if (Wheels[n].WasMoved)
-                                            spriteBatch.Draw(imagewheelexit, Wheels[n].ExitPosition + View, null, Color.LightCoral, MyMath.GetAngle(MyMath.PointTo(Wheels[n].PositionWheel, Wheels[n].ExitPosition)) - MathHelper.ToRadians(90f), new Vector2(imagewheelexit.Width / 2, imagewheelexit.Height / 2), 1f, SpriteEffects.None, 0f);
+                                        if (Wheels[wheel].WasMoved)
+                                            spriteBatch.Draw(imagewheelexit, Wheels[wheel].ExitPosition + View, null, Color.LightCoral, MyMath.GetAngle(MyMath.PointTo(Wheels[wheel].PositionWheel, Wheels[wheel].ExitPosition)) - MathHelper.ToRadians(90f), new Vector2(imagewheelexit.Width / 2, imagewheelexit.Height / 2), 1f, SpriteEffects.None, 0f);
                                         else
-                                            spriteBatch.Draw(imagewheelexit, Wheels[n].ExitPosition + View, null, Color.LightGreen, MyMath.GetAngle(MyMath.PointTo(Wheels[n].PositionWheel, Wheels[n].ExitPosition)) - MathHelper.ToRadians(90f), new Vector2(imagewheelexit.Width / 2, imagewheelexit.Height / 2), 1f, SpriteEffects.None, 0f);
+                                            spriteBatch.Draw(imagewheelexit, Wheels[wheel].ExitPosition + View, null, Color.LightGreen, MyMath.GetAngle(MyMath.PointTo(Wheels[wheel].PositionWheel, Wheels[wheel].ExitPosition)) - MathHelper.ToRadians(90f), new Vector2(imagewheelexit.Width / 2, imagewheelexit.Height / 2), 1f, SpriteEffects.None, 0f);
                                     }
                                 }
                             }
-                            for (j = 0; j < Particles.Length; ++j)
+                            for (int particle = 0; particle < Particles.Length; ++particle)
                             {
-                                if (Particles[j].Active && Particles[j].InFront)
+                                if (Particles[particle].Active && Particles[particle].InFront)
                                 {
-                                    if (Particles[j].Spin == TypeOfDirection.Left)
-                                        spriteBatch.Draw(Particles[j].Image, Particles[j].Position + View, null, Color.White, MathHelper.ToRadians(Particles[j].Rotation), new Vector2(Particles[j].Image.Width / 2, Particles[j].Image.Height / 2), 1f, SpriteEffects.None, 0f);
+                                    if (Particles[particle].Spin == TypeOfDirection.Left)
+                                        spriteBatch.Draw(Particles[particle].Image, Particles[particle].Position + View, null, Color.White, MathHelper.ToRadians(Particles[particle].Rotation), new Vector2(Particles[particle].Image.Width / 2, Particles[particle].Image.Height / 2), 1f, SpriteEffects.None, 0f);
                                     else
-                                        spriteBatch.Draw(Particles[j].Image, Particles[j].Position + View, null, Color.White, MathHelper.ToRadians(Particles[j].Rotation), new Vector2(Particles[j].Image.Width / 2, Particles[j].Image.Height / 2), 1f, SpriteEffects.FlipHorizontally, 0f);
+                                        spriteBatch.Draw(Particles[particle].Image, Particles[particle].Position + View, null, Color.White, MathHelper.ToRadians(Particles[particle].Rotation), new Vector2(Particles[particle].Image.Width / 2, Particles[particle].Image.Height / 2), 1f, SpriteEffects.FlipHorizontally, 0f);
                                 }
                             }
                             spriteBatch.Draw(imagehole, EnterHole.Position + View, null, Color.White, 0f, new Vector2(imagehole.Width / 2, imagehole.Height / 2), 0.5f, SpriteEffects.None, 0f);
@@ -451,96 +431,96 @@ namespace Blow
                                 spriteBatch.Draw(imageexitsign, ExitHole.Position + View, null, Color.White, 0f, new Vector2(imageexitsign.Width / 2, imageexitsign.Height / 2), 0.5f + Rift.Scale / 2f, SpriteEffects.FlipHorizontally, 0f);
                             else
                                 spriteBatch.Draw(imageexitsign, ExitHole.Position + View, null, Color.White, 0f, new Vector2(imageexitsign.Width / 2, imageexitsign.Height / 2), 0.5f + Rift.Scale / 2f, SpriteEffects.None, 0f);
-                            for (o2 = 0; o2 < Flames.Length; ++o2)
+                            for (int flame = 0; flame < Flames.Length; ++flame)
                             {
-                                if (Flames[o2].Active)
-                                    spriteBatch.Draw(imageflames[Flames[o2].FlameNumber], Flames[o2].Position + View, null, Color.White, MathHelper.ToRadians(Flames[o2].Rotation), new Vector2(imageflames[Flames[o2].FlameNumber].Width / 2, imageflames[Flames[o2].FlameNumber].Height / 2), Flames[o2].Size, SpriteEffects.None, 0f);
+                                if (Flames[flame].Active)
+                                    spriteBatch.Draw(imageflames[Flames[flame].FlameNumber], Flames[flame].Position + View, null, Color.White, MathHelper.ToRadians(Flames[flame].Rotation), new Vector2(imageflames[Flames[flame].FlameNumber].Width / 2, imageflames[Flames[flame].FlameNumber].Height / 2), Flames[flame].Size, SpriteEffects.None, 0f);
                             }
-                            for (p = 0; p < Flowers.Length; ++p)
+                            for (int flower = 0; flower < Flowers.Length; ++flower)
                             {
-                                if (Flowers[p].Active)
+                                if (Flowers[flower].Active)
                                 {
-                                    if (p < Flowers.Length)
-                                        spriteBatch.Draw(imageflowerpedals, Flowers[p].Position + View, null, Flowers[p].Colour, MathHelper.ToRadians(Flowers[p].Rotation), new Vector2(imageflowerpedals.Width / 2, imageflowerpedals.Height / 2), Flowers[p].Scale, SpriteEffects.None, 0f);
-                                    spriteBatch.Draw(imageholeglowbig, Flowers[p].Position + View, null, Flowers[p].Colour, 0f, new Vector2(imageholeglowbig.Width / 2, imageholeglowbig.Height / 2), MathHelper.Lerp(1f, 25f / imagehole.Width * 2f, Flowers[p].Fade / 25f), SpriteEffects.None, 0f);
-                                    if (Flowers[p].Fade != 25.0)
+                                    if (flower < Flowers.Length)
+                                        spriteBatch.Draw(imageflowerpedals, Flowers[flower].Position + View, null, Flowers[flower].Colour, MathHelper.ToRadians(Flowers[flower].Rotation), new Vector2(imageflowerpedals.Width / 2, imageflowerpedals.Height / 2), Flowers[flower].Scale, SpriteEffects.None, 0f);
+                                    spriteBatch.Draw(imageholeglowbig, Flowers[flower].Position + View, null, Flowers[flower].Colour, 0f, new Vector2(imageholeglowbig.Width / 2, imageholeglowbig.Height / 2), MathHelper.Lerp(1f, 25f / imagehole.Width * 2f, Flowers[flower].Fade / 25f), SpriteEffects.None, 0f);
+                                    if (Flowers[flower].Fade != 25.0)
                                     {
-                                        if (!Flowers[p].IsTouchedByGhost)
-                                            spriteBatch.Draw(imagehole, Flowers[p].Position + View, null, Color.White, 0f, new Vector2(imagehole.Width / 2, imagehole.Height / 2), MathHelper.Lerp(0.5f, 25f / imagehole.Width, Flowers[p].Fade / 25f), SpriteEffects.None, 0f);
+                                        if (!Flowers[flower].IsTouchedByGhost)
+                                            spriteBatch.Draw(imagehole, Flowers[flower].Position + View, null, Color.White, 0f, new Vector2(imagehole.Width / 2, imagehole.Height / 2), MathHelper.Lerp(0.5f, 25f / imagehole.Width, Flowers[flower].Fade / 25f), SpriteEffects.None, 0f);
                                         else
-                                            spriteBatch.Draw(imagehole, Flowers[p].Position + View, null, Color.Yellow, 0f, new Vector2(imagehole.Width / 2, imagehole.Height / 2), MathHelper.Lerp(0.5f, 25f / imagehole.Width, Flowers[p].Fade / 25f), SpriteEffects.None, 0f);
-                                        spriteBatch.Draw(imageflowericon, Flowers[p].Position + View, null, Flowers[p].Colour, 0f, new Vector2(imageflowericon.Width / 2, imageflowericon.Height / 2), MathHelper.Lerp(1f, 0.0f, Flowers[p].Fade / 25f), SpriteEffects.None, 0f);
+                                            spriteBatch.Draw(imagehole, Flowers[flower].Position + View, null, Color.Yellow, 0f, new Vector2(imagehole.Width / 2, imagehole.Height / 2), MathHelper.Lerp(0.5f, 25f / imagehole.Width, Flowers[flower].Fade / 25f), SpriteEffects.None, 0f);
+                                        spriteBatch.Draw(imageflowericon, Flowers[flower].Position + View, null, Flowers[flower].Colour, 0f, new Vector2(imageflowericon.Width / 2, imageflowericon.Height / 2), MathHelper.Lerp(1f, 0.0f, Flowers[flower].Fade / 25f), SpriteEffects.None, 0f);
                                     }
                                     else
-                                        spriteBatch.Draw(imageholesmall, Flowers[p].Position + View, null, Color.White, 0f, new Vector2(imageholesmall.Width / 2, imageholesmall.Height / 2), 1f, SpriteEffects.None, 0f);
+                                        spriteBatch.Draw(imageholesmall, Flowers[flower].Position + View, null, Color.White, 0f, new Vector2(imageholesmall.Width / 2, imageholesmall.Height / 2), 1f, SpriteEffects.None, 0f);
                                 }
                             }
-                            for (q = 0.0f; q < 5.0; ++q)
-                                spriteBatch.Draw(imagerift, Rift.Position + View, null, new Color((byte) MathHelper.Lerp(byte.MaxValue, 128f, q / 4f), (byte) MathHelper.Lerp(byte.MaxValue, 128f, q / 4f), (byte) MathHelper.Lerp(byte.MaxValue, 128f, q / 4f), byte.MaxValue), MathHelper.ToRadians(Rift.Rotation * (q + 1f)), new Vector2(imagerift.Width / 2, imagerift.Height / 2), MathHelper.Lerp(Rift.Scale, Rift.Scale / 2f, q / 4f), SpriteEffects.None, 0f);
+                            for (float layer = 0.0f; layer < 5.0; ++layer)
+                                spriteBatch.Draw(imagerift, Rift.Position + View, null, new Color((byte) MathHelper.Lerp(byte.MaxValue, 128f, layer / 4f), (byte) MathHelper.Lerp(byte.MaxValue, 128f, layer / 4f), (byte) MathHelper.Lerp(byte.MaxValue, 128f, layer / 4f), byte.MaxValue), MathHelper.ToRadians(Rift.Rotation * (layer + 1f)), new Vector2(imagerift.Width / 2, imagerift.Height / 2), MathHelper.Lerp(Rift.Scale, Rift.Scale / 2f, layer / 4f), SpriteEffects.None, 0f);
                             if (GameMode == TypeOfGameMode.Arcade && LevelStats.Level >= 30.0 && LevelStats.Level <= 32.0)
                             {
-                                for (r = 0; r < Dots.Length; ++r)
+                                for (int dot = 0; dot < Dots.Length; ++dot)
                                 {
-                                    if (Dots[r].Active)
-                                        spriteBatch.Draw(Dots[r].Image, Dots[r].Position + View, null, Dots[r].Colour, 0f, new Vector2(Dots[r].Image.Width / 2, Dots[r].Image.Height / 2), 1f, SpriteEffects.None, 0f);
+                                    if (Dots[dot].Active)
+                                        spriteBatch.Draw(Dots[dot].Image, Dots[dot].Position + View, null, Dots[dot].Colour, 0f, new Vector2(Dots[dot].Image.Width / 2, Dots[dot].Image.Height / 2), 1f, SpriteEffects.None, 0f);
                                 }
                             }
                             if (FollowKing && (GameMode == TypeOfGameMode.Adventure || GameMode == TypeOfGameMode.Arcade && LevelStats.Level > 52.0))
                             {
-                                for (r = 0; r < Dots.Length; ++r)
+                                for (int dot = 0; dot < Dots.Length; ++dot)
                                 {
-                                    if (Dots[r].Active)
-                                        spriteBatch.Draw(imagehelpdot, Dots[r].Position + View, null, new Color(Color.Gold.R, Color.Gold.G, Color.Gold.B, (byte) MathHelper.Lerp(0.0f, byte.MaxValue, Dots[r].Life / Dots[r].MaxLife)), 0f, new Vector2(Dots[r].Image.Width / 2, Dots[r].Image.Height / 2), 1f, SpriteEffects.None, 0f);
+                                    if (Dots[dot].Active)
+                                        spriteBatch.Draw(imagehelpdot, Dots[dot].Position + View, null, new Color(Color.Gold.R, Color.Gold.G, Color.Gold.B, (byte) MathHelper.Lerp(0.0f, byte.MaxValue, Dots[dot].Life / Dots[dot].MaxLife)), 0f, new Vector2(Dots[dot].Image.Width / 2, Dots[dot].Image.Height / 2), 1f, SpriteEffects.None, 0f);
                                 }
                             }
-                            for (s = 0; s < Bursts.Length; ++s)
+                            for (int burst = 0; burst < Bursts.Length; ++burst)
                             {
-                                if (Bursts[s].Active)
-                                    spriteBatch.Draw(imageburst, Bursts[s].Position + View, null, new Color(Bursts[s].Colour.R, Bursts[s].Colour.G, Bursts[s].Colour.B, (byte) MathHelper.Lerp(0.0f, Bursts[s].Fade, Bursts[s].Life / 60f)), 0f, new Vector2(imageburst.Width / 2, imageburst.Height / 2), 1f, SpriteEffects.None, 0f);
+                                if (Bursts[burst].Active)
+                                    spriteBatch.Draw(imageburst, Bursts[burst].Position + View, null, new Color(Bursts[burst].Colour.R, Bursts[burst].Colour.G, Bursts[burst].Colour.B, (byte) MathHelper.Lerp(0.0f, Bursts[burst].Fade, Bursts[burst].Life / 60f)), 0f, new Vector2(imageburst.Width / 2, imageburst.Height / 2), 1f, SpriteEffects.None, 0f);
                             }
-                            for (t = 0; t < Bubbles.Length; ++t)
+                            for (int bubble = 0; bubble < Bubbles.Length; ++bubble)
                             {
-                                if (Bubbles[t].Active)
+                                if (Bubbles[bubble].Active)
                                 {
-                                    if (Bubbles[t].IsOnWheel)
-                                        spriteBatch.Draw(imagewarp, Bubbles[t].Position + View, null, Color.White, MathHelper.ToRadians(Wheels[Bubbles[t].MyWheel].Rotation), new Vector2(imagewarp.Width / 2, imagewarp.Height / 2), 1f, SpriteEffects.None, 0f);
-                                    if (Bubbles[t].Enter || Bubbles[t].Exit)
-                                        spriteBatch.Draw(imagebubble, Bubbles[t].Position + View, null, new Color((byte) Bubbles[t].R, (byte) Bubbles[t].G, (byte) Bubbles[t].B), 0f, new Vector2(imagebubble.Width / 2, imagebubble.Height / 2), Bubbles[t].Scale, SpriteEffects.None, 0f);
+                                    if (Bubbles[bubble].IsOnWheel)
+                                        spriteBatch.Draw(imagewarp, Bubbles[bubble].Position + View, null, Color.White, MathHelper.ToRadians(Wheels[Bubbles[bubble].MyWheel].Rotation), new Vector2(imagewarp.Width / 2, imagewarp.Height / 2), 1f, SpriteEffects.None, 0f);
+                                    if (Bubbles[bubble].Enter || Bubbles[bubble].Exit)
+                                        spriteBatch.Draw(imagebubble, Bubbles[bubble].Position + View, null, new Color((byte) Bubbles[bubble].R, (byte) Bubbles[bubble].G, (byte) Bubbles[bubble].B), 0f, new Vector2(imagebubble.Width / 2, imagebubble.Height / 2), Bubbles[bubble].Scale, SpriteEffects.None, 0f);
                                     else
-                                        spriteBatch.Draw(imagebubble, new Rectangle((int)(Bubbles[t].Position.X + View.X - imagebubble.Width / 2 - Bubbles[t].SinWobble), (int)(Bubbles[t].Position.Y + View.Y - imagebubble.Height / 2 + Bubbles[t].SinWobble), (int)(imagebubble.Width + Bubbles[t].SinWobble * 2f), (int)(imagebubble.Height - Bubbles[t].SinWobble * 2f)), new Color((byte) Bubbles[t].R, (byte) Bubbles[t].G, (byte) Bubbles[t].B));
-                                    if (FollowKing && t == KingBubble)
-                                        spriteBatch.Draw(imagecrown, Bubbles[t].Position + View, null, Color.White, MathHelper.ToRadians((Bubbles[t].OldPosition.X - Bubbles[t].Position.X) * 4f), new Vector2(imagecrown.Width / 2, 34f), Bubbles[t].Scale, SpriteEffects.None, 0f);
+                                        spriteBatch.Draw(imagebubble, new Rectangle((int)(Bubbles[bubble].Position.X + View.X - imagebubble.Width / 2 - Bubbles[bubble].SinWobble), (int)(Bubbles[bubble].Position.Y + View.Y - imagebubble.Height / 2 + Bubbles[bubble].SinWobble), (int)(imagebubble.Width + Bubbles[bubble].SinWobble * 2f), (int)(imagebubble.Height - Bubbles[bubble].SinWobble * 2f)), new Color((byte) Bubbles[bubble].R, (byte) Bubbles[bubble].G, (byte) Bubbles[bubble].B));
+                                    if (FollowKing && bubble == KingBubble)
+                                        spriteBatch.Draw(imagecrown, Bubbles[bubble].Position + View, null, Color.White, MathHelper.ToRadians((Bubbles[bubble].OldPosition.X - Bubbles[bubble].Position.X) * 4f), new Vector2(imagecrown.Width / 2, 34f), Bubbles[bubble].Scale, SpriteEffects.None, 0f);
                                 }
                             }
                             if (Ghost.Active)
                                 spriteBatch.Draw(imageghost, Ghost.Position + View, null, new Color((byte) Ghost.R, (byte) Ghost.G, (byte) Ghost.B), 0f, new Vector2(imageghost.Width / 2, imageghost.Height / 2), 1f, SpriteEffects.None, 0f);
-                            for (u = 0; u < Fans.Length; ++u)
+                            for (int fan = 0; fan < Fans.Length; ++fan)
                             {
-                                if (Fans[u].Active && Fans[u].Enemy)
+                                if (Fans[fan].Active && Fans[fan].Enemy)
                                 {
-                                    spriteBatch.Draw(imagefans[Fans[u].Frame - 1], Fans[u].Position + View, null, Color.Yellow, MathHelper.ToRadians(Fans[u].Angle), new Vector2(imagefan.Width / 2, imagefan.Height / 2), 1f, SpriteEffects.None, 0f);
-                                    DrawHotCold(u);
+                                    spriteBatch.Draw(imagefans[Fans[fan].Frame - 1], Fans[fan].Position + View, null, Color.Yellow, MathHelper.ToRadians(Fans[fan].Angle), new Vector2(imagefan.Width / 2, imagefan.Height / 2), 1f, SpriteEffects.None, 0f);
+                                    DrawHotCold(fan);
                                 }
                             }
-                            for (h = 0; h < Drops.Length; ++h)
+                            for (int drop = 0; drop < Drops.Length; ++drop)
                             {
-                                if (Drops[h].Active)
+                                if (Drops[drop].Active)
                                 {
-                                    if (Drops[h].Type == TypeOfDrop.BubbleBurst)
-                                        spriteBatch.Draw(imagedrop, Drops[h].Position + View, null, Drops[h].Colour, 0f, new Vector2(imagedrop.Width / 2, imagedrop.Height / 2), 1f, SpriteEffects.None, 0f);
-                                    else if (Drops[h].Life > 300)
-                                        spriteBatch.Draw(imagedrop, Drops[h].Position + View, null, Drops[h].Colour, 0f, new Vector2(imagedrop.Width / 2, imagedrop.Height / 2), 1f, SpriteEffects.None, 0f);
+                                    if (Drops[drop].Type == TypeOfDrop.BubbleBurst)
+                                        spriteBatch.Draw(imagedrop, Drops[drop].Position + View, null, Drops[drop].Colour, 0f, new Vector2(imagedrop.Width / 2, imagedrop.Height / 2), 1f, SpriteEffects.None, 0f);
+                                    else if (Drops[drop].Life > 300)
+                                        spriteBatch.Draw(imagedrop, Drops[drop].Position + View, null, Drops[drop].Colour, 0f, new Vector2(imagedrop.Width / 2, imagedrop.Height / 2), 1f, SpriteEffects.None, 0f);
                                     else
-                                        spriteBatch.Draw(imagedrop, Drops[h].Position + View, null, new Color(Drops[h].Colour.R, Drops[h].Colour.G, Drops[h].Colour.B, (byte) MathHelper.Lerp(0.0f, byte.MaxValue, Drops[h].Life / 300f)), 0f, new Vector2(imagedrop.Width / 2, imagedrop.Height / 2), 1f, SpriteEffects.None, 0f);
+                                        spriteBatch.Draw(imagedrop, Drops[drop].Position + View, null, new Color(Drops[drop].Colour.R, Drops[drop].Colour.G, Drops[drop].Colour.B, (byte) MathHelper.Lerp(0.0f, byte.MaxValue, Drops[drop].Life / 300f)), 0f, new Vector2(imagedrop.Width / 2, imagedrop.Height / 2), 1f, SpriteEffects.None, 0f);
                                 }
                             }
-                            for (v = 0; v < Feys.Length; ++v)
+                            for (int fey = 0; fey < Feys.Length; ++fey)
                             {
-                                if (Feys[v].Active && Feys[v].Action != TypeOfAction.WaitingInFlower)
+                                if (Feys[fey].Active && Feys[fey].Action != TypeOfAction.WaitingInFlower)
                                 {
-                                    spriteBatch.Draw(imagewing, Feys[v].Position + View + new Vector2(-3f, -3f), null, Feys[v].Colour, (float)Math.Sin(MathHelper.ToRadians(Feys[v].WingAngle)), new Vector2(0.0f, imagewing.Height / 2), 1f, SpriteEffects.None, 0f);
-                                    spriteBatch.Draw(imagewing, Feys[v].Position + View + new Vector2(3f, -3f), null, Feys[v].Colour, (float)Math.Sin(MathHelper.ToRadians(Feys[v].WingAngle + 180f)), new Vector2(imagewing.Width, imagewing.Height / 2), 1f, SpriteEffects.None, 0f);
-                                    spriteBatch.Draw(imagefey, Feys[v].Position + View, null, Feys[v].Colour, MathHelper.ToRadians((Feys[v].Position.X - Feys[v].OldPosition.X) * 5f), new Vector2(imagefey.Width / 2, imagefey.Height / 2), 1f, SpriteEffects.None, 0f);
+                                    spriteBatch.Draw(imagewing, Feys[fey].Position + View + new Vector2(-3f, -3f), null, Feys[fey].Colour, (float)Math.Sin(MathHelper.ToRadians(Feys[fey].WingAngle)), new Vector2(0.0f, imagewing.Height / 2), 1f, SpriteEffects.None, 0f);
+                                    spriteBatch.Draw(imagewing, Feys[fey].Position + View + new Vector2(3f, -3f), null, Feys[fey].Colour, (float)Math.Sin(MathHelper.ToRadians(Feys[fey].WingAngle + 180f)), new Vector2(imagewing.Width, imagewing.Height / 2), 1f, SpriteEffects.None, 0f);
+                                    spriteBatch.Draw(imagefey, Feys[fey].Position + View, null, Feys[fey].Colour, MathHelper.ToRadians((Feys[fey].Position.X - Feys[fey].OldPosition.X) * 5f), new Vector2(imagefey.Width / 2, imagefey.Height / 2), 1f, SpriteEffects.None, 0f);
                                 }
                             }
                             if (GameMode == TypeOfGameMode.Adventure)
@@ -583,11 +563,11 @@ namespace Blow
                                 }
                                 else
                                 {
-                                    for (f = 0; f < LevelStats.Flowers; ++f)
+                                    for (int flower = 0; flower < LevelStats.Flowers; ++flower)
                                     {
-                                        spriteBatch.Draw(imageflowericon, new Vector2(f * imageflowericon.Width + 270, 51f), null, Color.LightPink, 0f, new Vector2(0.0f, imageflowericon.Height / 2), 1f, SpriteEffects.None, 0f);
-                                        if (FlowersOn > f)
-                                            spriteBatch.Draw(imagecheck, new Vector2(f * imageflowericon.Width + 270, 51f), null, Color.White, 0f, new Vector2(0.0f, imagecheck.Height / 2), 1f, SpriteEffects.None, 0f);
+                                        spriteBatch.Draw(imageflowericon, new Vector2(flower * imageflowericon.Width + 270, 51f), null, Color.LightPink, 0f, new Vector2(0.0f, imageflowericon.Height / 2), 1f, SpriteEffects.None, 0f);
+                                        if (FlowersOn > flower)
+                                            spriteBatch.Draw(imagecheck, new Vector2(flower * imageflowericon.Width + 270, 51f), null, Color.White, 0f, new Vector2(0.0f, imagecheck.Height / 2), 1f, SpriteEffects.None, 0f);
                                     }
                                     if (GameMode == TypeOfGameMode.Adventure)
                                     {
@@ -724,10 +704,10 @@ namespace Blow
                                         spriteBatch.DrawString(BubbleGum, "legendary", new Vector2(Flames[Pointer.SelectedFlame].Position.X, (float)(Flames[Pointer.SelectedFlame].Position.Y + Pointer.FlameInfoYPosition + 2.0)) + View, Color.Violet, 0f, new Vector2(BubbleGum.MeasureString("legendary").X / 2f, BubbleGum.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                                 }
                             }
-                            for (p = 0; p < Flowers.Length; ++p)
+                            for (int flower = 0; flower < Flowers.Length; ++flower)
                             {
-                                if (Flowers[p].Active && !Flowers[p].On && new Vector2(MathHelper.Clamp(Flowers[p].Position.X + View.X, 128f, 1152f), MathHelper.Clamp(Flowers[p].Position.Y + View.Y, 72f, 648f)) != Flowers[p].Position + View)
-                                    spriteBatch.Draw(imagelocator, new Vector2(MathHelper.Clamp(Flowers[p].Position.X + View.X, 128 + imagelocator.Width / 2, 1152 - imagelocator.Width / 2), MathHelper.Clamp(Flowers[p].Position.Y + View.Y, 72 + imagelocator.Height / 2, 648 - imagelocator.Height / 2)), null, Color.Pink, 0f, new Vector2(imagelocator.Width / 2, imagelocator.Height / 2), 1f, SpriteEffects.None, 0f);
+                                if (Flowers[flower].Active && !Flowers[flower].On && new Vector2(MathHelper.Clamp(Flowers[flower].Position.X + View.X, 128f, 1152f), MathHelper.Clamp(Flowers[flower].Position.Y + View.Y, 72f, 648f)) != Flowers[flower].Position + View)
+                                    spriteBatch.Draw(imagelocator, new Vector2(MathHelper.Clamp(Flowers[flower].Position.X + View.X, 128 + imagelocator.Width / 2, 1152 - imagelocator.Width / 2), MathHelper.Clamp(Flowers[flower].Position.Y + View.Y, 72 + imagelocator.Height / 2, 648 - imagelocator.Height / 2)), null, Color.Pink, 0f, new Vector2(imagelocator.Width / 2, imagelocator.Height / 2), 1f, SpriteEffects.None, 0f);
                             }
                             if (new Vector2(MathHelper.Clamp(Fans[PointerFan].Position.X, 128f, 1152f), MathHelper.Clamp(Fans[PointerFan].Position.Y, 72f, 648f)) != Fans[PointerFan].Position && !FollowKing)
                             {
@@ -744,22 +724,22 @@ namespace Blow
                                 {
                                     if (Bonus.LastFan != 999 && !Bubbles[KingBubble].Exit)
                                         spriteBatch.DrawString(ArialNarrow, ((int)Bonus.Distance).ToString(), new Vector2(Bubbles[KingBubble].Position.X, Bubbles[KingBubble].Position.Y + 15f) + View, Color.White, 0f, new Vector2(ArialNarrow.MeasureString(((int)Bonus.Distance).ToString()).X / 2f, 0.0f), 1f, SpriteEffects.None, 0f);
-                                    for (w = 0; w < Cues.Length; ++w)
+                                    for (int cue = 0; cue < Cues.Length; ++cue)
                                     {
-                                        if (Cues[w].Active)
+                                        if (Cues[cue].Active)
                                         {
-                                            if (Cues[w].Stage < 2)
-                                                spriteBatch.Draw(imageflowerpedals, Cues[w].FlowerPosition + View, null, new Color(Cues[w].Colour.R, Cues[w].Colour.G, Cues[w].Colour.B, (byte) MathHelper.Lerp(byte.MaxValue, 0.0f, Cues[w].Scale / Cues[w].ScaleMax)), MathHelper.ToRadians(PulseCounter * 2f), new Vector2(imageflowerpedals.Width / 2, imageflowerpedals.Height / 2), 1f, SpriteEffects.None, 0f);
+                                            if (Cues[cue].Stage < 2)
+                                                spriteBatch.Draw(imageflowerpedals, Cues[cue].FlowerPosition + View, null, new Color(Cues[cue].Colour.R, Cues[cue].Colour.G, Cues[cue].Colour.B, (byte) MathHelper.Lerp(byte.MaxValue, 0.0f, Cues[cue].Scale / Cues[cue].ScaleMax)), MathHelper.ToRadians(PulseCounter * 2f), new Vector2(imageflowerpedals.Width / 2, imageflowerpedals.Height / 2), 1f, SpriteEffects.None, 0f);
                                             else
-                                                spriteBatch.Draw(imageflowerpedals, Cues[w].FlowerPosition + View, null, new Color(Cues[w].Colour.R, Cues[w].Colour.G, Cues[w].Colour.B, (byte) MathHelper.Lerp(0.0f, byte.MaxValue, Cues[w].Fade / Cues[w].FadeMax)), MathHelper.ToRadians(PulseCounter * 2f), new Vector2(imageflowerpedals.Width / 2, imageflowerpedals.Height / 2), 1f, SpriteEffects.None, 0f);
-                                            if (Cues[w].Stage < 2)
-                                                spriteBatch.DrawString(ArialNarrow, Cues[w].Total.ToString(), Cues[w].Position + View, new Color((byte) byte.MaxValue, (byte) byte.MaxValue, (byte) 0, (byte) MathHelper.Lerp(byte.MaxValue, 0.0f, Cues[w].Scale / Cues[w].ScaleMax)), 0f, new Vector2(ArialNarrow.MeasureString(Cues[w].Total.ToString()).X / 2f, ArialNarrow.MeasureString(Cues[w].Total.ToString()).Y / 2f), MathHelper.Lerp(1f, 4f, Cues[w].Scale / Cues[w].ScaleMax), SpriteEffects.None, 0f);
+                                                spriteBatch.Draw(imageflowerpedals, Cues[cue].FlowerPosition + View, null, new Color(Cues[cue].Colour.R, Cues[cue].Colour.G, Cues[cue].Colour.B, (byte) MathHelper.Lerp(0.0f, byte.MaxValue, Cues[cue].Fade / Cues[cue].FadeMax)), MathHelper.ToRadians(PulseCounter * 2f), new Vector2(imageflowerpedals.Width / 2, imageflowerpedals.Height / 2), 1f, SpriteEffects.None, 0f);
+                                            if (Cues[cue].Stage < 2)
+                                                spriteBatch.DrawString(ArialNarrow, Cues[cue].Total.ToString(), Cues[cue].Position + View, new Color((byte) byte.MaxValue, (byte) byte.MaxValue, (byte) 0, (byte) MathHelper.Lerp(byte.MaxValue, 0.0f, Cues[cue].Scale / Cues[cue].ScaleMax)), 0f, new Vector2(ArialNarrow.MeasureString(Cues[cue].Total.ToString()).X / 2f, ArialNarrow.MeasureString(Cues[cue].Total.ToString()).Y / 2f), MathHelper.Lerp(1f, 4f, Cues[cue].Scale / Cues[cue].ScaleMax), SpriteEffects.None, 0f);
                                             else
-                                                spriteBatch.DrawString(ArialNarrow, Cues[w].Total.ToString(), Cues[w].Position, new Color((byte) byte.MaxValue, (byte) byte.MaxValue, (byte) 0, (byte) MathHelper.Lerp(byte.MaxValue, 0.0f, Cues[w].Scale / Cues[w].ScaleMax)), 0f, new Vector2(ArialNarrow.MeasureString(Cues[w].Total.ToString()).X / 2f, ArialNarrow.MeasureString(Cues[w].Total.ToString()).Y / 2f), MathHelper.Lerp(1f, 4f, Cues[w].Scale / Cues[w].ScaleMax), SpriteEffects.None, 0f);
-                                            if (Cues[w].Stage < 2)
-                                                spriteBatch.DrawString(BubbleGum, Cues[w].Title, new Vector2(Cues[w].FlowerPosition.X, Cues[w].FlowerPosition.Y - 35f) + View, new Color(Color.Orange.R, Color.Orange.G, Color.Orange.B, (byte) MathHelper.Lerp(byte.MaxValue, 0.0f, Cues[w].Scale / Cues[w].ScaleMax)), 0f, new Vector2(BubbleGum.MeasureString(Cues[w].Title).X / 2f, BubbleGum.MeasureString(Cues[w].Title).Y / 2f), MathHelper.Lerp(1f, 4f, Cues[w].Scale / Cues[w].ScaleMax), SpriteEffects.None, 0f);
+                                                spriteBatch.DrawString(ArialNarrow, Cues[cue].Total.ToString(), Cues[cue].Position, new Color((byte) byte.MaxValue, (byte) byte.MaxValue, (byte) 0, (byte) MathHelper.Lerp(byte.MaxValue, 0.0f, Cues[cue].Scale / Cues[cue].ScaleMax)), 0f, new Vector2(ArialNarrow.MeasureString(Cues[cue].Total.ToString()).X / 2f, ArialNarrow.MeasureString(Cues[cue].Total.ToString()).Y / 2f), MathHelper.Lerp(1f, 4f, Cues[cue].Scale / Cues[cue].ScaleMax), SpriteEffects.None, 0f);
+                                            if (Cues[cue].Stage < 2)
+                                                spriteBatch.DrawString(BubbleGum, Cues[cue].Title, new Vector2(Cues[cue].FlowerPosition.X, Cues[cue].FlowerPosition.Y - 35f) + View, new Color(Color.Orange.R, Color.Orange.G, Color.Orange.B, (byte) MathHelper.Lerp(byte.MaxValue, 0.0f, Cues[cue].Scale / Cues[cue].ScaleMax)), 0f, new Vector2(BubbleGum.MeasureString(Cues[cue].Title).X / 2f, BubbleGum.MeasureString(Cues[cue].Title).Y / 2f), MathHelper.Lerp(1f, 4f, Cues[cue].Scale / Cues[cue].ScaleMax), SpriteEffects.None, 0f);
                                             else
-                                                spriteBatch.DrawString(BubbleGum, Cues[w].Title, new Vector2(Cues[w].FlowerPosition.X, Cues[w].FlowerPosition.Y - 35f) + View, new Color(Color.Orange.R, Color.Orange.G, Color.Orange.B, (byte) MathHelper.Lerp(0.0f, byte.MaxValue, Cues[w].Fade / Cues[w].FadeMax)), 0f, new Vector2(BubbleGum.MeasureString(Cues[w].Title).X / 2f, BubbleGum.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                                                spriteBatch.DrawString(BubbleGum, Cues[cue].Title, new Vector2(Cues[cue].FlowerPosition.X, Cues[cue].FlowerPosition.Y - 35f) + View, new Color(Color.Orange.R, Color.Orange.G, Color.Orange.B, (byte) MathHelper.Lerp(0.0f, byte.MaxValue, Cues[cue].Fade / Cues[cue].FadeMax)), 0f, new Vector2(BubbleGum.MeasureString(Cues[cue].Title).X / 2f, BubbleGum.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                                         }
                                     }
                                 }
