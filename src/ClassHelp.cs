@@ -9,7 +9,7 @@ namespace Blow
         public bool PlaceHolderPause = false;
         public string[] PlaceHolderText = new string[3] { "", "", "" };
         public TypeOfTip PlaceHolderTip = TypeOfTip.None;
-        public bool PlayerHolderHelpArrowActive = false;
+        public bool PlaceHolderHelpArrowActive = false;
 
         public bool Pause = false;      //To stop the fairy moving when a tip is showing
         public bool Display = false;    //To display the menu or not
@@ -28,7 +28,7 @@ namespace Blow
 
         public string[] Text = new string[3] { "", "", "" };
 
-        public float SuckDistance = 0;  //How far it can suck flames.
+        public float DotDistance = 0;  //How far the bubble has moved since its last dot.
         
         public Vector2 Position = Vector2.Zero; //Where the messages should be positioned, will probably stay same val.
         public TypeOfTip Tip = TypeOfTip.None;  //What tip to display
@@ -48,7 +48,7 @@ namespace Blow
         public float Temp_TargetY = 0;
         public float Temp_FairyY = 0;
         public string[] Temp_Text = new string[3];
-        public float Temp_SuckDistance = 0;
+        public float Temp_DotDistance = 0;
         public Vector2 Temp_Position = Vector2.Zero;
         public bool Temp_Arrow_Active = false;
         public float Temp_Arrow_Angle = 0;
@@ -58,7 +58,7 @@ namespace Blow
         public Vector2 Temp_Fan_Position = Vector2.Zero;
         public TypeOfTip Temp_Tip = TypeOfTip.None;
 
-        public void Orignal_To_Temp()
+        public void Original_To_Temp()
         {
             Temp_Pause = Pause;
             Temp_Display = this.Display;
@@ -66,7 +66,7 @@ namespace Blow
             Temp_Y = this.Y;
             Temp_TargetY = this.TargetY;
             Temp_FairyY = this.FairyY;
-            Temp_SuckDistance = this.SuckDistance;
+            Temp_DotDistance = this.DotDistance;
             Temp_Text[0] = Text[0];
             Temp_Text[1] = Text[1];
             Temp_Text[2] = Text[2];
@@ -87,7 +87,7 @@ namespace Blow
             this.Y = Temp_Y;
             this.TargetY = Temp_TargetY;
             this.FairyY = Temp_FairyY;
-            this.SuckDistance = Temp_SuckDistance;
+            this.DotDistance = Temp_DotDistance;
             this.Text[0] = Temp_Text[0];
             this.Text[1] = Temp_Text[1];
             this.Text[2] = Temp_Text[2];

@@ -454,10 +454,10 @@ namespace Blow
                     for (int i = 0; i < 20; i++) CreateDrop(Bubbles[KingBubble].Position, new Color((byte)Bubbles[KingBubble].R, (byte)Bubbles[KingBubble].G, (byte)Bubbles[KingBubble].B), TypeOfDrop.BubbleBurst);               
                     Player.BackPressed = true;
                 }
-                Vector2 Temp = ZeroVector;
-                Temp.X = MathHelper.Clamp(640 - Bubbles[KingBubble].Position.X - View.X, -15, 15);
-                Temp.Y = MathHelper.Clamp(360 - Bubbles[KingBubble].Position.Y - View.Y, -15, 15);
-                ScreenScroll(Temp);
+                Vector2 KingScroll = ZeroVector;
+                KingScroll.X = MathHelper.Clamp(640 - Bubbles[KingBubble].Position.X - View.X, -15, 15);
+                KingScroll.Y = MathHelper.Clamp(360 - Bubbles[KingBubble].Position.Y - View.Y, -15, 15);
+                ScreenScroll(KingScroll);
                 if (ScreenPosition.X > Right - 640 + 128) ScreenScroll(new Vector2(-Math.Abs(ScreenPosition.X - (Right - 640 + 128)), 0));
                 if (ScreenPosition.X < Left + 640 - 128) ScreenScroll(new Vector2(Math.Abs(ScreenPosition.X - (Left + 640 - 128)), 0));
                 if (ScreenPosition.Y > Bottom - 360 + 72) ScreenScroll(new Vector2(0, -Math.Abs(ScreenPosition.Y - (Bottom - 360 + 72))));

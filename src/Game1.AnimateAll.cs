@@ -511,9 +511,9 @@ namespace Blow
                 {
                     //Check for Overlap -> pointer
                     if (count == PointerFan)
-                        FanType = View;
+                        FanOffset = View;
                     else
-                        FanType = new Vector2(0, 0);
+                        FanOffset = new Vector2(0, 0);
 
                     //Reset Speed
                     Fans[count].Speed = Fans[count].OriginalSpeed;
@@ -522,13 +522,13 @@ namespace Blow
                     TempDirection = MyMath.GetVector(MathHelper.ToRadians(Fans[count].Angle));
                     for (count2 = 0; count2 < Bubbles.Length; count2++)
                     {
-                        if (Bubbles[count2].Active == true && Vector2.Distance(Fans[count].Position - FanType, Bubbles[count2].Position) < Fans[count].MaxDistance - 22 && Bubbles[count2].Enter == false && Bubbles[count2].Exit == false)
+                        if (Bubbles[count2].Active == true && Vector2.Distance(Fans[count].Position - FanOffset, Bubbles[count2].Position) < Fans[count].MaxDistance - 22 && Bubbles[count2].Enter == false && Bubbles[count2].Exit == false)
                         {
                             Pass = false;
 
                             for (float reach = 0; reach < Fans[count].MaxDistance - 50; reach += 25)
                             {
-                                TempPosition = (Fans[count].Position - FanType) + TempDirection * reach;
+                                TempPosition = (Fans[count].Position - FanOffset) + TempDirection * reach;
 
                                 if (Vector2.Distance(TempPosition, Bubbles[count2].Position) < 28 + 25)
                                 {
@@ -621,16 +621,16 @@ namespace Blow
                     }
 
                     //Affect Ghost
-                    if (Ghost.Active == true && Vector2.Distance(Fans[count].Position - FanType, Ghost.Position) < Fans[count].MaxDistance - 22)
+                    if (Ghost.Active == true && Vector2.Distance(Fans[count].Position - FanOffset, Ghost.Position) < Fans[count].MaxDistance - 22)
                     {
                         for (float reach = 0; reach < Fans[count].MaxDistance - 50; reach += 25)
                         {
-                            TempPosition = (Fans[count].Position - FanType) + TempDirection * reach;
+                            TempPosition = (Fans[count].Position - FanOffset) + TempDirection * reach;
 
                             if (Vector2.Distance(TempPosition, Ghost.Position) < 28 + 25)
                             {
 
-                                Length = Vector2.Distance(Ghost.Position, Fans[count].Position - FanType) + 22;
+                                Length = Vector2.Distance(Ghost.Position, Fans[count].Position - FanOffset) + 22;
                                 MoveAmount = MathHelper.Lerp(Fans[count].MaxForce, 0, Length / Fans[count].MaxDistance);
 
                                 Ghost.Direction = Ghost.Direction + TempDirection * MoveAmount;
@@ -698,9 +698,9 @@ namespace Blow
                     {
                         if (Wheels[count2].Active == true)
                         {
-                            if (Vector2.Distance(Fans[count].Position - FanType, Wheels[count2].PositionGear) < Length)
+                            if (Vector2.Distance(Fans[count].Position - FanOffset, Wheels[count2].PositionGear) < Length)
                             {
-                                Length = Vector2.Distance(Fans[count].Position - FanType, Wheels[count2].PositionGear);
+                                Length = Vector2.Distance(Fans[count].Position - FanOffset, Wheels[count2].PositionGear);
                                 count3 = count2;
                             }
                         }
@@ -709,9 +709,9 @@ namespace Blow
                     if (count3 != 999 && ((count == PointerFan && (Pointer.IsBlowingWheel == false || (Pointer.IsBlowingWheel == true && Pointer.MyWheel == count3))) || (count != PointerFan && (Fans[count].IsBlowingWheel == false || (Fans[count].IsBlowingWheel == true && Fans[count].MyWheel == count3)))))
                     {
 
-                        if (Wheels[count3].Active == true && Vector2.Distance(Fans[count].Position - FanType, Wheels[count3].PositionGear) < Fans[count].MaxDistance + 22)
+                        if (Wheels[count3].Active == true && Vector2.Distance(Fans[count].Position - FanOffset, Wheels[count3].PositionGear) < Fans[count].MaxDistance + 22)
                         {
-                            TempPosition = (Fans[count].Position - FanType) + TempDirection;
+                            TempPosition = (Fans[count].Position - FanOffset) + TempDirection;
 
                             //Exception -> Center of wheel is skipped
                             if (Vector2.Distance(TempPosition, Wheels[count3].PositionGear) < imagegear.Width / 2 + imagefan.Width / 2 && Vector2.Distance(TempPosition, Wheels[count3].PositionGear) >= 35)
@@ -721,14 +721,14 @@ namespace Blow
 
 
                                     //Determine how much power should be delivered
-                                    Length = Vector2.Distance(Wheels[count3].PositionGear, Fans[count].Position - FanType) - 12;
+                                    Length = Vector2.Distance(Wheels[count3].PositionGear, Fans[count].Position - FanOffset) - 12;
                                     MoveAmount = MathHelper.Lerp(0.225f, 0, Length / 225);
 
 
 
                                     //New Check #1 -> If fan is in line with the gear, the wheel will spin in the opposite direction
                                     var Angle = 90 - Fans[count].Angle;
-                                    var Angle2 = MathHelper.ToDegrees(MyMath.GetAngle(MyMath.PointTo(Wheels[count3].PositionGear, Fans[count].Position - FanType)));
+                                    var Angle2 = MathHelper.ToDegrees(MyMath.GetAngle(MyMath.PointTo(Wheels[count3].PositionGear, Fans[count].Position - FanOffset)));
                                     TempFanPosition = Wheels[count3].PositionGear + MyMath.GetVector(MathHelper.ToRadians(Angle2 + Angle)) * Length;
 
                                     var CounterClockWise = Wheels[count3].PositionGear.Y - TempFanPosition.Y;

@@ -17,99 +17,99 @@ namespace Blow
     {
         private void DrawHotCold(int Fan)
         {
-            if (Fan == PointerFan) FanType = Vector2.Zero; else FanType = View;
+            if (Fan == PointerFan) FanOffset = Vector2.Zero; else FanOffset = View;
             if (Pointer.Overlap != Overlapping.Fan || Pointer.Overlap == Overlapping.Fan && (Fan == Pointer.SelectedFan || Vector2.Distance(Fans[Pointer.SelectedFan].Position, Fans[Fan].Position) > 75)) Pointer.BlackOut = Color.White; else Pointer.BlackOut = Color.Black;
 
-            if (Fans[Fan].Temperature == 1f) spriteBatch.Draw(imagehot, Fans[Fan].Position + FanType, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle), new Vector2(imagehot.Width / 2, 35), 1f, SpriteEffects.None, 0f);
+            if (Fans[Fan].Temperature == 1f) spriteBatch.Draw(imagehot, Fans[Fan].Position + FanOffset, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle), new Vector2(imagehot.Width / 2, 35), 1f, SpriteEffects.None, 0f);
             else if (Fans[Fan].Temperature == 2f)
             {
-                spriteBatch.Draw(imagehot, Fans[Fan].Position + FanType, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle + 12), new Vector2(imagehot.Width / 2, 35), 1f, SpriteEffects.None, 0);
-                spriteBatch.Draw(imagehot, Fans[Fan].Position + FanType, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle - 12), new Vector2(imagehot.Width / 2, 35), 1f, SpriteEffects.None, 0);
+                spriteBatch.Draw(imagehot, Fans[Fan].Position + FanOffset, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle + 12), new Vector2(imagehot.Width / 2, 35), 1f, SpriteEffects.None, 0);
+                spriteBatch.Draw(imagehot, Fans[Fan].Position + FanOffset, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle - 12), new Vector2(imagehot.Width / 2, 35), 1f, SpriteEffects.None, 0);
             }
             else if (Fans[Fan].Temperature == 3f)
             {
-                spriteBatch.Draw(imagehot, Fans[Fan].Position + FanType, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle + 24), new Vector2(imagehot.Width / 2, 35), 1f, SpriteEffects.None, 0);
-                spriteBatch.Draw(imagehot, Fans[Fan].Position + FanType, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle - 24), new Vector2(imagehot.Width / 2, 35), 1f, SpriteEffects.None, 0);
-                spriteBatch.Draw(imagehot, Fans[Fan].Position + FanType, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle), new Vector2(imagehot.Width / 2, 35), 1f, SpriteEffects.None, 0);
+                spriteBatch.Draw(imagehot, Fans[Fan].Position + FanOffset, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle + 24), new Vector2(imagehot.Width / 2, 35), 1f, SpriteEffects.None, 0);
+                spriteBatch.Draw(imagehot, Fans[Fan].Position + FanOffset, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle - 24), new Vector2(imagehot.Width / 2, 35), 1f, SpriteEffects.None, 0);
+                spriteBatch.Draw(imagehot, Fans[Fan].Position + FanOffset, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle), new Vector2(imagehot.Width / 2, 35), 1f, SpriteEffects.None, 0);
             }
             else if (Fans[Fan].Temperature == 4f)
             {
-                spriteBatch.Draw(imagehot, Fans[Fan].Position + FanType, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle + 36), new Vector2(imagehot.Width / 2, 35), 1f, SpriteEffects.None, 0);
-                spriteBatch.Draw(imagehot, Fans[Fan].Position + FanType, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle - 36), new Vector2(imagehot.Width / 2, 35), 1f, SpriteEffects.None, 0);
-                spriteBatch.Draw(imagehot, Fans[Fan].Position + FanType, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle + 12), new Vector2(imagehot.Width / 2, 35), 1f, SpriteEffects.None, 0);
-                spriteBatch.Draw(imagehot, Fans[Fan].Position + FanType, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle - 12), new Vector2(imagehot.Width / 2, 35), 1f, SpriteEffects.None, 0);
+                spriteBatch.Draw(imagehot, Fans[Fan].Position + FanOffset, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle + 36), new Vector2(imagehot.Width / 2, 35), 1f, SpriteEffects.None, 0);
+                spriteBatch.Draw(imagehot, Fans[Fan].Position + FanOffset, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle - 36), new Vector2(imagehot.Width / 2, 35), 1f, SpriteEffects.None, 0);
+                spriteBatch.Draw(imagehot, Fans[Fan].Position + FanOffset, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle + 12), new Vector2(imagehot.Width / 2, 35), 1f, SpriteEffects.None, 0);
+                spriteBatch.Draw(imagehot, Fans[Fan].Position + FanOffset, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle - 12), new Vector2(imagehot.Width / 2, 35), 1f, SpriteEffects.None, 0);
             }
             else if (Fans[Fan].Temperature == 5f)
             {
-                spriteBatch.Draw(imagehot, Fans[Fan].Position + FanType, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle - 48), new Vector2(imagehot.Width / 2, 35), 1f, SpriteEffects.None, 0);
-                spriteBatch.Draw(imagehot, Fans[Fan].Position + FanType, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle + 48), new Vector2(imagehot.Width / 2, 35), 1f, SpriteEffects.None, 0);
-                spriteBatch.Draw(imagehot, Fans[Fan].Position + FanType, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle + 24), new Vector2(imagehot.Width / 2, 35), 1f, SpriteEffects.None, 0);
-                spriteBatch.Draw(imagehot, Fans[Fan].Position + FanType, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle - 24), new Vector2(imagehot.Width / 2, 35), 1f, SpriteEffects.None, 0);
-                spriteBatch.Draw(imagehot, Fans[Fan].Position + FanType, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle), new Vector2(imagehot.Width / 2, 35), 1f, SpriteEffects.None, 0);
+                spriteBatch.Draw(imagehot, Fans[Fan].Position + FanOffset, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle - 48), new Vector2(imagehot.Width / 2, 35), 1f, SpriteEffects.None, 0);
+                spriteBatch.Draw(imagehot, Fans[Fan].Position + FanOffset, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle + 48), new Vector2(imagehot.Width / 2, 35), 1f, SpriteEffects.None, 0);
+                spriteBatch.Draw(imagehot, Fans[Fan].Position + FanOffset, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle + 24), new Vector2(imagehot.Width / 2, 35), 1f, SpriteEffects.None, 0);
+                spriteBatch.Draw(imagehot, Fans[Fan].Position + FanOffset, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle - 24), new Vector2(imagehot.Width / 2, 35), 1f, SpriteEffects.None, 0);
+                spriteBatch.Draw(imagehot, Fans[Fan].Position + FanOffset, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle), new Vector2(imagehot.Width / 2, 35), 1f, SpriteEffects.None, 0);
             }
             else if (Fans[Fan].Temperature == -1f)
-                spriteBatch.Draw(imagecold, Fans[Fan].Position + FanType, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle), new Vector2(imagecold.Width / 2, 35), 1f, SpriteEffects.None, 0f);
+                spriteBatch.Draw(imagecold, Fans[Fan].Position + FanOffset, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle), new Vector2(imagecold.Width / 2, 35), 1f, SpriteEffects.None, 0f);
             else if (Fans[Fan].Temperature == -2f)
             {
-                spriteBatch.Draw(imagecold, Fans[Fan].Position + FanType, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle + 12), new Vector2(imagecold.Width / 2, 35), 1f, SpriteEffects.None, 0);
-                spriteBatch.Draw(imagecold, Fans[Fan].Position + FanType, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle - 12), new Vector2(imagecold.Width / 2, 35), 1f, SpriteEffects.None, 0);
+                spriteBatch.Draw(imagecold, Fans[Fan].Position + FanOffset, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle + 12), new Vector2(imagecold.Width / 2, 35), 1f, SpriteEffects.None, 0);
+                spriteBatch.Draw(imagecold, Fans[Fan].Position + FanOffset, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle - 12), new Vector2(imagecold.Width / 2, 35), 1f, SpriteEffects.None, 0);
             }
             else if (Fans[Fan].Temperature == -3f)
             {
-                spriteBatch.Draw(imagecold, Fans[Fan].Position + FanType, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle + 24), new Vector2(imagecold.Width / 2, 35), 1f, SpriteEffects.None, 0);
-                spriteBatch.Draw(imagecold, Fans[Fan].Position + FanType, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle - 24), new Vector2(imagecold.Width / 2, 35), 1f, SpriteEffects.None, 0);
-                spriteBatch.Draw(imagecold, Fans[Fan].Position + FanType, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle), new Vector2(imagecold.Width / 2, 35), 1f, SpriteEffects.None, 0);
+                spriteBatch.Draw(imagecold, Fans[Fan].Position + FanOffset, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle + 24), new Vector2(imagecold.Width / 2, 35), 1f, SpriteEffects.None, 0);
+                spriteBatch.Draw(imagecold, Fans[Fan].Position + FanOffset, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle - 24), new Vector2(imagecold.Width / 2, 35), 1f, SpriteEffects.None, 0);
+                spriteBatch.Draw(imagecold, Fans[Fan].Position + FanOffset, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle), new Vector2(imagecold.Width / 2, 35), 1f, SpriteEffects.None, 0);
             }
             else if (Fans[Fan].Temperature == -4f)
             {
-                spriteBatch.Draw(imagecold, Fans[Fan].Position + FanType, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle + 36), new Vector2(imagecold.Width / 2, 35), 1f, SpriteEffects.None, 0);
-                spriteBatch.Draw(imagecold, Fans[Fan].Position + FanType, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle - 36), new Vector2(imagecold.Width / 2, 35), 1f, SpriteEffects.None, 0);
-                spriteBatch.Draw(imagecold, Fans[Fan].Position + FanType, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle + 12), new Vector2(imagecold.Width / 2, 35), 1f, SpriteEffects.None, 0);
-                spriteBatch.Draw(imagecold, Fans[Fan].Position + FanType, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle - 12), new Vector2(imagecold.Width / 2, 35), 1f, SpriteEffects.None, 0);
+                spriteBatch.Draw(imagecold, Fans[Fan].Position + FanOffset, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle + 36), new Vector2(imagecold.Width / 2, 35), 1f, SpriteEffects.None, 0);
+                spriteBatch.Draw(imagecold, Fans[Fan].Position + FanOffset, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle - 36), new Vector2(imagecold.Width / 2, 35), 1f, SpriteEffects.None, 0);
+                spriteBatch.Draw(imagecold, Fans[Fan].Position + FanOffset, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle + 12), new Vector2(imagecold.Width / 2, 35), 1f, SpriteEffects.None, 0);
+                spriteBatch.Draw(imagecold, Fans[Fan].Position + FanOffset, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle - 12), new Vector2(imagecold.Width / 2, 35), 1f, SpriteEffects.None, 0);
             }
             else if (Fans[Fan].Temperature == -5f)
             {
-                spriteBatch.Draw(imagecold, Fans[Fan].Position + FanType, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle - 48), new Vector2(imagecold.Width / 2, 35), 1f, SpriteEffects.None, 0);
-                spriteBatch.Draw(imagecold, Fans[Fan].Position + FanType, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle + 48), new Vector2(imagecold.Width / 2, 35), 1f, SpriteEffects.None, 0);
-                spriteBatch.Draw(imagecold, Fans[Fan].Position + FanType, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle + 24), new Vector2(imagecold.Width / 2, 35), 1f, SpriteEffects.None, 0);
-                spriteBatch.Draw(imagecold, Fans[Fan].Position + FanType, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle - 24), new Vector2(imagecold.Width / 2, 35), 1f, SpriteEffects.None, 0);
-                spriteBatch.Draw(imagecold, Fans[Fan].Position + FanType, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle), new Vector2(imagecold.Width / 2, 35), 1f, SpriteEffects.None, 0);
+                spriteBatch.Draw(imagecold, Fans[Fan].Position + FanOffset, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle - 48), new Vector2(imagecold.Width / 2, 35), 1f, SpriteEffects.None, 0);
+                spriteBatch.Draw(imagecold, Fans[Fan].Position + FanOffset, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle + 48), new Vector2(imagecold.Width / 2, 35), 1f, SpriteEffects.None, 0);
+                spriteBatch.Draw(imagecold, Fans[Fan].Position + FanOffset, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle + 24), new Vector2(imagecold.Width / 2, 35), 1f, SpriteEffects.None, 0);
+                spriteBatch.Draw(imagecold, Fans[Fan].Position + FanOffset, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle - 24), new Vector2(imagecold.Width / 2, 35), 1f, SpriteEffects.None, 0);
+                spriteBatch.Draw(imagecold, Fans[Fan].Position + FanOffset, null, Pointer.BlackOut, MathHelper.ToRadians(Fans[Fan].Angle), new Vector2(imagecold.Width / 2, 35), 1f, SpriteEffects.None, 0);
             }
         }
 
         private void DrawGold(int Fan)
         {
-            if (Fan == PointerFan) FanType = Vector2.Zero; else FanType = View;
+            if (Fan == PointerFan) FanOffset = Vector2.Zero; else FanOffset = View;
             if (Pointer.Overlap != Overlapping.Fan || FollowKing || WonLevel || Pointer.Overlap == Overlapping.Fan && (Fan == Pointer.SelectedFan || Vector2.Distance(Fans[Pointer.SelectedFan].Position, Fans[Fan].Position) > 75))
             {
                 if (Fans[Fan].IsBlowingWheel || Fan == PointerFan && Pointer.IsBlowingWheel)
                 {
-                    spriteBatch.Draw(imagegold, Fans[Fan].Position + FanType - MyMath.GetVector(MathHelper.ToRadians(Fans[Fan].Angle)) * 17, null, Color.Black, 0, new Vector2(imagegold.Width / 2, imagegold.Height / 2), .35f, SpriteEffects.None, 0);
-                    spriteBatch.Draw(imagegear, Fans[Fan].Position + FanType - MyMath.GetVector(MathHelper.ToRadians(Fans[Fan].Angle)) * 17, null, Color.White, MathHelper.ToRadians(Wheels[Fans[Fan].MyWheel].Rotation), new Vector2(imagegear.Width / 2, imagegear.Height / 2), .35f, SpriteEffects.None, 0);
-                    spriteBatch.Draw(imagegear, Fans[Fan].Position + FanType - MyMath.GetVector(MathHelper.ToRadians(Fans[Fan].Angle)) * 17, null, new Color(0, 0, 0, 128), MathHelper.ToRadians(Wheels[Fans[Fan].MyWheel].Rotation), new Vector2(imagegear.Width / 2, imagegear.Height / 2), .35f, SpriteEffects.None, 0);
-                    if (Fan == PointerFan && Gold.Total - 3 < 0) spriteBatch.Draw(imageno, Fans[Fan].Position + FanType - MyMath.GetVector(MathHelper.ToRadians(Fans[Fan].Angle)) * 17, null, Color.White, 0, new Vector2(imageno.Width / 2, imageno.Height / 2), 1f, SpriteEffects.None, 0);
-                    spriteBatch.DrawString(ArialNarrow, "3", new Vector2(Fans[Fan].Position.X, Fans[Fan].Position.Y + 2) + FanType - MyMath.GetVector(MathHelper.ToRadians(Fans[Fan].Angle)) * 17, Color.Gold, 0, new Vector2(ArialNarrow.MeasureString("3").X / 2, ArialNarrow.MeasureString("H").Y / 2), 1f, SpriteEffects.None, 0);
+                    spriteBatch.Draw(imagegold, Fans[Fan].Position + FanOffset - MyMath.GetVector(MathHelper.ToRadians(Fans[Fan].Angle)) * 17, null, Color.Black, 0, new Vector2(imagegold.Width / 2, imagegold.Height / 2), .35f, SpriteEffects.None, 0);
+                    spriteBatch.Draw(imagegear, Fans[Fan].Position + FanOffset - MyMath.GetVector(MathHelper.ToRadians(Fans[Fan].Angle)) * 17, null, Color.White, MathHelper.ToRadians(Wheels[Fans[Fan].MyWheel].Rotation), new Vector2(imagegear.Width / 2, imagegear.Height / 2), .35f, SpriteEffects.None, 0);
+                    spriteBatch.Draw(imagegear, Fans[Fan].Position + FanOffset - MyMath.GetVector(MathHelper.ToRadians(Fans[Fan].Angle)) * 17, null, new Color(0, 0, 0, 128), MathHelper.ToRadians(Wheels[Fans[Fan].MyWheel].Rotation), new Vector2(imagegear.Width / 2, imagegear.Height / 2), .35f, SpriteEffects.None, 0);
+                    if (Fan == PointerFan && Gold.Total - 3 < 0) spriteBatch.Draw(imageno, Fans[Fan].Position + FanOffset - MyMath.GetVector(MathHelper.ToRadians(Fans[Fan].Angle)) * 17, null, Color.White, 0, new Vector2(imageno.Width / 2, imageno.Height / 2), 1f, SpriteEffects.None, 0);
+                    spriteBatch.DrawString(ArialNarrow, "3", new Vector2(Fans[Fan].Position.X, Fans[Fan].Position.Y + 2) + FanOffset - MyMath.GetVector(MathHelper.ToRadians(Fans[Fan].Angle)) * 17, Color.Gold, 0, new Vector2(ArialNarrow.MeasureString("3").X / 2, ArialNarrow.MeasureString("H").Y / 2), 1f, SpriteEffects.None, 0);
                 }
                 else
                 {
-                    spriteBatch.Draw(imagegold, Fans[Fan].Position + FanType - MyMath.GetVector(MathHelper.ToRadians(Fans[Fan].Angle)) * 17, null, Color.White, 0, new Vector2(imagegold.Width / 2, imagegold.Height / 2), .5f, SpriteEffects.None, 0);
-                    spriteBatch.Draw(imagegold, Fans[Fan].Position + FanType - MyMath.GetVector(MathHelper.ToRadians(Fans[Fan].Angle)) * 17, null, new Color(0, 0, 0, 192), 0, new Vector2(imagegold.Width / 2, imagegold.Height / 2), .5f, SpriteEffects.None, 0);
-                    if (Fan == PointerFan && Gold.Total - ((int)Fans[PointerFan].Speed + 2) < 0) spriteBatch.Draw(imageno, Fans[Fan].Position + FanType - MyMath.GetVector(MathHelper.ToRadians(Fans[Fan].Angle)) * 17, null, Color.White, 0, new Vector2(imageno.Width / 2, imageno.Height / 2), 1f, SpriteEffects.None, 0);
-                    spriteBatch.DrawString(ArialNarrow, ((int)Fans[Fan].Speed + 2).ToString(), new Vector2(Fans[Fan].Position.X, Fans[Fan].Position.Y + 2) + FanType - MyMath.GetVector(MathHelper.ToRadians(Fans[Fan].Angle)) * 17, Color.Gold, 0, new Vector2(ArialNarrow.MeasureString(((int)Fans[Fan].Speed + 2).ToString()).X / 2, ArialNarrow.MeasureString("H").Y / 2), 1f, SpriteEffects.None, 0);
+                    spriteBatch.Draw(imagegold, Fans[Fan].Position + FanOffset - MyMath.GetVector(MathHelper.ToRadians(Fans[Fan].Angle)) * 17, null, Color.White, 0, new Vector2(imagegold.Width / 2, imagegold.Height / 2), .5f, SpriteEffects.None, 0);
+                    spriteBatch.Draw(imagegold, Fans[Fan].Position + FanOffset - MyMath.GetVector(MathHelper.ToRadians(Fans[Fan].Angle)) * 17, null, new Color(0, 0, 0, 192), 0, new Vector2(imagegold.Width / 2, imagegold.Height / 2), .5f, SpriteEffects.None, 0);
+                    if (Fan == PointerFan && Gold.Total - ((int)Fans[PointerFan].Speed + 2) < 0) spriteBatch.Draw(imageno, Fans[Fan].Position + FanOffset - MyMath.GetVector(MathHelper.ToRadians(Fans[Fan].Angle)) * 17, null, Color.White, 0, new Vector2(imageno.Width / 2, imageno.Height / 2), 1f, SpriteEffects.None, 0);
+                    spriteBatch.DrawString(ArialNarrow, ((int)Fans[Fan].Speed + 2).ToString(), new Vector2(Fans[Fan].Position.X, Fans[Fan].Position.Y + 2) + FanOffset - MyMath.GetVector(MathHelper.ToRadians(Fans[Fan].Angle)) * 17, Color.Gold, 0, new Vector2(ArialNarrow.MeasureString(((int)Fans[Fan].Speed + 2).ToString()).X / 2, ArialNarrow.MeasureString("H").Y / 2), 1f, SpriteEffects.None, 0);
                 }
             }
             else
             {
                 if (Fans[Fan].IsBlowingWheel || Fan == PointerFan && Pointer.IsBlowingWheel)
                 {
-                    spriteBatch.Draw(imagegold, Fans[Fan].Position + FanType - MyMath.GetVector(MathHelper.ToRadians(Fans[Fan].Angle)) * 17, null, Color.Black, 0, new Vector2(imagegold.Width / 2, imagegold.Height / 2), .35f, SpriteEffects.None, 0);
-                    spriteBatch.Draw(imagegear, Fans[Fan].Position + FanType - MyMath.GetVector(MathHelper.ToRadians(Fans[Fan].Angle)) * 17, null, Color.Black, MathHelper.ToRadians(Wheels[Fans[Fan].MyWheel].Rotation), new Vector2(imagegear.Width / 2, imagegear.Height / 2), .35f, SpriteEffects.None, 0);
-                    spriteBatch.DrawString(ArialNarrow, "3", new Vector2(Fans[Fan].Position.X, Fans[Fan].Position.Y + 2) + FanType - MyMath.GetVector(MathHelper.ToRadians(Fans[Fan].Angle)) * 17, new Color((byte)(Color.Gold.R / 2), (byte)(Color.Gold.G / 2), (byte)(Color.Gold.B / 2)), 0, new Vector2(ArialNarrow.MeasureString("3").X / 2, ArialNarrow.MeasureString("H").Y / 2), 1f, SpriteEffects.None, 0);
+                    spriteBatch.Draw(imagegold, Fans[Fan].Position + FanOffset - MyMath.GetVector(MathHelper.ToRadians(Fans[Fan].Angle)) * 17, null, Color.Black, 0, new Vector2(imagegold.Width / 2, imagegold.Height / 2), .35f, SpriteEffects.None, 0);
+                    spriteBatch.Draw(imagegear, Fans[Fan].Position + FanOffset - MyMath.GetVector(MathHelper.ToRadians(Fans[Fan].Angle)) * 17, null, Color.Black, MathHelper.ToRadians(Wheels[Fans[Fan].MyWheel].Rotation), new Vector2(imagegear.Width / 2, imagegear.Height / 2), .35f, SpriteEffects.None, 0);
+                    spriteBatch.DrawString(ArialNarrow, "3", new Vector2(Fans[Fan].Position.X, Fans[Fan].Position.Y + 2) + FanOffset - MyMath.GetVector(MathHelper.ToRadians(Fans[Fan].Angle)) * 17, new Color((byte)(Color.Gold.R / 2), (byte)(Color.Gold.G / 2), (byte)(Color.Gold.B / 2)), 0, new Vector2(ArialNarrow.MeasureString("3").X / 2, ArialNarrow.MeasureString("H").Y / 2), 1f, SpriteEffects.None, 0);
                 }
                 else
                 {
-                    spriteBatch.Draw(imagegold, Fans[Fan].Position + FanType - MyMath.GetVector(MathHelper.ToRadians(Fans[Fan].Angle)) * 17, null, Color.Black, 0, new Vector2(imagegold.Width / 2, imagegold.Height / 2), .5f, SpriteEffects.None, 0);
-                    spriteBatch.DrawString(ArialNarrow, ((int)Fans[Fan].Speed + 2).ToString(), new Vector2(Fans[Fan].Position.X, Fans[Fan].Position.Y + 2) + FanType - MyMath.GetVector(MathHelper.ToRadians(Fans[Fan].Angle)) * 17, new Color(128, 128 - 20, 0), 0, new Vector2(ArialNarrow.MeasureString(((int)Fans[Fan].Speed + 2).ToString()).X / 2, ArialNarrow.MeasureString("H").Y / 2), 1f, SpriteEffects.None, 0);
+                    spriteBatch.Draw(imagegold, Fans[Fan].Position + FanOffset - MyMath.GetVector(MathHelper.ToRadians(Fans[Fan].Angle)) * 17, null, Color.Black, 0, new Vector2(imagegold.Width / 2, imagegold.Height / 2), .5f, SpriteEffects.None, 0);
+                    spriteBatch.DrawString(ArialNarrow, ((int)Fans[Fan].Speed + 2).ToString(), new Vector2(Fans[Fan].Position.X, Fans[Fan].Position.Y + 2) + FanOffset - MyMath.GetVector(MathHelper.ToRadians(Fans[Fan].Angle)) * 17, new Color(128, 128 - 20, 0), 0, new Vector2(ArialNarrow.MeasureString(((int)Fans[Fan].Speed + 2).ToString()).X / 2, ArialNarrow.MeasureString("H").Y / 2), 1f, SpriteEffects.None, 0);
                 }
             }
         }

@@ -205,7 +205,7 @@ namespace Blow
                 Help.Text[0] = Help.PlaceHolderText[0];
                 Help.Text[1] = Help.PlaceHolderText[1];
                 Help.Text[2] = Help.PlaceHolderText[2];
-                Help.Arrow.Active = Help.PlayerHolderHelpArrowActive;
+                Help.Arrow.Active = Help.PlaceHolderHelpArrowActive;
                 Help.PlaceHolderTip = TypeOfTip.None;
             }
             else

@@ -38,10 +38,10 @@ namespace Blow
                         Bonus.Shake = new Vector2(MyMath.GetRandomInteger(-3, 3), MyMath.GetRandomInteger(-3, 3));
                         
                         if (GameMode == TypeOfGameMode.Adventure)
-                            Integer = Bonus.AdventurePoints;
+                            TickerPoints = Bonus.AdventurePoints;
                         else
-                            Integer = Bonus.ArcadePoints;
-                        if (Integer / 10f == (int)(Integer / 10f))
+                            TickerPoints = Bonus.ArcadePoints;
+                        if (TickerPoints / 10f == (int)(TickerPoints / 10f))
                             MySoundBank.PlayCue("soundticker");
                     }
                 }
@@ -50,10 +50,10 @@ namespace Blow
         
         private void BonusCreateDot()
         {
-            Help.SuckDistance += Vector2.Distance(Bubbles[KingBubble].Position, Bubbles[KingBubble].OldPosition);
-            if (Help.SuckDistance > 10)
+            Help.DotDistance += Vector2.Distance(Bubbles[KingBubble].Position, Bubbles[KingBubble].OldPosition);
+            if (Help.DotDistance > 10)
             {
-                Help.SuckDistance = 0;
+                Help.DotDistance = 0;
                 
                 for (int d = 0; d < Dots.Length; d++)
                 {
@@ -243,8 +243,8 @@ namespace Blow
         private void FindSkillLevel()
         {
             SkillLevel = 0;
-            int LargestNumber;
-            int SmallestNumber;
+            int CompleteSets;
+            int SetValue;
             int Index;
             
             // find the skill level
@@ -254,13 +254,13 @@ namespace Blow
             // find the number of perfect rows
             for (Index = 0; Index < 24; Index++)
             {
-                LargestNumber = 1000000;
+                CompleteSets = 1000000;
                 for (int Index2 = 0; Index2 < 4; Index2++)
                 {
-                    if (Player.Flames[Index * 4 + Index2] < LargestNumber)
-                        LargestNumber = Player.Flames[Index * 4 + Index2];
+                    if (Player.Flames[Index * 4 + Index2] < CompleteSets)
+                        CompleteSets = Player.Flames[Index * 4 + Index2];
                 }
-                FlameView.Rows[Index] = LargestNumber;
+                FlameView.Rows[Index] = CompleteSets;
             }
             
             // find the new skill level after row changes
@@ -268,26 +268,26 @@ namespace Blow
             {
                 if (FlameView.Rows[Index] > 0)
                 {
-                    SmallestNumber = 0;
+                    SetValue = 0;
                     for (int Index2 = 0; Index2 < 4; Index2++)
-                        SmallestNumber += (int)Math.Pow(Index * 4 + Index2 + 1, 2);
-                    SkillLevel += (SmallestNumber * FlameView.Rows[Index]);
+                        SetValue += (int)Math.Pow(Index * 4 + Index2 + 1, 2);
+                    SkillLevel += (SetValue * FlameView.Rows[Index]);
                 }
             }
             
             // find the number of perfect groups
             for (Index = 0; Index < 6; Index++)
             {
-                LargestNumber = 1000000;
+                CompleteSets = 1000000;
                 for (int Index4 = 0; Index4 < 4; Index4++)
                 {
                     for (int Index2 = 0; Index2 < 4; Index2++)
                     {
-                        if (Player.Flames[Index * 16 + Index4 * 4 + Index2] < LargestNumber)
-                            LargestNumber = Player.Flames[Index * 16 + Index4 * 4 + Index2];
+                        if (Player.Flames[Index * 16 + Index4 * 4 + Index2] < CompleteSets)
+                            CompleteSets = Player.Flames[Index * 16 + Index4 * 4 + Index2];
                     }
                 }
-                FlameView.Rarities[Index] = LargestNumber;
+                FlameView.Rarities[Index] = CompleteSets;
             }
             
             // find the new skill level after group changes
@@ -295,13 +295,13 @@ namespace Blow
             {
                 if (FlameView.Rarities[Index] > 0)
                 {
-                    SmallestNumber = 0;
+                    SetValue = 0;
                     for (int Index3 = 0; Index3 < 4; Index3++)
                     {
                         for (int Index2 = 0; Index2 < 4; Index2++)
-                            SmallestNumber += (int)Math.Pow(Index * 16 + Index3 * 4 + Index2 + 1, 2);
+                            SetValue += (int)Math.Pow(Index * 16 + Index3 * 4 + Index2 + 1, 2);
                     }
-                    SkillLevel += (SmallestNumber * FlameView.Rarities[Index]);
+                    SkillLevel += (SetValue * FlameView.Rarities[Index]);
                 }
             }
             
@@ -418,7 +418,7 @@ namespace Blow
                     if (!QuickFlame && Playlist.BackgroundMusic.IsPlaying)
                         Playlist.BackgroundMusic.Pause();
 
-                    Help.Orignal_To_Temp();
+                    Help.Original_To_Temp();
                     HelpReset();
 
                     if (!QuickFlame)

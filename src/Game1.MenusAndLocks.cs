@@ -94,11 +94,11 @@ namespace Blow
         /// </summary>
         void CreateDot(int Bubble, Texture2D Image)
         {
-            Help.SuckDistance += Vector2.Distance(Bubbles[Bubble].Position, Bubbles[Bubble].OldPosition);
-            if (Help.SuckDistance > 10 || Image == imageburst)
+            Help.DotDistance += Vector2.Distance(Bubbles[Bubble].Position, Bubbles[Bubble].OldPosition);
+            if (Help.DotDistance > 10 || Image == imageburst)
             {
 
-                Help.SuckDistance = 0;
+                Help.DotDistance = 0;
                 for (int i = 0; i < Dots.Length; i++)
                 {
                     if (!Dots[i].Active)

@@ -58,9 +58,9 @@ namespace Blow {
                 if (FlameView.ViewY < -((imageflames.Length / 4 - 1) * 200 - 320))
                     FlameView.ViewY = -((imageflames.Length / 4 - 1) * 200 - 320);
                 Pointer.Overlap = Overlapping.None;
-                for (Int32 A = 0; A < ViewFlamePositions.Length; A++) {
-                    if ((Pointer.MoneyPointer - ViewFlamePositions[A]).Length() < 50) {
-                        Pointer.SelectedFlame = A;
+                for (int Flame = 0; Flame < ViewFlamePositions.Length; Flame++) {
+                    if ((Pointer.MoneyPointer - ViewFlamePositions[Flame]).Length() < 50) {
+                        Pointer.SelectedFlame = Flame;
                         Pointer.Overlap = Overlapping.Flame;
                         break;
                     }

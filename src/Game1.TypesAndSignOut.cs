@@ -240,7 +240,7 @@ namespace Blow
                         Help.PlaceHolderText[0] = Help.Text[0];
                         Help.PlaceHolderText[1] = Help.Text[1];
                         Help.PlaceHolderText[2] = Help.Text[2];
-                        Help.PlayerHolderHelpArrowActive = Help.Arrow.Active;
+                        Help.PlaceHolderHelpArrowActive = Help.Arrow.Active;
                     }
 
                     HelpCallText(TypeOfTip.WARNING_SignOutA, 360, true);

@@ -247,7 +247,7 @@ namespace Blow
         Vector2 Center = new Vector2(640, 360);
         Vector2 ScreenPosition;
         Vector2 View;
-        Vector2 FanType;
+        Vector2 FanOffset;
 
         Color ColorBrown = new Color(236, 202, 134);
         Color ColorGreen = new Color(212, 234, 108);
@@ -260,7 +260,7 @@ namespace Blow
 
         //TEMP variables
         bool Pass;
-        int Integer;
+        int TickerPoints;
         float Length;
         float MoveAmount;
         Vector2 TempDirection;
