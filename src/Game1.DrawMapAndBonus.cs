@@ -17,58 +17,58 @@ namespace Blow
             //Draw background
             spriteBatch.Draw(imagewhitebox, new Rectangle(0, 0, 1280, 720), Color.Black);
 
-            for (int clear = 0; clear < Zones.Length; clear++)
+            for (int zone = 0; zone < Zones.Length; zone++)
             {
-                if (Zones[clear].Active == true)
+                if (Zones[zone].Active == true)
                 {
-                    spriteBatch.Draw(imagezone, (Zones[clear].Position + View) * Zoom.Scale + Zoom.Adjust,
-                        null, Zones[clear].Colour, 0, new Vector2(imagezone.Width / 2, imagezone.Height / 2),
+                    spriteBatch.Draw(imagezone, (Zones[zone].Position + View) * Zoom.Scale + Zoom.Adjust,
+                        null, Zones[zone].Colour, 0, new Vector2(imagezone.Width / 2, imagezone.Height / 2),
                         Zoom.Scale, SpriteEffects.None, 0);
                 }
             }
-            for (int clear = 0; clear < Effects.Length; clear++)
+            for (int effect = 0; effect < Effects.Length; effect++)
             {
-                if (Effects[clear].Image == imagebark1 ||
-                    Effects[clear].Image == imagebark2 ||
-                    Effects[clear].Image == imagebark3)
+                if (Effects[effect].Image == imagebark1 ||
+                    Effects[effect].Image == imagebark2 ||
+                    Effects[effect].Image == imagebark3)
                 {
-                    spriteBatch.Draw(Effects[clear].Image, (Effects[clear].Position + View) * Zoom.Scale + Zoom.Adjust,
-                        null, Effects[clear].Colour, Effects[clear].Rotation,
-                        new Vector2(Effects[clear].Image.Width / 2, Effects[clear].Image.Height / 2),
-                        Effects[clear].Scale * Zoom.Scale, SpriteEffects.None, 0);
+                    spriteBatch.Draw(Effects[effect].Image, (Effects[effect].Position + View) * Zoom.Scale + Zoom.Adjust,
+                        null, Effects[effect].Colour, Effects[effect].Rotation,
+                        new Vector2(Effects[effect].Image.Width / 2, Effects[effect].Image.Height / 2),
+                        Effects[effect].Scale * Zoom.Scale, SpriteEffects.None, 0);
                 }
             }
-            for (int clear = 0; clear < MaxLog; clear++)
+            for (int log = 0; log < MaxLog; log++)
             {
-                spriteBatch.Draw(imagelog, (Logs[clear].Position + View) * Zoom.Scale + Zoom.Adjust,
-                   null, LevelStats.LogColor, Logs[clear].Angle, new Vector2(imagelog.Width / 2, imagelog.Height / 2),
-                   Logs[clear].Scale * Zoom.Scale, SpriteEffects.None, 0);
+                spriteBatch.Draw(imagelog, (Logs[log].Position + View) * Zoom.Scale + Zoom.Adjust,
+                   null, LevelStats.LogColor, Logs[log].Angle, new Vector2(imagelog.Width / 2, imagelog.Height / 2),
+                   Logs[log].Scale * Zoom.Scale, SpriteEffects.None, 0);
             }
-            for (int clear = 0; clear < MaxShrub; clear++)
+            for (int shrub = 0; shrub < MaxShrub; shrub++)
             {
-                if (Shrubs[clear].IsBouncy)
+                if (Shrubs[shrub].IsBouncy)
                 {
-                    spriteBatch.Draw(imagebouncy, new Rectangle((int)((Shrubs[clear].Position.X + View.X) * Zoom.Scale - ((imagebouncy.Width / 2) * Shrubs[clear].Scale) *
-                        Zoom.Scale - Shrubs[clear].SinWobble + Zoom.Adjust.X), (int)((Shrubs[clear].Position.Y + View.Y) * Zoom.Scale -
-                        ((imagebouncy.Height / 2) * Shrubs[clear].Scale) * Zoom.Scale + Shrubs[clear].SinWobble  + Zoom.Adjust.Y),
-                        (int)((imagebouncy.Width * Shrubs[clear].Scale) * Zoom.Scale + Shrubs[clear].SinWobble * 2),
-                        (int)((imagebouncy.Height * Shrubs[clear].Scale) * Zoom.Scale - Shrubs[clear].SinWobble * 2)), Color.White);
+                    spriteBatch.Draw(imagebouncy, new Rectangle((int)((Shrubs[shrub].Position.X + View.X) * Zoom.Scale - ((imagebouncy.Width / 2) * Shrubs[shrub].Scale) *
+                        Zoom.Scale - Shrubs[shrub].SinWobble + Zoom.Adjust.X), (int)((Shrubs[shrub].Position.Y + View.Y) * Zoom.Scale -
+                        ((imagebouncy.Height / 2) * Shrubs[shrub].Scale) * Zoom.Scale + Shrubs[shrub].SinWobble  + Zoom.Adjust.Y),
+                        (int)((imagebouncy.Width * Shrubs[shrub].Scale) * Zoom.Scale + Shrubs[shrub].SinWobble * 2),
+                        (int)((imagebouncy.Height * Shrubs[shrub].Scale) * Zoom.Scale - Shrubs[shrub].SinWobble * 2)), Color.White);
                 }
                 else
                 {
-                    spriteBatch.Draw(imageshrub, (Shrubs[clear].Position + View) * Zoom.Scale + Zoom.Adjust, null, Color.White, Shrubs[clear].Angle,
-                      new Vector2(imageshrub.Width / 2, imageshrub.Height / 2), Shrubs[clear].Scale * Zoom.Scale, SpriteEffects.None, 0);
+                    spriteBatch.Draw(imageshrub, (Shrubs[shrub].Position + View) * Zoom.Scale + Zoom.Adjust, null, Color.White, Shrubs[shrub].Angle,
+                      new Vector2(imageshrub.Width / 2, imageshrub.Height / 2), Shrubs[shrub].Scale * Zoom.Scale, SpriteEffects.None, 0);
                 }
             }
-            for (int clear = 0; clear < Wheels.Length; clear++)
+            for (int wheel = 0; wheel < Wheels.Length; wheel++)
             {
-                if (Wheels[clear].Active == true)
+                if (Wheels[wheel].Active == true)
                 {
-                    spriteBatch.Draw(imagewheel, (Wheels[clear].PositionWheel + View) * Zoom.Scale + Zoom.Adjust,
-                        null, Wheels[clear].Colour, MathHelper.ToRadians(-Wheels[clear].Rotation / 3 + 7.5f),
+                    spriteBatch.Draw(imagewheel, (Wheels[wheel].PositionWheel + View) * Zoom.Scale + Zoom.Adjust,
+                        null, Wheels[wheel].Colour, MathHelper.ToRadians(-Wheels[wheel].Rotation / 3 + 7.5f),
                         new Vector2(imagewheel.Width / 2, imagewheel.Height / 2), Zoom.Scale, SpriteEffects.None, 0);
-                    spriteBatch.Draw(imagegear, (Wheels[clear].PositionGear + View) * Zoom.Scale + Zoom.Adjust,
-                        null, Color.White, MathHelper.ToRadians(Wheels[clear].Rotation),
+                    spriteBatch.Draw(imagegear, (Wheels[wheel].PositionGear + View) * Zoom.Scale + Zoom.Adjust,
+                        null, Color.White, MathHelper.ToRadians(Wheels[wheel].Rotation),
                         new Vector2(imagegear.Width / 2, imagegear.Height / 2), Zoom.Scale, SpriteEffects.None, 0);
                 }
             }
@@ -96,126 +96,126 @@ namespace Blow
                     0, new Vector2(imageexitsign.Width / 2, imageexitsign.Height / 2), (.5f + Rift.Scale / 2) * Zoom.Scale,
                     SpriteEffects.None, 0);
             }
-            for (int clear = 0; clear < Flames.Length; clear++)
+            for (int flame = 0; flame < Flames.Length; flame++)
             {
-                if (Flames[clear].Active)
+                if (Flames[flame].Active)
                 {
-                    spriteBatch.Draw(imageflames[Flames[clear].FlameNumber], (Flames[clear].Position +
-                        View) * Zoom.Scale + Zoom.Adjust, null, Color.White, MathHelper.ToRadians(Flames[clear].Rotation),
-                        new Vector2(imageflames[Flames[clear].FlameNumber].Width / 2,
-                        imageflames[Flames[clear].FlameNumber].Height / 2), Flames[clear].Size * Zoom.Scale, SpriteEffects.None, 0);
+                    spriteBatch.Draw(imageflames[Flames[flame].FlameNumber], (Flames[flame].Position +
+                        View) * Zoom.Scale + Zoom.Adjust, null, Color.White, MathHelper.ToRadians(Flames[flame].Rotation),
+                        new Vector2(imageflames[Flames[flame].FlameNumber].Width / 2,
+                        imageflames[Flames[flame].FlameNumber].Height / 2), Flames[flame].Size * Zoom.Scale, SpriteEffects.None, 0);
                 }
 
             }
-            for (int clear = 0; clear < Flowers.Length; clear++)
+            for (int flower = 0; flower < Flowers.Length; flower++)
             {
-                if (Flowers[clear].Active)
+                if (Flowers[flower].Active)
                 {
-                    if (clear < Flowers.Length)
+                    if (flower < Flowers.Length)
                     {
-                        spriteBatch.Draw(imageflowerpedals, (Flowers[clear].Position + View) * Zoom.Scale + Zoom.Adjust, null, Flowers[clear].Colour,
-                             MathHelper.ToRadians(Flowers[clear].Rotation), new Vector2
-                             (imageflowerpedals.Width / 2, imageflowerpedals.Height / 2), Flowers[clear].Scale * Zoom.Scale, SpriteEffects.None, 0);
+                        spriteBatch.Draw(imageflowerpedals, (Flowers[flower].Position + View) * Zoom.Scale + Zoom.Adjust, null, Flowers[flower].Colour,
+                             MathHelper.ToRadians(Flowers[flower].Rotation), new Vector2
+                             (imageflowerpedals.Width / 2, imageflowerpedals.Height / 2), Flowers[flower].Scale * Zoom.Scale, SpriteEffects.None, 0);
                     }
-                    spriteBatch.Draw(imageholeglowbig, (Flowers[clear].Position + View) * Zoom.Scale + Zoom.Adjust, null, Flowers[clear].Colour,
+                    spriteBatch.Draw(imageholeglowbig, (Flowers[flower].Position + View) * Zoom.Scale + Zoom.Adjust, null, Flowers[flower].Colour,
                         0, new Vector2(imageholeglowbig.Width / 2, imageholeglowbig.Height / 2),
-                        MathHelper.Lerp(1.0f, 25 / (float)(imagehole.Width) * 2, Flowers[clear].Fade / 25) * Zoom.Scale, SpriteEffects.None, 0);
-                    if (Flowers[clear].Fade != 25)
+                        MathHelper.Lerp(1.0f, 25 / (float)(imagehole.Width) * 2, Flowers[flower].Fade / 25) * Zoom.Scale, SpriteEffects.None, 0);
+                    if (Flowers[flower].Fade != 25)
                     {
-                        if (Flowers[clear].IsTouchedByGhost == false)
+                        if (Flowers[flower].IsTouchedByGhost == false)
                         {
-                            spriteBatch.Draw(imagehole, (Flowers[clear].Position + View) * Zoom.Scale + Zoom.Adjust, null, Color.White,
+                            spriteBatch.Draw(imagehole, (Flowers[flower].Position + View) * Zoom.Scale + Zoom.Adjust, null, Color.White,
                                 0, new Vector2(imagehole.Width / 2, imagehole.Height / 2),
-                                MathHelper.Lerp(0.5f, 25 / (float)(imagehole.Width), Flowers[clear].Fade / 25) * Zoom.Scale, SpriteEffects.None, 0);
+                                MathHelper.Lerp(0.5f, 25 / (float)(imagehole.Width), Flowers[flower].Fade / 25) * Zoom.Scale, SpriteEffects.None, 0);
                         }
                         else
                         {
-                            spriteBatch.Draw(imagehole, (Flowers[clear].Position + View) * Zoom.Scale + Zoom.Adjust, null, Color.Yellow,
+                            spriteBatch.Draw(imagehole, (Flowers[flower].Position + View) * Zoom.Scale + Zoom.Adjust, null, Color.Yellow,
                             0, new Vector2(imagehole.Width / 2, imagehole.Height / 2),
-                            MathHelper.Lerp(0.5f, 25 / (float)(imagehole.Width), Flowers[clear].Fade / 25) * Zoom.Scale, SpriteEffects.None, 0);
+                            MathHelper.Lerp(0.5f, 25 / (float)(imagehole.Width), Flowers[flower].Fade / 25) * Zoom.Scale, SpriteEffects.None, 0);
                         }
-                        spriteBatch.Draw(imageflowericon, (Flowers[clear].Position + View) * Zoom.Scale + Zoom.Adjust, null, Flowers[clear].Colour,
+                        spriteBatch.Draw(imageflowericon, (Flowers[flower].Position + View) * Zoom.Scale + Zoom.Adjust, null, Flowers[flower].Colour,
                             0, new Vector2(imageflowericon.Width / 2, imageflowericon.Height / 2),
-                            MathHelper.Lerp(1.0f, 0, Flowers[clear].Fade / 25) * Zoom.Scale, SpriteEffects.None, 0);
+                            MathHelper.Lerp(1.0f, 0, Flowers[flower].Fade / 25) * Zoom.Scale, SpriteEffects.None, 0);
                     }
                     else
                     {
-                        spriteBatch.Draw(imageholesmall, (Flowers[clear].Position + View) * Zoom.Scale + Zoom.Adjust, null, Color.White,
+                        spriteBatch.Draw(imageholesmall, (Flowers[flower].Position + View) * Zoom.Scale + Zoom.Adjust, null, Color.White,
                                 0, new Vector2(imageholesmall.Width / 2, imageholesmall.Height / 2), Zoom.Scale, SpriteEffects.None, 0);
                     }
                 }
             }
-            for (float clear = 0; clear < 5; clear++)
+            for (float layer = 0; layer < 5; layer++)
             {
-                spriteBatch.Draw(imagerift, (Rift.Position + View) * Zoom.Scale + Zoom.Adjust, null, new Color((byte)MathHelper.Lerp(255, 128, clear / 4),
-                    (byte)MathHelper.Lerp(255, 128, clear / 4), (byte)MathHelper.Lerp(255, 128, clear / 4), (byte)255),
-                    MathHelper.ToRadians(Rift.Rotation * (clear + 1)), new Vector2(imagerift.Width / 2, imagerift.Height / 2),
-                    MathHelper.Lerp(Rift.Scale, Rift.Scale / 2, clear / 4) * Zoom.Scale, SpriteEffects.None, 0);
+                spriteBatch.Draw(imagerift, (Rift.Position + View) * Zoom.Scale + Zoom.Adjust, null, new Color((byte)MathHelper.Lerp(255, 128, layer / 4),
+                    (byte)MathHelper.Lerp(255, 128, layer / 4), (byte)MathHelper.Lerp(255, 128, layer / 4), (byte)255),
+                    MathHelper.ToRadians(Rift.Rotation * (layer + 1)), new Vector2(imagerift.Width / 2, imagerift.Height / 2),
+                    MathHelper.Lerp(Rift.Scale, Rift.Scale / 2, layer / 4) * Zoom.Scale, SpriteEffects.None, 0);
             }
-            for (int clear = 0; clear < Bubbles.Length; clear++)
+            for (int bubble = 0; bubble < Bubbles.Length; bubble++)
             {
-                if (Bubbles[clear].Active == true)
+                if (Bubbles[bubble].Active == true)
                 {
-                    if (Bubbles[clear].Enter == true || Bubbles[clear].Exit == true )
+                    if (Bubbles[bubble].Enter == true || Bubbles[bubble].Exit == true )
                     {
-                        spriteBatch.Draw(imagebubble, (Bubbles[clear].Position + View) * Zoom.Scale + Zoom.Adjust, null, new Color((byte)Bubbles[clear].R,
-                            (byte)Bubbles[clear].G, (byte)Bubbles[clear].B), 0, new Vector2(imagebubble.Width / 2, imagebubble.Height / 2), Bubbles[clear].Scale *
+                        spriteBatch.Draw(imagebubble, (Bubbles[bubble].Position + View) * Zoom.Scale + Zoom.Adjust, null, new Color((byte)Bubbles[bubble].R,
+                            (byte)Bubbles[bubble].G, (byte)Bubbles[bubble].B), 0, new Vector2(imagebubble.Width / 2, imagebubble.Height / 2), Bubbles[bubble].Scale *
                             Zoom.Scale, SpriteEffects.None, 0);
                     }
                     else
                     {
-                        spriteBatch.Draw(imagebubble, new Rectangle((int)((Bubbles[clear].Position.X + View.X) * Zoom.Scale - ((imagebubble.Width / 2) * Zoom.Scale)
-                            - Bubbles[clear].SinWobble * Zoom.Scale + Zoom.Adjust.X), (int)((Bubbles[clear].Position.Y + View.Y) * Zoom.Scale -
-                            ((imagebubble.Height / 2) * Zoom.Scale) + Bubbles[clear].SinWobble * Zoom.Scale + Zoom.Adjust.Y),
-                            (int)((imagebubble.Width *  Zoom.Scale) + Bubbles[clear].SinWobble *Zoom.Scale * 2),
-                            (int)((imagebubble.Height * Zoom.Scale) - Bubbles[clear].SinWobble *Zoom.Scale * 2)),
-                             new Color((byte)Bubbles[clear].R, (byte)Bubbles[clear].G, (byte)Bubbles[clear].B));
+                        spriteBatch.Draw(imagebubble, new Rectangle((int)((Bubbles[bubble].Position.X + View.X) * Zoom.Scale - ((imagebubble.Width / 2) * Zoom.Scale)
+                            - Bubbles[bubble].SinWobble * Zoom.Scale + Zoom.Adjust.X), (int)((Bubbles[bubble].Position.Y + View.Y) * Zoom.Scale -
+                            ((imagebubble.Height / 2) * Zoom.Scale) + Bubbles[bubble].SinWobble * Zoom.Scale + Zoom.Adjust.Y),
+                            (int)((imagebubble.Width *  Zoom.Scale) + Bubbles[bubble].SinWobble *Zoom.Scale * 2),
+                            (int)((imagebubble.Height * Zoom.Scale) - Bubbles[bubble].SinWobble *Zoom.Scale * 2)),
+                             new Color((byte)Bubbles[bubble].R, (byte)Bubbles[bubble].G, (byte)Bubbles[bubble].B));
                     }
                 }
             }
-            for (int clear = 0; clear < Drops.Length; clear++)
+            for (int drop = 0; drop < Drops.Length; drop++)
             {
-                if (Drops[clear].Active == true)
+                if (Drops[drop].Active == true)
                 {
-                    if (Drops[clear].Type == TypeOfDrop.BubbleBurst)
+                    if (Drops[drop].Type == TypeOfDrop.BubbleBurst)
                     {
-                        spriteBatch.Draw(imagedrop, (Drops[clear].Position + View) * Zoom.Scale + Zoom.Adjust, null, Drops[clear].Colour, 0,
+                        spriteBatch.Draw(imagedrop, (Drops[drop].Position + View) * Zoom.Scale + Zoom.Adjust, null, Drops[drop].Colour, 0,
                         new Vector2(imagedrop.Width / 2, imagedrop.Height / 2), Zoom.Scale, SpriteEffects.None, 0);
                     }
                 }
             }
             //Fans
-            for (int clear = 0; clear <= PointerFan; clear++)
+            for (int fan = 0; fan <= PointerFan; fan++)
             {
-                if (Fans[clear].Active || clear == PointerFan)
+                if (Fans[fan].Active || fan == PointerFan)
                 {
-                    if (clear == PointerFan)
+                    if (fan == PointerFan)
                     {
                         if (Pointer.Overlap == Overlapping.Fan)
                         {
-                            spriteBatch.Draw(imageselectfan, Fans[clear].Position * Zoom.Scale + Zoom.Adjust, null,
-                            Color.LightGreen, MathHelper.ToRadians(Fans[clear].Angle),
+                            spriteBatch.Draw(imageselectfan, Fans[fan].Position * Zoom.Scale + Zoom.Adjust, null,
+                            Color.LightGreen, MathHelper.ToRadians(Fans[fan].Angle),
                               new Vector2(imageselectfan.Width / 2, imageselectfan.Height / 2), Zoom.Scale, SpriteEffects.None, 0);
                         }
                         else
                         {
-                            spriteBatch.Draw(imagefans[Fans[clear].Frame - 1], Fans[clear].Position * Zoom.Scale + Zoom.Adjust, null,
-                              Color.LightGreen, MathHelper.ToRadians(Fans[clear].Angle),
+                            spriteBatch.Draw(imagefans[Fans[fan].Frame - 1], Fans[fan].Position * Zoom.Scale + Zoom.Adjust, null,
+                              Color.LightGreen, MathHelper.ToRadians(Fans[fan].Angle),
                               new Vector2(imagefan.Width / 2, imagefan.Height / 2), Zoom.Scale, SpriteEffects.None, 0);
                         }
                     }
                     else
                     {
-                        if (Fans[clear].Enemy)
+                        if (Fans[fan].Enemy)
                         {
-                            spriteBatch.Draw(imagefans[Fans[clear].Frame - 1], (Fans[clear].Position + View) * Zoom.Scale + Zoom.Adjust, null,
-                            Color.Yellow, MathHelper.ToRadians(Fans[clear].Angle),
+                            spriteBatch.Draw(imagefans[Fans[fan].Frame - 1], (Fans[fan].Position + View) * Zoom.Scale + Zoom.Adjust, null,
+                            Color.Yellow, MathHelper.ToRadians(Fans[fan].Angle),
                             new Vector2(imagefan.Width / 2, imagefan.Height / 2), Zoom.Scale, SpriteEffects.None, 0);
                         }
                         else
                         {
-                            spriteBatch.Draw(imagefans[Fans[clear].Frame - 1], (Fans[clear].Position + View) * Zoom.Scale + Zoom.Adjust, null,
-                            Color.White, MathHelper.ToRadians(Fans[clear].Angle),
+                            spriteBatch.Draw(imagefans[Fans[fan].Frame - 1], (Fans[fan].Position + View) * Zoom.Scale + Zoom.Adjust, null,
+                            Color.White, MathHelper.ToRadians(Fans[fan].Angle),
                             new Vector2(imagefan.Width / 2, imagefan.Height / 2), Zoom.Scale, SpriteEffects.None, 0);
                         }
                     }
@@ -310,13 +310,13 @@ namespace Blow
                   
 
             Bonus.Gold = 0;
-            for (int clear = 0; clear < Fans.Length - 1; clear++)
+            for (int fan = 0; fan < Fans.Length - 1; fan++)
             {
-                if (Fans[clear].Active && !Fans[clear].Enemy)
+                if (Fans[fan].Active && !Fans[fan].Enemy)
                 {
-                    if (Fans[clear].IsBlowingWheel == false)
+                    if (Fans[fan].IsBlowingWheel == false)
                     {
-                        Bonus.Gold += (int)Fans[clear].Speed + 2;
+                        Bonus.Gold += (int)Fans[fan].Speed + 2;
                     }
                     else
                     {
@@ -327,13 +327,13 @@ namespace Blow
             if (Bonus.Gold == 0)
                 Bonus.Gold = 1;
 
-            for (int clear = 0; clear < Cues.Length; clear++)
+            for (int cue = 0; cue < Cues.Length; cue++)
             {
-                Cues[clear].Active = false;
+                Cues[cue].Active = false;
             }
-            for (int clear = 0; clear < Dots.Length; clear++)
+            for (int dot = 0; dot < Dots.Length; dot++)
             {
-                Dots[clear].Active = false;
+                Dots[dot].Active = false;
             }
             Bonus.InWheel = false;
             Bonus.WheelBonus = 0;
@@ -341,35 +341,35 @@ namespace Blow
             Bonus.FlowerMultiplier = 1;
         }
         #endregion
-        #region void BonusCreateCue(Vector2 Position, int Distance, string Title, Color Colour)
-        private void BonusCreateCue(Vector2 Position, int Distance, string Title, Color Colour)
+        #region void BonusCreateCue(Vector2 Position, int Points, string Title, Color Colour)
+        private void BonusCreateCue(Vector2 Position, int Points, string Title, Color Colour)
         {
             if (GameMode == TypeOfGameMode.Adventure || (GameMode == TypeOfGameMode.Arcade 
                 && LevelStats.Level > 52))
             {
-                for (int clear = 0; clear < Cues.Length; clear++)
+                for (int cue = 0; cue < Cues.Length; cue++)
                 {
-                    if (Cues[clear].Active == false)
+                    if (Cues[cue].Active == false)
                     {
-                        Cues[clear].Active = true;
-                        Cues[clear].Title = Title;
-                        Cues[clear].Stage = 0;
-                        Cues[clear].Scale = Cues[clear].ScaleMax;
-                        Cues[clear].Total = Distance;
-                        Cues[clear].Position = Position;
-                        Cues[clear].FlowerPosition = new Vector2(Cues[clear].Position.X, Cues[clear].Position.Y- 2);
+                        Cues[cue].Active = true;
+                        Cues[cue].Title = Title;
+                        Cues[cue].Stage = 0;
+                        Cues[cue].Scale = Cues[cue].ScaleMax;
+                        Cues[cue].Total = Points;
+                        Cues[cue].Position = Position;
+                        Cues[cue].FlowerPosition = new Vector2(Cues[cue].Position.X, Cues[cue].Position.Y- 2);
                         if (GameMode == TypeOfGameMode.Adventure)
                         {
-                            Cues[clear].End = new Vector2(285 + ArialNarrow.MeasureString("Bonus").X +
+                            Cues[cue].End = new Vector2(285 + ArialNarrow.MeasureString("Bonus").X +
                                 ArialNarrow.MeasureString(Bonus.AdventurePoints.ToString()).X, 53);
                         }
                         else
                         {
-                            Cues[clear].End = new Vector2(285 + ArialNarrow.MeasureString("Bonus").X +
+                            Cues[cue].End = new Vector2(285 + ArialNarrow.MeasureString("Bonus").X +
                                 ArialNarrow.MeasureString(Bonus.ArcadePoints.ToString()).X, 53);
                         }
-                        Cues[clear].Speed = 0.00f;
-                        Cues[clear].Colour = Colour;
+                        Cues[cue].Speed = 0.00f;
+                        Cues[cue].Colour = Colour;
                         MySoundBank.PlayCue("soundbonus");
                         break;
                     }
