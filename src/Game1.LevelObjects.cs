@@ -16,30 +16,30 @@ namespace Blow
 
         private void BuildDefinedLevel()
         {
-            int d, i,j,k,l,m,n,o,p;
-            Color[] Colour = new Color[levelmap.Width * levelmap.Height];
-            levelmap.GetData(Colour);
-            j = 0;
-            k = 0;
-            l = 0;
-            i = 0;
-            o = 0;
-            p = 0;
-            m = 0;
-            n = 0;
-            for (d = 0; d < levelmap.Height; d++)
+            int Row, FlowerCount,LogCount,ShrubCount,FlameCount,ZoneCount,WheelCount,FanCount,EffectCount;
+            Color[] Pixels = new Color[levelmap.Width * levelmap.Height];
+            levelmap.GetData(Pixels);
+            LogCount = 0;
+            ShrubCount = 0;
+            FlameCount = 0;
+            FlowerCount = 0;
+            FanCount = 0;
+            EffectCount = 0;
+            ZoneCount = 0;
+            WheelCount = 0;
+            for (Row = 0; Row < levelmap.Height; Row++)
             {
-                for (int e = 0; e < levelmap.Width; e++)
+                for (int Column = 0; Column < levelmap.Width; Column++)
                 {
                     #region TOP LEFT FIRST 2 CORNERS
 
-                    if (e == 0 && d == 0)
+                    if (Column == 0 && Row == 0)
                     {
-                        Gold.Total = Colour[e + d * levelmap.Width].R;
-                        LevelStats.Theme = (TypeOfTheme)Colour[e + d * levelmap.Width].G;
+                        Gold.Total = Pixels[Column + Row * levelmap.Width].R;
+                        LevelStats.Theme = (TypeOfTheme)Pixels[Column + Row * levelmap.Width].G;
                         imageshrub = content.Load<Texture2D>("shrubs/imageshrub" + ((int)LevelStats.Theme + 1).ToString());
                         imageshrubhigh = content.Load<Texture2D>("shrubs/imageshrubhigh" + ((int)LevelStats.Theme + 1).ToString());
-                        if (Colour[e + d * levelmap.Width].B == 0)
+                        if (Pixels[Column + Row * levelmap.Width].B == 0)
                             Weather.DirectionShow = MyMath.GetVector(MathHelper.ToRadians(270));
                         else
                             Weather.DirectionShow = MyMath.GetVector(MathHelper.ToRadians(90));
@@ -68,18 +68,18 @@ namespace Blow
                             LevelStats.BackColor = new Color((byte)178, (byte)255, (byte)146);
                         }
                     }
-                    else if (e == 1 && d == 0)
+                    else if (Column == 1 && Row == 0)
                     {
-                        Weather.WindSpeed = Colour[e + d * levelmap.Width].R;
+                        Weather.WindSpeed = Pixels[Column + Row * levelmap.Width].R;
                         Weather.DirectionActual = Weather.DirectionShow * ((float)Weather.WindSpeed / 5000f);
-                        if (Colour[e + d * levelmap.Width].G > 0)
+                        if (Pixels[Column + Row * levelmap.Width].G > 0)
                         {
-                            Weather.TemperatureShow = Colour[e + d * levelmap.Width].G;
+                            Weather.TemperatureShow = Pixels[Column + Row * levelmap.Width].G;
                             Weather.TemperatureActual = MathHelper.Lerp(0.001f, 0.01f, (float)Weather.TemperatureShow / 136f);
                         }
-                        else if (Colour[e + d * levelmap.Width].B > 0)
+                        else if (Pixels[Column + Row * levelmap.Width].B > 0)
                         {
-                            Weather.TemperatureShow = Colour[e + d * levelmap.Width].B;
+                            Weather.TemperatureShow = Pixels[Column + Row * levelmap.Width].B;
                             Weather.TemperatureShow = 0 - Weather.TemperatureShow;
                             Weather.TemperatureActual = MathHelper.Lerp(-0.001f, -0.01f, (float)Weather.TemperatureShow / -136f);
                         }
@@ -93,195 +93,195 @@ namespace Blow
                     #endregion
 
                     #region SECOND PASS USED TO RENDER THINGS THAT REQUIRE OTHER INFORMATION
-                    else if (e == 0 && d == 1)
-                        imagebackground = content.Load<Texture2D>("levels/background" + Colour[e + d * levelmap.Width].R.ToString());
-                    else if (e == 1 && d == 1)
+                    else if (Column == 0 && Row == 1)
+                        imagebackground = content.Load<Texture2D>("levels/background" + Pixels[Column + Row * levelmap.Width].R.ToString());
+                    else if (Column == 1 && Row == 1)
                     {
-                        LevelStats.BackColor = new Color(Colour[e + d * levelmap.Width].R, Colour[e + d * levelmap.Width].G, Colour[e + d * levelmap.Width].B);
+                        LevelStats.BackColor = new Color(Pixels[Column + Row * levelmap.Width].R, Pixels[Column + Row * levelmap.Width].G, Pixels[Column + Row * levelmap.Width].B);
                     }
                     #endregion
 
                     #region OBJECTS
 
-                    else if (Colour[e + d * levelmap.Width] != new Color((byte)255, (byte)255, (byte)255, (byte)255)) //White Is "I Don't Care" Border
+                    else if (Pixels[Column + Row * levelmap.Width] != new Color((byte)255, (byte)255, (byte)255, (byte)255)) //White Is "I Don't Care" Border
                     {
-                        if (Colour[e + d * levelmap.Width] == new Color((byte)0, (byte)0, (byte)0, (byte)255))
+                        if (Pixels[Column + Row * levelmap.Width] == new Color((byte)0, (byte)0, (byte)0, (byte)255))
                         {
-                            EnterHole.Position = new Vector2((e * 32) + 16 + Left, (d * 32) + 16 + Top);
+                            EnterHole.Position = new Vector2((Column * 32) + 16 + Left, (Row * 32) + 16 + Top);
                             EnterHole.Boundry.Radius = imagehole.Width / 4;
                             EnterHole.Boundry.Center = new Vector3(EnterHole.Position, 0);
 
                         }
-                        else if (Colour[e + d * levelmap.Width] == new Color((byte)0, (byte)1, (byte)0, (byte)255))
+                        else if (Pixels[Column + Row * levelmap.Width] == new Color((byte)0, (byte)1, (byte)0, (byte)255))
                         {
-                            ExitHole.Position = new Vector2((e * 32) + 16 + Left, (d * 32) + 16 + Top);
+                            ExitHole.Position = new Vector2((Column * 32) + 16 + Left, (Row * 32) + 16 + Top);
                             ExitHole.Boundry.Radius = imagehole.Width / 4;
                             ExitHole.Boundry.Center = new Vector3(ExitHole.Position, 0);
                             Rift.Position = ExitHole.Position;
                         }
-                        else if (Colour[e + d * levelmap.Width] == new Color((byte)1, (byte)0, (byte)0, (byte)255)
-                            || Colour[e + d * levelmap.Width] == new Color((byte)1, (byte)1, (byte)0, (byte)255))
+                        else if (Pixels[Column + Row * levelmap.Width] == new Color((byte)1, (byte)0, (byte)0, (byte)255)
+                            || Pixels[Column + Row * levelmap.Width] == new Color((byte)1, (byte)1, (byte)0, (byte)255))
                         {
-                            Logs[j].Active = true;
-                            Logs[j].Position = new Vector2((e * 32) + 16 + Left, (d * 32) + 16 + Top);
-                            Logs[j].Scale = 1f;
-                            Logs[j].Boundry.Radius = (imagelog.Width / 2) * Logs[j].Scale;
-                            Logs[j].Boundry.Center = new Vector3(Logs[j].Position, 0);
-                            if (Colour[e + d * levelmap.Width] == new Color((byte)1, (byte)0, (byte)0, (byte)255))
-                                Logs[j].Angle = MathHelper.ToRadians(90);
+                            Logs[LogCount].Active = true;
+                            Logs[LogCount].Position = new Vector2((Column * 32) + 16 + Left, (Row * 32) + 16 + Top);
+                            Logs[LogCount].Scale = 1f;
+                            Logs[LogCount].Boundry.Radius = (imagelog.Width / 2) * Logs[LogCount].Scale;
+                            Logs[LogCount].Boundry.Center = new Vector3(Logs[LogCount].Position, 0);
+                            if (Pixels[Column + Row * levelmap.Width] == new Color((byte)1, (byte)0, (byte)0, (byte)255))
+                                Logs[LogCount].Angle = MathHelper.ToRadians(90);
                             else
-                                Logs[j].Angle = 0;
-                            j++;
+                                Logs[LogCount].Angle = 0;
+                            LogCount++;
 
                         }
-                        else if (Colour[e + d * levelmap.Width].R == 2)
+                        else if (Pixels[Column + Row * levelmap.Width].R == 2)
                         {
-                            Shrubs[k].Active = true;
-                            Shrubs[k].Position = new Vector2((e * 32) + 16 + Left, (d * 32) + 16 + Top);
-                            Shrubs[k].Scale = MathHelper.Lerp(0, 1, Colour[e + d * levelmap.Width].G / 255f);
-                            Shrubs[k].Boundry.Radius = 115 * Shrubs[k].Scale;
-                            Shrubs[k].Boundry.Center = new Vector3(Shrubs[k].Position, 0);
-                            Shrubs[k].Angle = MathHelper.ToRadians(MyMath.GetRandomInteger(0, 359));
-                            if (Colour[e + d * levelmap.Width].B == 1)
-                                Shrubs[k].IsBouncy = true;
-                            k++;
+                            Shrubs[ShrubCount].Active = true;
+                            Shrubs[ShrubCount].Position = new Vector2((Column * 32) + 16 + Left, (Row * 32) + 16 + Top);
+                            Shrubs[ShrubCount].Scale = MathHelper.Lerp(0, 1, Pixels[Column + Row * levelmap.Width].G / 255f);
+                            Shrubs[ShrubCount].Boundry.Radius = 115 * Shrubs[ShrubCount].Scale;
+                            Shrubs[ShrubCount].Boundry.Center = new Vector3(Shrubs[ShrubCount].Position, 0);
+                            Shrubs[ShrubCount].Angle = MathHelper.ToRadians(MyMath.GetRandomInteger(0, 359));
+                            if (Pixels[Column + Row * levelmap.Width].B == 1)
+                                Shrubs[ShrubCount].IsBouncy = true;
+                            ShrubCount++;
                         }
-                        else if (Colour[e + d * levelmap.Width] == new Color((byte)3, (byte)0, (byte)0, (byte)255))
+                        else if (Pixels[Column + Row * levelmap.Width] == new Color((byte)3, (byte)0, (byte)0, (byte)255))
                         {
-                            Flowers[i].Active = true;
-                            Flowers[i].Position = new Vector2((e * 32) + 16 + Left, (d * 32) + 16 + Top);
-                            Flowers[i].Boundry.Radius = imagehole.Width / 4;
-                            Flowers[i].Boundry.Center = new Vector3(Flowers[i].Position, 0);
-                            Flowers[i].On = false;
-                            Flowers[i].Fade = 0;
-                            Flowers[i].FadeTarget = 0;
-                            Flowers[i].Scale = 0f;
-                            Flowers[i].Blooming = false;
-                            Flowers[i].Colour = new Color((byte)MyMath.GetRandomInteger(170, 255), (byte)MyMath.GetRandomInteger(170, 255), (byte)MyMath.GetRandomInteger(170, 255));
+                            Flowers[FlowerCount].Active = true;
+                            Flowers[FlowerCount].Position = new Vector2((Column * 32) + 16 + Left, (Row * 32) + 16 + Top);
+                            Flowers[FlowerCount].Boundry.Radius = imagehole.Width / 4;
+                            Flowers[FlowerCount].Boundry.Center = new Vector3(Flowers[FlowerCount].Position, 0);
+                            Flowers[FlowerCount].On = false;
+                            Flowers[FlowerCount].Fade = 0;
+                            Flowers[FlowerCount].FadeTarget = 0;
+                            Flowers[FlowerCount].Scale = 0f;
+                            Flowers[FlowerCount].Blooming = false;
+                            Flowers[FlowerCount].Colour = new Color((byte)MyMath.GetRandomInteger(170, 255), (byte)MyMath.GetRandomInteger(170, 255), (byte)MyMath.GetRandomInteger(170, 255));
                             for (int q = 0; q < 5; q++)
-                                CreateFey(Flowers[i].Position, i);
-                            i++;
+                                CreateFey(Flowers[FlowerCount].Position, FlowerCount);
+                            FlowerCount++;
                         }
-                        else if (Colour[e + d * levelmap.Width].R == 4)
+                        else if (Pixels[Column + Row * levelmap.Width].R == 4)
                         {
-                            Flames[l].Active = true;
-                            Flames[l].Position = new Vector2((e * 32) + 16 + Left, (d * 32) + 16 + Top);
-                            Flames[l].Boundry.Center = new Vector3(Flames[l].Position, 0);
-                            Flames[l].FlameNumber = Colour[e + d * levelmap.Width].G;
-                            Flames[l].Price = (int)Math.Pow((Flames[l].FlameNumber + 1), 2);
-                            Flames[l].Rarity = (TypeOfRarity)(Flames[l].FlameNumber / 16); //Flames 16*r to 16*r+15 have rarity r
-                            Flames[l].Size = 0.5f;
-                            Flames[l].Boundry.Radius = 31.25f; //Update this if fire should ever change
-                            Flames[l].Action = TypeOfAction.Nothing;
-                            Flames[l].OriginalPosition = Flames[l].Position;
-                            Flames[l].FeysAttached = 0;
-                            Flames[l].Direction = Vector2.Zero;
-                            Flames[l].ChangeKingVector = 0;
-                            Flames[l].ChangeKingVectorMax = MyMath.GetRandomInteger(30, 180);
-                            Flames[l].KingVector = MyMath.GetVector(MathHelper.ToRadians(MyMath.GetRandomInteger(0, 359))) * 25f;
-                            Flames[l].Rotation = 0f;
-                            l++;
+                            Flames[FlameCount].Active = true;
+                            Flames[FlameCount].Position = new Vector2((Column * 32) + 16 + Left, (Row * 32) + 16 + Top);
+                            Flames[FlameCount].Boundry.Center = new Vector3(Flames[FlameCount].Position, 0);
+                            Flames[FlameCount].FlameNumber = Pixels[Column + Row * levelmap.Width].G;
+                            Flames[FlameCount].Price = (int)Math.Pow((Flames[FlameCount].FlameNumber + 1), 2);
+                            Flames[FlameCount].Rarity = (TypeOfRarity)(Flames[FlameCount].FlameNumber / 16); //Flames 16*r to 16*r+15 have rarity r
+                            Flames[FlameCount].Size = 0.5f;
+                            Flames[FlameCount].Boundry.Radius = 31.25f; //Update this if fire should ever change
+                            Flames[FlameCount].Action = TypeOfAction.Nothing;
+                            Flames[FlameCount].OriginalPosition = Flames[FlameCount].Position;
+                            Flames[FlameCount].FeysAttached = 0;
+                            Flames[FlameCount].Direction = Vector2.Zero;
+                            Flames[FlameCount].ChangeKingVector = 0;
+                            Flames[FlameCount].ChangeKingVectorMax = MyMath.GetRandomInteger(30, 180);
+                            Flames[FlameCount].KingVector = MyMath.GetVector(MathHelper.ToRadians(MyMath.GetRandomInteger(0, 359))) * 25f;
+                            Flames[FlameCount].Rotation = 0f;
+                            FlameCount++;
                         }
-                        else if (Colour[e + d * levelmap.Width].R >= 5 && Colour[e + d * levelmap.Width].R <= 12)
+                        else if (Pixels[Column + Row * levelmap.Width].R >= 5 && Pixels[Column + Row * levelmap.Width].R <= 12)
                         {
-                            Wheels[n].Active = true;
-                            Wheels[n].PositionGear = new Vector2((e * 32) + 16 + Left, (d * 32) + 16 + Top);
-                            Wheels[n].OriginalTemperature = Colour[e + d * levelmap.Width].G - 5;
-                            FindWheelColour(n);
-                            Wheels[n].IsBeingBlown = false;
-                            Wheels[n].PositionWheel = Wheels[n].PositionGear + (MyMath.GetVector(MathHelper.ToRadians((Colour[e + d * levelmap.Width].R - 5) * 45)) * ((imagegear.Width / 2) + (imagewheel.Width / 2) - 15));
-                            Wheels[n].OriginalSpeed = Colour[e + d * levelmap.Width].B;
-                            if (Wheels[n].OriginalSpeed <= 127)
-                                Wheels[n].OriginalSpeed = -Wheels[n].OriginalSpeed - 1;
+                            Wheels[WheelCount].Active = true;
+                            Wheels[WheelCount].PositionGear = new Vector2((Column * 32) + 16 + Left, (Row * 32) + 16 + Top);
+                            Wheels[WheelCount].OriginalTemperature = Pixels[Column + Row * levelmap.Width].G - 5;
+                            FindWheelColour(WheelCount);
+                            Wheels[WheelCount].IsBeingBlown = false;
+                            Wheels[WheelCount].PositionWheel = Wheels[WheelCount].PositionGear + (MyMath.GetVector(MathHelper.ToRadians((Pixels[Column + Row * levelmap.Width].R - 5) * 45)) * ((imagegear.Width / 2) + (imagewheel.Width / 2) - 15));
+                            Wheels[WheelCount].OriginalSpeed = Pixels[Column + Row * levelmap.Width].B;
+                            if (Wheels[WheelCount].OriginalSpeed <= 127)
+                                Wheels[WheelCount].OriginalSpeed = -Wheels[WheelCount].OriginalSpeed - 1;
                             else
-                                Wheels[n].OriginalSpeed = Wheels[n].OriginalSpeed - 127;
-                            Wheels[n].OriginalSpeed = MathHelper.Clamp(Wheels[n].OriginalSpeed, -MaxWheelSpeed, MaxWheelSpeed);
-                            n++;
+                                Wheels[WheelCount].OriginalSpeed = Wheels[WheelCount].OriginalSpeed - 127;
+                            Wheels[WheelCount].OriginalSpeed = MathHelper.Clamp(Wheels[WheelCount].OriginalSpeed, -MaxWheelSpeed, MaxWheelSpeed);
+                            WheelCount++;
                         }
-                        else if (Colour[e + d * levelmap.Width].R == 13)
+                        else if (Pixels[Column + Row * levelmap.Width].R == 13)
                         {
-                            Zones[m].Active = true;
-                            Zones[m].Position = new Vector2((e * 32) + 16 + Left, (d * 32) + 16 + Top);
-                            Zones[m].Type = (TypeOfZone)Colour[e + d * levelmap.Width].G;
-                            if (Zones[m].Type == TypeOfZone.Heat)
-                                Zones[m].Colour = Color.Red;
-                            else if (Zones[m].Type == TypeOfZone.Cool)
-                                Zones[m].Colour = Color.Blue;
-                            else if (Zones[m].Type == TypeOfZone.Push)
-                                Zones[m].Colour = Color.Orange;
+                            Zones[ZoneCount].Active = true;
+                            Zones[ZoneCount].Position = new Vector2((Column * 32) + 16 + Left, (Row * 32) + 16 + Top);
+                            Zones[ZoneCount].Type = (TypeOfZone)Pixels[Column + Row * levelmap.Width].G;
+                            if (Zones[ZoneCount].Type == TypeOfZone.Heat)
+                                Zones[ZoneCount].Colour = Color.Red;
+                            else if (Zones[ZoneCount].Type == TypeOfZone.Cool)
+                                Zones[ZoneCount].Colour = Color.Blue;
+                            else if (Zones[ZoneCount].Type == TypeOfZone.Push)
+                                Zones[ZoneCount].Colour = Color.Orange;
                             else
-                                Zones[m].Colour = Color.Violet;
-                            m++;
+                                Zones[ZoneCount].Colour = Color.Violet;
+                            ZoneCount++;
                         }
-                        else if (Colour[e + d * levelmap.Width].R >= 14 && Colour[e + d * levelmap.Width].R <= 16)
+                        else if (Pixels[Column + Row * levelmap.Width].R >= 14 && Pixels[Column + Row * levelmap.Width].R <= 16)
                         {
-                            Fans[o].Active = true;
-                            Fans[o].Position = new Vector2((e * 32) + 16 + Left, (d * 32) + 16 + Top);
-                            Fans[o].Angle = Colour[e + d * levelmap.Width].G * 15; // Angle Of Fan
-                            Fans[o].Frame = 1; //When Not Moving Frame Must Be Restored To One
-                            Fans[o].Temperature = Colour[e + d * levelmap.Width].B - 5; //Temperature Of Fan
-                            Fans[o].Enemy = true;                            
-                            Fans[o].Speed = (SpeedSetting)(Colour[e + d * levelmap.Width].R - 14);
-                            SetFanSpeed(o);
-                            o++;
+                            Fans[FanCount].Active = true;
+                            Fans[FanCount].Position = new Vector2((Column * 32) + 16 + Left, (Row * 32) + 16 + Top);
+                            Fans[FanCount].Angle = Pixels[Column + Row * levelmap.Width].G * 15; // Angle Of Fan
+                            Fans[FanCount].Frame = 1; //When Not Moving Frame Must Be Restored To One
+                            Fans[FanCount].Temperature = Pixels[Column + Row * levelmap.Width].B - 5; //Temperature Of Fan
+                            Fans[FanCount].Enemy = true;                            
+                            Fans[FanCount].Speed = (SpeedSetting)(Pixels[Column + Row * levelmap.Width].R - 14);
+                            SetFanSpeed(FanCount);
+                            FanCount++;
                         }
-                        else if (Colour[e + d * levelmap.Width].R == 17 || Colour[e + d * levelmap.Width].R == 18)
+                        else if (Pixels[Column + Row * levelmap.Width].R == 17 || Pixels[Column + Row * levelmap.Width].R == 18)
                         {
-                            Effects[p].Rotation = MathHelper.ToRadians(Colour[e + d * levelmap.Width].G * 15);
-                            Effects[p].Scale = MathHelper.Lerp(1f, 5, (float)Colour[e + d * levelmap.Width].B / 255f);
-                            Effects[p].Position = new Vector2((e * 32) + 16 + Left, (d * 32) + 16 + Top);
-                            Effects[p].Image = imagefxlight;
-                            Effects[p].Colour = new Color(Colour[(e + 1) + d * levelmap.Width].R, Colour[(e + 1) + d * levelmap.Width].G, Colour[(e + 1) + d * levelmap.Width].B);
-                            if (Colour[e + d * levelmap.Width].R == 18)
+                            Effects[EffectCount].Rotation = MathHelper.ToRadians(Pixels[Column + Row * levelmap.Width].G * 15);
+                            Effects[EffectCount].Scale = MathHelper.Lerp(1f, 5, (float)Pixels[Column + Row * levelmap.Width].B / 255f);
+                            Effects[EffectCount].Position = new Vector2((Column * 32) + 16 + Left, (Row * 32) + 16 + Top);
+                            Effects[EffectCount].Image = imagefxlight;
+                            Effects[EffectCount].Colour = new Color(Pixels[(Column + 1) + Row * levelmap.Width].R, Pixels[(Column + 1) + Row * levelmap.Width].G, Pixels[(Column + 1) + Row * levelmap.Width].B);
+                            if (Pixels[Column + Row * levelmap.Width].R == 18)
                             {
-                                Effects[p].IsBlinking = true;
-                                Effects[p].Flicker = MyMath.GetRandomInteger(1, 1000);
+                                Effects[EffectCount].IsBlinking = true;
+                                Effects[EffectCount].Flicker = MyMath.GetRandomInteger(1, 1000);
                             }
                             else
                             {
-                                Effects[p].IsBlinking = false;
+                                Effects[EffectCount].IsBlinking = false;
                                 if (MyMath.GetRandomInteger(0, 1) == 0)
-                                    Effects[p].Direction = TypeOfDirection.Up;
+                                    Effects[EffectCount].Direction = TypeOfDirection.Up;
                                 else
-                                    Effects[p].Direction = TypeOfDirection.Down;
-                                Effects[p].Fade = MyMath.GetRandomInteger(0, 255);
-                                Effects[p].Inc = (float)MyMath.GetRandomInteger(LightIncMin, LightIncMax) / 1000;
-                                if (Effects[p].Direction == TypeOfDirection.Up)
-                                    Effects[p].Stop = MyMath.GetRandomInteger((int)Effects[p].Fade, 255);
+                                    Effects[EffectCount].Direction = TypeOfDirection.Down;
+                                Effects[EffectCount].Fade = MyMath.GetRandomInteger(0, 255);
+                                Effects[EffectCount].Inc = (float)MyMath.GetRandomInteger(LightIncMin, LightIncMax) / 1000;
+                                if (Effects[EffectCount].Direction == TypeOfDirection.Up)
+                                    Effects[EffectCount].Stop = MyMath.GetRandomInteger((int)Effects[EffectCount].Fade, 255);
                                 else
-                                    Effects[p].Stop = MyMath.GetRandomInteger(0, (int)Effects[p].Fade);
+                                    Effects[EffectCount].Stop = MyMath.GetRandomInteger(0, (int)Effects[EffectCount].Fade);
                             }
-                            p++;
-                            e++;
+                            EffectCount++;
+                            Column++;
                         }
-                        else if (Colour[e + d * levelmap.Width].R >= 19 && Colour[e + d * levelmap.Width].R <= 21)
+                        else if (Pixels[Column + Row * levelmap.Width].R >= 19 && Pixels[Column + Row * levelmap.Width].R <= 21)
                         {
-                            if (Colour[e + d * levelmap.Width].R == 19)
-                                Effects[p].Image = imagebark1;
-                            if (Colour[e + d * levelmap.Width].R == 20)
-                                Effects[p].Image = imagebark2;
-                            if (Colour[e + d * levelmap.Width].R == 21)
-                                Effects[p].Image = imagebark3;
-                            if (Colour[e + d * levelmap.Width].G == 0)
-                                Effects[p].Rotation = 0;
+                            if (Pixels[Column + Row * levelmap.Width].R == 19)
+                                Effects[EffectCount].Image = imagebark1;
+                            if (Pixels[Column + Row * levelmap.Width].R == 20)
+                                Effects[EffectCount].Image = imagebark2;
+                            if (Pixels[Column + Row * levelmap.Width].R == 21)
+                                Effects[EffectCount].Image = imagebark3;
+                            if (Pixels[Column + Row * levelmap.Width].G == 0)
+                                Effects[EffectCount].Rotation = 0;
                             else
-                                Effects[p].Rotation = MathHelper.ToRadians(90);
-                            Effects[p].Scale = (float)Colour[e + d * levelmap.Width].B * 32f / (float)Effects[p].Image.Width;
+                                Effects[EffectCount].Rotation = MathHelper.ToRadians(90);
+                            Effects[EffectCount].Scale = (float)Pixels[Column + Row * levelmap.Width].B * 32f / (float)Effects[EffectCount].Image.Width;
 
-                            Effects[p].Position = new Vector2((e * 32) + 16 + Left, (d * 32) + 16 + Top);
-                            if (Colour[e + d * levelmap.Width].R == 19)
-                                Effects[p].Image = imagebark1;
-                            Effects[p].Colour = new Color(Colour[(e + 1) + d * levelmap.Width].R, Colour[(e + 1) + d * levelmap.Width].G, Colour[(e + 1) + d * levelmap.Width].B);
-                            p++;
-                            e++;
+                            Effects[EffectCount].Position = new Vector2((Column * 32) + 16 + Left, (Row * 32) + 16 + Top);
+                            if (Pixels[Column + Row * levelmap.Width].R == 19)
+                                Effects[EffectCount].Image = imagebark1;
+                            Effects[EffectCount].Colour = new Color(Pixels[(Column + 1) + Row * levelmap.Width].R, Pixels[(Column + 1) + Row * levelmap.Width].G, Pixels[(Column + 1) + Row * levelmap.Width].B);
+                            EffectCount++;
+                            Column++;
                         }
-                        MaxLog = j;
-                        MaxShrub = k;
+                        MaxLog = LogCount;
+                        MaxShrub = ShrubCount;
                     }
                     #endregion
                 }
             }
-            LevelStats.Flowers = i;
+            LevelStats.Flowers = FlowerCount;
             if (LevelStats.Level >= 53)
             {
                 CreateParticleSystem();
