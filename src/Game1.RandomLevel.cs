@@ -18,17 +18,17 @@ namespace Blow
             int i = 0;
             int j = 0;
             int k = 0;
-            int h = 0;
+            int activeCount = 0;
 
-            float b = 0;
-            float c = 0;
-            float g = 0;
+            float angleStep = 0;
+            float angle = 0;
+            float scale = 0;
 
             Vector2 v = new Vector2( 0, 0 );
-            Vector2 z = ZeroVector;
-            Vector2 y = new Vector2( 0, 0 );
-            Vector2[] vSaved = new Vector2[50];
-            bool[] bPass = new bool[50];
+            Vector2 pathPosition = ZeroVector;
+            Vector2 fanTarget = new Vector2( 0, 0 );
+            Vector2[] turnSpots = new Vector2[50];
+            bool[] turnSpotUsed = new bool[50];
 
             if ( LevelStats.Month >= 0 && LevelStats.Month <= 2 )
                 LoadTheme( TypeOfTheme.Spring );
@@ -73,7 +73,7 @@ namespace Blow
             do
             {
                 i = 0;
-                TypeOfDirection d1 = TypeOfDirection.Right;
+                TypeOfDirection direction = TypeOfDirection.Right;
                 v = EnterHole.Position;
                 BoundingBox box = new BoundingBox();
                 box.Min = new Vector3( v.X - 16, v.Y - 16, 0 );
@@ -82,14 +82,14 @@ namespace Blow
                 for ( int a = 0; a < Paths.Length; a++ )
                     Paths[ a ].Active = false;
 
-                for ( int a = 0; a < vSaved.Length; a++ )
+                for ( int a = 0; a < turnSpots.Length; a++ )
                 {
-                    vSaved[ a ] = ZeroVector;
-                    bPass[ a ] = false;
+                    turnSpots[ a ] = ZeroVector;
+                    turnSpotUsed[ a ] = false;
                 }
 
                 k = 0;
-                float large = 0;
+                float spread = 0;
 
                 do
                 {
@@ -99,15 +99,15 @@ namespace Blow
                         {
                             Pass = true;
 
-                            d1 = ( TypeOfDirection )MyMath.GetRandomInteger( 0, 3 );
+                            direction = ( TypeOfDirection )MyMath.GetRandomInteger( 0, 3 );
 
                             if ( ( ExitHole.Position.X == EnterHole.Position.X && ExitHole.Position.Y > EnterHole.Position.Y ) ||
                                 ( ExitHole.Position.Y > EnterHole.Position.Y && ExitHole.Position.X > EnterHole.Position.X ) ||
                                 ( ExitHole.Position.Y > EnterHole.Position.Y && ExitHole.Position.X < EnterHole.Position.X ) )
                             {
-                                if ( d1 == TypeOfDirection.Up )
+                                if ( direction == TypeOfDirection.Up )
                                     Pass = false;
-                                if ( d1 == TypeOfDirection.Down )
+                                if ( direction == TypeOfDirection.Down )
                                     i = MyMath.GetRandomInteger( 1, 2 );
                                 else
                                     i = MyMath.GetRandomInteger( 2, 8 );
@@ -117,9 +117,9 @@ namespace Blow
                                 ( ExitHole.Position.Y < EnterHole.Position.Y && ExitHole.Position.X < EnterHole.Position.X ) ||
                                 ( ExitHole.Position.Y < EnterHole.Position.Y && ExitHole.Position.X > EnterHole.Position.X ) )
                             {
-                                if ( d1 == TypeOfDirection.Down )
+                                if ( direction == TypeOfDirection.Down )
                                     Pass = false;
-                                if ( d1 == TypeOfDirection.Up )
+                                if ( direction == TypeOfDirection.Up )
                                     i = MyMath.GetRandomInteger( 1, 2 );
                                 else
                                     i = MyMath.GetRandomInteger( 2, 8 );
@@ -127,9 +127,9 @@ namespace Blow
 
                             if ( ExitHole.Position.Y == EnterHole.Position.Y && ExitHole.Position.X > EnterHole.Position.X )
                             {
-                                if ( d1 == TypeOfDirection.Left )
+                                if ( direction == TypeOfDirection.Left )
                                     Pass = false;
-                                if ( d1 == TypeOfDirection.Right )
+                                if ( direction == TypeOfDirection.Right )
                                     i = MyMath.GetRandomInteger( 1, 2 );
                                 else
                                     i = MyMath.GetRandomInteger( 2, 8 );
@@ -137,9 +137,9 @@ namespace Blow
 
                             if ( ExitHole.Position.Y == EnterHole.Position.Y && ExitHole.Position.X < EnterHole.Position.X )
                             {
-                                if ( d1 == TypeOfDirection.Right )
+                                if ( direction == TypeOfDirection.Right )
                                     Pass = false;
-                                if ( d1 == TypeOfDirection.Left )
+                                if ( direction == TypeOfDirection.Left )
                                     i = MyMath.GetRandomInteger( 1, 2 );
                                 else
                                     i = MyMath.GetRandomInteger( 2, 8 );
@@ -148,22 +148,22 @@ namespace Blow
                         while ( Pass == false );
                     }
 
-                    if ( d1 == TypeOfDirection.Right )
+                    if ( direction == TypeOfDirection.Right )
                         v.X += 64;
-                    else if ( d1 == TypeOfDirection.Left )
+                    else if ( direction == TypeOfDirection.Left )
                         v.X -= 64;
-                    else if ( d1 == TypeOfDirection.Down )
+                    else if ( direction == TypeOfDirection.Down )
                         v.Y += 64;
                     else
                         v.Y -= 64;
 
                     if ( v.X < Left || v.X > Right || v.Y < Top + 64 || v.Y > Bottom - 64 )
                     {
-                        if ( d1 == TypeOfDirection.Right )
+                        if ( direction == TypeOfDirection.Right )
                             v.X -= 64;
-                        else if ( d1 == TypeOfDirection.Left )
+                        else if ( direction == TypeOfDirection.Left )
                             v.X += 64;
-                        else if ( d1 == TypeOfDirection.Down )
+                        else if ( direction == TypeOfDirection.Down )
                             v.Y -= 64;
                         else
                             v.Y += 64;
@@ -171,26 +171,26 @@ namespace Blow
 
                     if ( EnterHole.Position.X == ( Left + 32 ) && ExitHole.Position.X == ( Left + 32 ) )
                     {
-                        if ( Math.Abs( v.X - ( Left + 32 ) ) > large )
-                            large = Math.Abs( v.X - ( Left + 32 ) );
+                        if ( Math.Abs( v.X - ( Left + 32 ) ) > spread )
+                            spread = Math.Abs( v.X - ( Left + 32 ) );
                     }
                     else if ( EnterHole.Position.X == ( Right - 32 ) && ExitHole.Position.X == ( Right - 32 ) )
                     {
-                        if ( Math.Abs( v.X - ( Right - 32 ) ) > large )
-                            large = Math.Abs( v.X - ( Right - 32 ) );
+                        if ( Math.Abs( v.X - ( Right - 32 ) ) > spread )
+                            spread = Math.Abs( v.X - ( Right - 32 ) );
                     }
                     else if ( EnterHole.Position.Y == ( Top + 96 ) && ExitHole.Position.Y == ( Top + 96 ) )
                     {
-                        if ( Math.Abs( v.Y - ( Top + 96 ) ) > large )
-                            large = Math.Abs( v.Y - ( Top + 96 ) );
+                        if ( Math.Abs( v.Y - ( Top + 96 ) ) > spread )
+                            spread = Math.Abs( v.Y - ( Top + 96 ) );
                     }
                     else if ( EnterHole.Position.Y == ( Bottom - 96 ) && ExitHole.Position.Y == ( Bottom - 96 ) )
                     {
-                        if ( Math.Abs( v.Y - ( Bottom - 96 ) ) > large )
-                            large = Math.Abs( v.Y - ( Bottom - 96 ) );
+                        if ( Math.Abs( v.Y - ( Bottom - 96 ) ) > spread )
+                            spread = Math.Abs( v.Y - ( Bottom - 96 ) );
                     }
                     else
-                        large = 1000000;
+                        spread = 1000000;
 
                     box.Min = new Vector3( v.X - 16, v.Y - 16, 0 );
                     box.Max = new Vector3( v.X + 16, v.Y + 16, 0 );
@@ -257,7 +257,7 @@ namespace Blow
                                     boundry3.Intersects( Paths[ a ].Boundry ) || boundry4.Intersects( Paths[ a ].Boundry ) )
                                 {
                                     i++;
-                                    z = Paths[ a ].Position;
+                                    pathPosition = Paths[ a ].Position;
                                 }
                             }
                         }
@@ -266,9 +266,9 @@ namespace Blow
                         {
                             Pass = true;
 
-                            for ( int a = 0; a < vSaved.Length; a++ )
+                            for ( int a = 0; a < turnSpots.Length; a++ )
                             {
-                                if ( z == vSaved[ a ] )
+                                if ( pathPosition == turnSpots[ a ] )
                                 {
                                     Pass = false;
                                     break;
@@ -277,7 +277,7 @@ namespace Blow
 
                             if ( Pass == true )
                             {
-                                vSaved[ k ] = z;
+                                turnSpots[ k ] = pathPosition;
                                 k++;
                             }
                         }
@@ -286,7 +286,7 @@ namespace Blow
 
                 Pass = false;
 
-                if ( k < LevelStats.MinPathTurns || large < ( ( EnterHole.Position.Y == ExitHole.Position.Y ? Bottom - Top : Right - Left ) / 2 ) )
+                if ( k < LevelStats.MinPathTurns || spread < ( ( EnterHole.Position.Y == ExitHole.Position.Y ? Bottom - Top : Right - Left ) / 2 ) )
                     Pass = true;
             }
             while ( Pass );
@@ -305,16 +305,16 @@ namespace Blow
                 }
             }
 
-            int max = ( int )( ( ( Right - Left ) * ( Bottom - Top ) ) / 100000f );
+            int logChains = ( int )( ( ( Right - Left ) * ( Bottom - Top ) ) / 100000f );
 
-            for ( int a = 0; a < max; a++ )
+            for ( int a = 0; a < logChains; a++ )
             {
-                c = MyMath.GetRandomInteger( 0, 359 );
-                b = ( float )MyMath.GetRandomDouble( ) * 5;
+                angle = MyMath.GetRandomInteger( 0, 359 );
+                angleStep = ( float )MyMath.GetRandomDouble( ) * 5;
                 if ( MyMath.GetRandomInteger( 0, 1 ) == 0 )
-                    b = -b;
-                g = MathHelper.Lerp( 0.25f, 1.00f, ( float )MyMath.GetRandomDouble( ) );
-                i = (int)(((Bottom - Top) / imagelog.Height ) / g);
+                    angleStep = -angleStep;
+                scale = MathHelper.Lerp( 0.25f, 1.00f, ( float )MyMath.GetRandomDouble( ) );
+                i = (int)(((Bottom - Top) / imagelog.Height ) / scale);
                 v = new Vector2( MyMath.GetRandomInteger( ( int )Left, ( int )Right ), MyMath.GetRandomInteger( ( int )Top, ( int )Bottom ) );
 
                 for ( int a2 = 0; a2 < Shrubs.Length; a2++ )
@@ -323,7 +323,7 @@ namespace Blow
                     {
                         Shrubs[ a2 ].Active = true;
                         Shrubs[ a2 ].Position = v;
-                        Shrubs[ a2 ].Scale = g;
+                        Shrubs[ a2 ].Scale = scale;
                         Shrubs[ a2 ].Angle = MathHelper.ToRadians( MyMath.GetRandomInteger( 0, 359 ) );
                         Shrubs[ a2 ].Boundry.Radius = 115 * Shrubs[ a2 ].Scale;
                         Shrubs[ a2 ].Boundry.Center = new Vector3( Shrubs[ a2 ].Position, 0 );
@@ -340,7 +340,7 @@ namespace Blow
                         if ( Paths[ a2 ].Active )
                         {
                             BoundingSphere boundry5 = new BoundingSphere();
-                            boundry5.Radius = imagelog.Width / 2 * g / 2;
+                            boundry5.Radius = imagelog.Width / 2 * scale / 2;
                             boundry5.Center = new Vector3( v, 0 );
 
                             if ( boundry5.Intersects( Paths[ a2 ].Boundry ) )
@@ -359,10 +359,10 @@ namespace Blow
                             {
                                 Logs[ l ].Active = true;
                                 Logs[ l ].Position = v;
-                                Logs[ l ].Boundry.Radius = imagelog.Width / 2 * g;
+                                Logs[ l ].Boundry.Radius = imagelog.Width / 2 * scale;
                                 Logs[ l ].Boundry.Center = new Vector3( v, 0 );
-                                Logs[ l ].Angle = MathHelper.ToRadians( c );
-                                Logs[ l ].Scale = g;
+                                Logs[ l ].Angle = MathHelper.ToRadians( angle );
+                                Logs[ l ].Scale = scale;
 
                                 if ( j2 == i - 1 )
                                 {
@@ -372,7 +372,7 @@ namespace Blow
                                         {
                                             Shrubs[ a2 ].Active = true;
                                             Shrubs[ a2 ].Position = v;
-                                            Shrubs[ a2 ].Scale = g;
+                                            Shrubs[ a2 ].Scale = scale;
                                             Shrubs[ a2 ].Angle = MathHelper.ToRadians( MyMath.GetRandomInteger( 0, 359 ) );
                                             Shrubs[ a2 ].Boundry.Radius = 115 * Shrubs[ a2 ].Scale;
                                             Shrubs[ a2 ].Boundry.Center = new Vector3( Shrubs[ a2 ].Position, 0 );
@@ -386,8 +386,8 @@ namespace Blow
                         }
                     }
 
-	                v += MyMath.GetVector( MathHelper.ToRadians( c ) ) * ( ( imagelog.Width * g * 3 ) / 4 );
-                    c += b;
+	                v += MyMath.GetVector( MathHelper.ToRadians( angle ) ) * ( ( imagelog.Width * scale * 3 ) / 4 );
+                    angle += angleStep;
 
                     if ( v.X > Right )
                         v.X = Left + imagelog.Width / 2;
@@ -404,9 +404,9 @@ namespace Blow
             }
 
             float size = ( Right - Left ) * ( Bottom - Top );
-            int total = ( int )( size / 117964.8f );
+            int shrubCount = ( int )( size / 117964.8f );
 
-            for ( int a = 0; a < total; a++ )
+            for ( int a = 0; a < shrubCount; a++ )
             {
                 for ( int a2 = 0; a2 < Shrubs.Length; a2++ )
                 {
@@ -462,7 +462,7 @@ namespace Blow
                 if ( Logs[ a2 ].Active && ( Logs[ a2 ].Boundry.Intersects( TempBoundryA ) || Logs[ a2 ].Boundry.Intersects( TempBoundryB ) ) )
                     Logs[ a2 ].Active = false;
 
-            h = 0;
+            activeCount = 0;
 
             for ( int a = 0; a < TempLogs.Length; a++ )
                 TempLogs[ a ] = new ClassLog( );
@@ -477,14 +477,14 @@ namespace Blow
             {
                 if ( TempLogs[ i2 ].Active )
                 {
-                    Logs[ h ] = TempLogs[ i2 ];
-                    h++;
+                    Logs[ activeCount ] = TempLogs[ i2 ];
+                    activeCount++;
                 }
             }
 
-            MaxLog = h;
+            MaxLog = activeCount;
 
-            h = 0;
+            activeCount = 0;
 
             for ( int a = 0; a < TempShrubs.Length; a++ )
                 TempShrubs[ a ] = new ClassShrub( );
@@ -499,21 +499,21 @@ namespace Blow
             {
                 if ( TempShrubs[ a ].Active )
                 {
-                    Shrubs[ h ] = TempShrubs[ a ];
-                    h++;
+                    Shrubs[ activeCount ] = TempShrubs[ a ];
+                    activeCount++;
                 }
             }
 
-            MaxShrub = h;
+            MaxShrub = activeCount;
 
-            for ( int hv = 0; hv < LevelStats.Flowers; hv++ )
+            for ( int placed = 0; placed < LevelStats.Flowers; placed++ )
             {
                 for ( int a = 0; a < Flowers.Length; a++ )
                 {
                     if ( !Flowers[ a ].Active )
                     {
                         int counter = 10000;
-                        bool abort = false;
+                        bool onPath = false;
 
                         do
                         {
@@ -525,23 +525,23 @@ namespace Blow
                             {
                                 do
                                 {
-                                    j = MyMath.GetRandomInteger( 0, vSaved.Length - 1 );
+                                    j = MyMath.GetRandomInteger( 0, turnSpots.Length - 1 );
                                 }
-                                while ( vSaved[ j ] == ZeroVector || bPass[ j ] == true );
+                                while ( turnSpots[ j ] == ZeroVector || turnSpotUsed[ j ] == true );
 
-                                Flowers[ a ].Position = vSaved[ j ];
+                                Flowers[ a ].Position = turnSpots[ j ];
                             }
 
                             Flowers[ a ].Boundry.Center = new Vector3( Flowers[ a ].Position, 0 );
                             Pass = false;
-                            abort = false;
+                            onPath = false;
 
                             for ( int a2 = 0; a2 < Paths.Length; a2++ )
                             {
                                 if ( Paths[ a2 ].Active && Flowers[ a ].Boundry.Intersects( Paths[ a2 ].Boundry ) == true )
                                 {
                                     Pass = true;
-                                    abort = true;
+                                    onPath = true;
                                     break;
                                 }
                             }
@@ -580,13 +580,13 @@ namespace Blow
                             if ( Pass == false && k > 0 )
                             {
                                 k--;
-                                bPass[ j ] = true;
+                                turnSpotUsed[ j ] = true;
                             }
 
                             if ( !Pass )
                                 counter--;
                         }
-                        while ( ( !Pass && counter > 0 ) || !abort );
+                        while ( ( !Pass && counter > 0 ) || !onPath );
 
                         Flowers[ a ].Active = true;
                         Flowers[ a ].On = false;
@@ -596,13 +596,13 @@ namespace Blow
                         Flowers[ a ].Blooming = false;
                         Flowers[ a ].Colour = new Color( ( byte )MyMath.GetRandomInteger( 170, 255 ), ( byte )MyMath.GetRandomInteger( 170, 255 ), ( byte )MyMath.GetRandomInteger( 170, 255 ) );
 
-                        for ( int ak = 0; ak < 5; ak++ )
+                        for ( int fey = 0; fey < 5; fey++ )
                             CreateFey( Flowers[ a ].Position, a );
 
                         if ( k > 0 )
                         {
                             k--;
-                            bPass[ j ] = true;
+                            turnSpotUsed[ j ] = true;
                         }
 
                         break;
@@ -610,16 +610,16 @@ namespace Blow
                 }
             }
 
-            int cc = ( int )MathHelper.Lerp( 0, 5, LevelStats.Month / 11f );
+            int maxRarity = ( int )MathHelper.Lerp( 0, 5, LevelStats.Month / 11f );
 
-            for ( int hv = 0; hv < LevelStats.Flames; hv++ )
+            for ( int placed = 0; placed < LevelStats.Flames; placed++ )
             {
                 for ( int a = 0; a < Flames.Length; a++ )
                 {
                     if ( !Flames[ a ].Active )
                     {
                         int counter = 10000;
-                        bool abort = false;
+                        bool onPath = false;
 
                         do
                         {
@@ -631,24 +631,24 @@ namespace Blow
                             {
                                 do
                                 {
-                                    j = MyMath.GetRandomInteger( 0, vSaved.Length - 1 );
+                                    j = MyMath.GetRandomInteger( 0, turnSpots.Length - 1 );
                                 }
-                                while ( vSaved[ j ] == ZeroVector || bPass[ j ] == true );
+                                while ( turnSpots[ j ] == ZeroVector || turnSpotUsed[ j ] == true );
 
-                                Flames[ a ].Position = vSaved[ j ];
-                                bPass[ j ] = true;
+                                Flames[ a ].Position = turnSpots[ j ];
+                                turnSpotUsed[ j ] = true;
                             }
 
                             Flames[ a ].Boundry.Center = new Vector3( Flames[ a ].Position, 0 );
                             Pass = false;
-                            abort = false;
+                            onPath = false;
 
                             for ( int a2 = 0; a2 < Paths.Length; a2++ )
                             {
                                 if ( Flames[ a ].Boundry.Intersects( Paths[ a2 ].Boundry ) && Paths[ a2 ].Active == true )
                                 {
                                     Pass = true;
-                                    abort = true;
+                                    onPath = true;
                                     break;
                                 }
                             }
@@ -695,40 +695,40 @@ namespace Blow
                             if ( Pass == false && k > 0 )
                             {
                                 k--;
-                                bPass[ j ] = true;
+                                turnSpotUsed[ j ] = true;
                             }
 
                             if ( !Pass )
                                 counter--;
                         }
-                        while ( ( !Pass && counter > 0 ) || !abort );
+                        while ( ( !Pass && counter > 0 ) || !onPath );
 
-                        int g3 = 0;
+                        int flameNumber = 0;
 
-                        for ( int cc2 = cc; cc2 >= 0; cc2-- )
+                        for ( int rarity = maxRarity; rarity >= 0; rarity-- )
                         {
-                            if ( MyMath.GetRandomInteger( 1, ( int )Math.Pow( ( double )BaseRarity, ( double )cc2 ) ) == 1 )
+                            if ( MyMath.GetRandomInteger( 1, ( int )Math.Pow( ( double )BaseRarity, ( double )rarity ) ) == 1 )
                             {
-                                if ( cc2 == 0 )
-                                    g3 = MyMath.GetRandomInteger( 0, 15 );
-                                else if ( cc2 == 1 )
-                                    g3 = MyMath.GetRandomInteger( 16, 31 );
-                                else if ( cc2 == 2 )
-                                    g3 = MyMath.GetRandomInteger( 32, 47 );
-                                else if ( cc2 == 3 )
-                                    g3 = MyMath.GetRandomInteger( 48, 63 );
-                                else if ( cc2 == 4 )
-                                    g3 = MyMath.GetRandomInteger( 64, 79 );
+                                if ( rarity == 0 )
+                                    flameNumber = MyMath.GetRandomInteger( 0, 15 );
+                                else if ( rarity == 1 )
+                                    flameNumber = MyMath.GetRandomInteger( 16, 31 );
+                                else if ( rarity == 2 )
+                                    flameNumber = MyMath.GetRandomInteger( 32, 47 );
+                                else if ( rarity == 3 )
+                                    flameNumber = MyMath.GetRandomInteger( 48, 63 );
+                                else if ( rarity == 4 )
+                                    flameNumber = MyMath.GetRandomInteger( 64, 79 );
                                 else
-                                    g3 = MyMath.GetRandomInteger( 80, 95 );
+                                    flameNumber = MyMath.GetRandomInteger( 80, 95 );
 
-                                Flames[ a ].Rarity = ( TypeOfRarity )cc2;
+                                Flames[ a ].Rarity = ( TypeOfRarity )rarity;
                                 break;
                             }
                         }
 
                         Flames[ a ].Active = true;
-                        Flames[ a ].FlameNumber = g3;
+                        Flames[ a ].FlameNumber = flameNumber;
                         Flames[ a ].Price = ( int )Math.Pow( ( double )( Flames[ a ].FlameNumber + 1 ), 2 );
                         Flames[ a ].Size = 0.5f;
                         Flames[ a ].Boundry.Radius = 31.25f;
@@ -758,7 +758,7 @@ namespace Blow
                         if ( k > 0 )
                         {
                             k--;
-                            bPass[ j ] = true;
+                            turnSpotUsed[ j ] = true;
                         }
 
                         break;
@@ -766,7 +766,7 @@ namespace Blow
                 }
             }
 
-            for ( int hv = 0; hv < LevelStats.EnemyFans; hv++ )
+            for ( int placed = 0; placed < LevelStats.EnemyFans; placed++ )
             {
                 for ( int p = 0; p < Fans.Length; p++ )
                 {
@@ -791,18 +791,18 @@ namespace Blow
                         }
                         while ( !Pass );
 
-                        y = Fans[ p ].Position;
+                        fanTarget = Fans[ p ].Position;
 
                         do
                         {
-                            Fans[ p ].Position = y;
-                            c = MyMath.GetRandomInteger( 0, 359 );
-                            Fans[ p ].Position += MyMath.GetVector( MathHelper.ToRadians( c ) ) * MyMath.GetRandomInteger( 0, 150 );
+                            Fans[ p ].Position = fanTarget;
+                            angle = MyMath.GetRandomInteger( 0, 359 );
+                            Fans[ p ].Position += MyMath.GetVector( MathHelper.ToRadians( angle ) ) * MyMath.GetRandomInteger( 0, 150 );
                         }
                         while ( Fans[ p ].Position.Y < Top || Fans[ p ].Position.Y > Bottom || Fans[ p ].Position.X < Left || Fans[ p ].Position.X > Right );
 
                         Fans[ p ].Active = true;
-                        Fans[ p ].Angle = MathHelper.ToDegrees( MyMath.GetAngle( MyMath.PointTo( Fans[ p ].Position, y ) ) );
+                        Fans[ p ].Angle = MathHelper.ToDegrees( MyMath.GetAngle( MyMath.PointTo( Fans[ p ].Position, fanTarget ) ) );
                         Fans[ p ].Frame = 1;
                         Fans[ p ].Temperature = 0;
                         Fans[ p ].Enemy = true;
@@ -813,7 +813,7 @@ namespace Blow
                 }
             }
 
-            FillBackgroundShrubs( total );
+            FillBackgroundShrubs( shrubCount );
 
             for ( int a = 0; a < Shrubs.Length; a++ )
             {
@@ -825,14 +825,14 @@ namespace Blow
 
             TempBoundryA.Radius = 5;
 
-            for ( int b2 = 0; b2 < LevelStats.Wheels; b2++ )
+            for ( int wheel = 0; wheel < LevelStats.Wheels; wheel++ )
             {
                 do
                 {
-                    Wheels[ b2 ].PositionGear = new Vector2( MyMath.GetRandomInteger( ( int )( Left + imagegear.Width / 2 + imagewheel.Width / 2 ), ( int )( Right - imagegear.Width / 2 - imagewheel.Width / 2 ) ), MyMath.GetRandomInteger( ( int )( Top + imagegear.Height / 2 + imagewheel.Width / 2 ), ( int )( Bottom - imagegear.Height / 2 - imagewheel.Width / 2 ) ) );
-                    Wheels[ b2 ].PositionWheel = Wheels[ b2 ].PositionGear + MyMath.GetVector( MathHelper.ToRadians( MyMath.GetRandomInteger( 0, 7 ) * 45 ) ) * ( imagegear.Width / 2 + imagewheel.Width / 2 - 15 );
+                    Wheels[ wheel ].PositionGear = new Vector2( MyMath.GetRandomInteger( ( int )( Left + imagegear.Width / 2 + imagewheel.Width / 2 ), ( int )( Right - imagegear.Width / 2 - imagewheel.Width / 2 ) ), MyMath.GetRandomInteger( ( int )( Top + imagegear.Height / 2 + imagewheel.Width / 2 ), ( int )( Bottom - imagegear.Height / 2 - imagewheel.Width / 2 ) ) );
+                    Wheels[ wheel ].PositionWheel = Wheels[ wheel ].PositionGear + MyMath.GetVector( MathHelper.ToRadians( MyMath.GetRandomInteger( 0, 7 ) * 45 ) ) * ( imagegear.Width / 2 + imagewheel.Width / 2 - 15 );
                     TempBoundryA.Radius = imagewheel.Width / 2;
-                    TempBoundryA.Center = new Vector3( Wheels[ b2 ].PositionWheel, 0 );
+                    TempBoundryA.Center = new Vector3( Wheels[ wheel ].PositionWheel, 0 );
                     Pass = true;
 
                     if ( TempBoundryA.Intersects( EnterHole.Boundry ) == true )
@@ -843,9 +843,9 @@ namespace Blow
 
                     if ( Pass == true )
                     {
-                        for ( int b3 = 0; b3 < Wheels.Length; b3++ )
+                        for ( int otherWheel = 0; otherWheel < Wheels.Length; otherWheel++ )
                         {
-                            if ( Wheels[ b3 ].Active == true && b2 != b3 && Vector2.Distance( Wheels[ b2 ].PositionWheel, Wheels[ b3 ].PositionWheel ) < imagewheel.Width )
+                            if ( Wheels[ otherWheel ].Active == true && wheel != otherWheel && Vector2.Distance( Wheels[ wheel ].PositionWheel, Wheels[ otherWheel ].PositionWheel ) < imagewheel.Width )
                             {
                                 Pass = false;
                                 break;
@@ -855,9 +855,9 @@ namespace Blow
 
                     if ( Pass == true )
                     {
-                        for ( int b3 = 0; b3 < Wheels.Length; b3++ )
+                        for ( int otherWheel = 0; otherWheel < Wheels.Length; otherWheel++ )
                         {
-                            if ( Wheels[ b3 ].Active == true && b2 != b3 && Vector2.Distance( Wheels[ b2 ].PositionGear, Wheels[ b3 ].PositionGear ) < imagegear.Width + imagedots.Width )
+                            if ( Wheels[ otherWheel ].Active == true && wheel != otherWheel && Vector2.Distance( Wheels[ wheel ].PositionGear, Wheels[ otherWheel ].PositionGear ) < imagegear.Width + imagedots.Width )
                             {
                                 Pass = false;
                                 break;
@@ -891,31 +891,31 @@ namespace Blow
                 }
                 while ( Pass == false );
 
-                Wheels[ b2 ].Active = true;
-                Wheels[ b2 ].IsBeingBlown = false;
-                Wheels[ b2 ].OriginalTemperature = MyMath.GetRandomInteger( -5, 5 );
-                FindWheelColour( b2 );
-                Wheels[ b2 ].OriginalSpeed = MyMath.GetRandomInteger( -( int )MaxWheelSpeed, ( int )MaxWheelSpeed );
+                Wheels[ wheel ].Active = true;
+                Wheels[ wheel ].IsBeingBlown = false;
+                Wheels[ wheel ].OriginalTemperature = MyMath.GetRandomInteger( -5, 5 );
+                FindWheelColour( wheel );
+                Wheels[ wheel ].OriginalSpeed = MyMath.GetRandomInteger( -( int )MaxWheelSpeed, ( int )MaxWheelSpeed );
             }
 
-            for ( int b2 = 0; b2 < LevelStats.Zones; b2++ )
+            for ( int zone = 0; zone < LevelStats.Zones; zone++ )
             {
-                Zones[ b2 ].Active = true;
-                Zones[ b2 ].Type = ( TypeOfZone )MyMath.GetRandomInteger( 0, 3 );
+                Zones[ zone ].Active = true;
+                Zones[ zone ].Type = ( TypeOfZone )MyMath.GetRandomInteger( 0, 3 );
 
-                if ( Zones[ b2 ].Type == TypeOfZone.Pull )
-                    Zones[ b2 ].Position = Logs[ MyMath.GetRandomInteger( 0, MaxLog - 1 ) ].Position;
+                if ( Zones[ zone ].Type == TypeOfZone.Pull )
+                    Zones[ zone ].Position = Logs[ MyMath.GetRandomInteger( 0, MaxLog - 1 ) ].Position;
                 else
-                    Zones[ b2 ].Position = new Vector2( MyMath.GetRandomInteger( ( int )Left, ( int )Right ), MyMath.GetRandomInteger( ( int )Top, ( int )Bottom ) );
+                    Zones[ zone ].Position = new Vector2( MyMath.GetRandomInteger( ( int )Left, ( int )Right ), MyMath.GetRandomInteger( ( int )Top, ( int )Bottom ) );
 
-                if ( Zones[ b2 ].Type == TypeOfZone.Heat )
-                    Zones[ b2 ].Colour = Color.Red;
-                else if ( Zones[ b2 ].Type == TypeOfZone.Cool )
-                    Zones[ b2 ].Colour = Color.Blue;
-                else if ( Zones[ b2 ].Type == TypeOfZone.Push )
-                    Zones[ b2 ].Colour = Color.Orange;
+                if ( Zones[ zone ].Type == TypeOfZone.Heat )
+                    Zones[ zone ].Colour = Color.Red;
+                else if ( Zones[ zone ].Type == TypeOfZone.Cool )
+                    Zones[ zone ].Colour = Color.Blue;
+                else if ( Zones[ zone ].Type == TypeOfZone.Push )
+                    Zones[ zone ].Colour = Color.Orange;
                 else
-                    Zones[ b2 ].Colour = Color.Violet;
+                    Zones[ zone ].Colour = Color.Violet;
             }
 
             i = MyMath.GetRandomInteger( 0, 3 );
@@ -930,7 +930,7 @@ namespace Blow
                 Effects[ a ].Flicker = MyMath.GetRandomInteger( 1, 1000 );
                 Effects[ a ].Rotation = MathHelper.ToRadians( MyMath.GetRandomInteger( 0, 359 ) );
                 Effects[ a ].Scale = MyMath.GetRandomInteger( 1, 5 );
-                Effects[ a ].Position = Shrubs[ MyMath.GetRandomInteger( 0, total ) ].Position;
+                Effects[ a ].Position = Shrubs[ MyMath.GetRandomInteger( 0, shrubCount ) ].Position;
                 Effects[ a ].Image = imagefxlight;
                 Effects[ a ].Colour = new Color( ( byte )MyMath.GetRandomInteger( 0, 255 ), ( byte )MyMath.GetRandomInteger( 0, 255 ), ( byte )MyMath.GetRandomInteger( 0, 255 ) );
                 if ( MyMath.GetRandomInteger( 0, 1 ) == 0 )
