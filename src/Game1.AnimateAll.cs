@@ -1122,7 +1122,7 @@ namespace Blow
                             Flames[count].ChangeKingVector = 0;
 
                             Flames[count].ChangeKingVectorMax = MyMath.GetRandomInteger(30, 180);
-                            Flames[count].KingVector = MyMath.GetVector(MathHelper.ToRadians((float)MyMath.GetRandomInteger(0, 359))) * 25;
+                            Flames[count].KingVector = MyMath.GetVector(MathHelper.ToRadians(MyMath.GetRandomInteger(0, 359))) * 25;
                         }
 
                         //Fly to bubble

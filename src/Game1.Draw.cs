@@ -68,14 +68,14 @@ namespace Blow
                                 if (Player.Flames[Pointer.SelectedFlame] > 0 && GameMode == TypeOfGameMode.Adventure)
                                 {
                                     spriteBatch.Draw(imageviewflamebar, new Vector2(column * 256 + 256, row * 200 + 200 + FlameView.ViewY + 75f + MathHelper.Lerp(-25f, 0.0f, FlameView.SellCounter / 5f)), null, Color.White, 0f, new Vector2(imageviewflamebar.Width / 2, imageviewflamebar.Height / 2), 1f, SpriteEffects.None, 0f);
-                                    spriteBatch.DrawString(ArialNarrow, "sell $" + ((column + row * 4 + 1) * 2), new Vector2((float)(column * 256 + 256 - 61 + imagebuttona.Width / 2 + (column * 256 + 256 + imageviewflamebar.Width / 2 - (column * 256 + 256 - 61 + imagebuttona.Width / 2)) / 2), (float)(row * 200 + 200 + FlameView.ViewY + 75.0 + MathHelper.Lerp(-25f, 0.0f, FlameView.SellCounter / 5f) + 2.0)), Color.Gold, 0f, new Vector2(ArialNarrow.MeasureString("sell $" + ((column + row * 4 + 1) * 2)).X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                                    spriteBatch.DrawString(ArialNarrow, "sell $" + ((column + row * 4 + 1) * 2), new Vector2(column * 256 + 256 - 61 + imagebuttona.Width / 2 + (column * 256 + 256 + imageviewflamebar.Width / 2 - (column * 256 + 256 - 61 + imagebuttona.Width / 2)) / 2, (float)(row * 200 + 200 + FlameView.ViewY + 75.0 + MathHelper.Lerp(-25f, 0.0f, FlameView.SellCounter / 5f) + 2.0)), Color.Gold, 0f, new Vector2(ArialNarrow.MeasureString("sell $" + ((column + row * 4 + 1) * 2)).X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                                     spriteBatch.Draw(imagebuttona, new Vector2(column * 256 + 256 - 61, row * 200 + 200 + FlameView.ViewY + 75f + MathHelper.Lerp(-25f, 0.0f, FlameView.SellCounter / 5f)), null, Color.White, 0f, new Vector2(imagebuttona.Width / 2, imagebuttona.Height / 2), 1f, SpriteEffects.None, 0f);
                                 }
                                 spriteBatch.Draw(imageviewflamebar, new Vector2(column * 256 + 256, row * 200 + 200 + FlameView.ViewY - 75f - MathHelper.Lerp(-25f, 0.0f, FlameView.SellCounter / 5f)), null, Color.White, 0f, new Vector2(imageviewflamebar.Width / 2, imageviewflamebar.Height / 2), 1f, SpriteEffects.None, 0f);
                                 if ((column + row * 4 + 1) * FlameCost > Bonus.AdventurePoints)
-                                    spriteBatch.DrawString(ArialNarrow, "buy " + ((column + row * 4 + 1) * FlameCost), new Vector2((float)(column * 256 + 256 - 61 + imagebuttona.Width / 2 + (column * 256 + 256 + imageviewflamebar.Width / 2 - (column * 256 + 256 - 61 + imagebuttona.Width / 2)) / 2), (float)(row * 200 + 200 + FlameView.ViewY - 75.0 - MathHelper.Lerp(-25f, 0.0f, FlameView.SellCounter / 5f) + 2.0)), Color.Red, 0f, new Vector2(ArialNarrow.MeasureString("buy " + ((column + row * 4 + 1) * FlameCost)).X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                                    spriteBatch.DrawString(ArialNarrow, "buy " + ((column + row * 4 + 1) * FlameCost), new Vector2(column * 256 + 256 - 61 + imagebuttona.Width / 2 + (column * 256 + 256 + imageviewflamebar.Width / 2 - (column * 256 + 256 - 61 + imagebuttona.Width / 2)) / 2, (float)(row * 200 + 200 + FlameView.ViewY - 75.0 - MathHelper.Lerp(-25f, 0.0f, FlameView.SellCounter / 5f) + 2.0)), Color.Red, 0f, new Vector2(ArialNarrow.MeasureString("buy " + ((column + row * 4 + 1) * FlameCost)).X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                                 else
-                                    spriteBatch.DrawString(ArialNarrow, "buy " + ((column + row * 4 + 1) * FlameCost), new Vector2((float)(column * 256 + 256 - 61 + imagebuttona.Width / 2 + (column * 256 + 256 + imageviewflamebar.Width / 2 - (column * 256 + 256 - 61 + imagebuttona.Width / 2)) / 2), (float)(row * 200 + 200 + FlameView.ViewY - 75.0 - MathHelper.Lerp(-25f, 0.0f, FlameView.SellCounter / 5f) + 2.0)), Color.LightGreen, 0f, new Vector2(ArialNarrow.MeasureString("buy " + ((column + row * 4 + 1) * FlameCost)).X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                                    spriteBatch.DrawString(ArialNarrow, "buy " + ((column + row * 4 + 1) * FlameCost), new Vector2(column * 256 + 256 - 61 + imagebuttona.Width / 2 + (column * 256 + 256 + imageviewflamebar.Width / 2 - (column * 256 + 256 - 61 + imagebuttona.Width / 2)) / 2, (float)(row * 200 + 200 + FlameView.ViewY - 75.0 - MathHelper.Lerp(-25f, 0.0f, FlameView.SellCounter / 5f) + 2.0)), Color.LightGreen, 0f, new Vector2(ArialNarrow.MeasureString("buy " + ((column + row * 4 + 1) * FlameCost)).X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                                 spriteBatch.Draw(imagebuttonx, new Vector2(column * 256 + 256 - 61, row * 200 + 200 + FlameView.ViewY - 75f - MathHelper.Lerp(-25f, 0.0f, FlameView.SellCounter / 5f)), null, Color.White, 0f, new Vector2(imagebuttonx.Width / 2, imagebuttonx.Height / 2), 1f, SpriteEffects.None, 0f);
                             }
                             else
@@ -108,7 +108,7 @@ namespace Blow
                     else
                         spriteBatch.DrawString(ArialNarrow, "Player", new Vector2(640f, 54f), Color.SkyBlue, 0f, new Vector2(ArialNarrow.MeasureString("Player").X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 0.75f, SpriteEffects.None, 0f);
                     spriteBatch.Draw(imagetotal, new Vector2(640f, 88f), null, Color.White, 0f, new Vector2(imagetotal.Width / 2, imagetotal.Height / 2), 1f, SpriteEffects.None, 0f);
-                    spriteBatch.DrawString(ArialNarrow, "Level ", new Vector2((float)(640 - imagetotal.Width / 2 + 5), 90f), new Color(204, 255, 0), 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                    spriteBatch.DrawString(ArialNarrow, "Level ", new Vector2(640 - imagetotal.Width / 2 + 5, 90f), new Color(204, 255, 0), 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                     spriteBatch.DrawString(ArialNarrow, SkillLevel.ToString(), new Vector2((float)(640 - imagetotal.Width / 2 + ArialNarrow.MeasureString("Level ").X + 5.0), 90f), Color.White, 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                     spriteBatch.DrawString(ArialNarrow, Player.SkillName, new Vector2((float)(640 + imagetotal.Width / 2 - ArialNarrow.MeasureString(Player.SkillName).X - 5.0), 90f), Color.Wheat, 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                     spriteBatch.DrawString(ArialNarrow, PointTotal.ToString(), new Vector2(640f, 90f), Color.LightGreen, 0f, new Vector2(ArialNarrow.MeasureString(PointTotal.ToString()).X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
@@ -206,25 +206,25 @@ namespace Blow
                     }
                     else if (CurrentState == GameState.cyroren)
                     {
-                        if (LogoStage == 0 && FadeTarget == 0 || LogoStage == 1 || (LogoStage == 2 && FadeTarget == (int)byte.MaxValue))
+                        if (LogoStage == 0 && FadeTarget == 0 || LogoStage == 1 || (LogoStage == 2 && FadeTarget == byte.MaxValue))
                             spriteBatch.Draw(imagecyroren, new Vector2(640.0f, 360.0f), null, Color.White, 0f, new Vector2(imagecyroren.Width / 2, imagecyroren.Height / 2), 1f, SpriteEffects.None, 0f);
                         else if (LogoStage == 2 && FadeTarget == 0 || LogoStage == 3 || LogoStage == 4)
                         {
                             spriteBatch.Draw(imagewhitebox, new Rectangle(0, 0, 1280, 720), Color.White);
                             spriteBatch.Draw(imagesequoia, new Vector2(640.0f, 360.0f), null, Color.White, 0f, new Vector2(imagesequoia.Width / 2, imagesequoia.Height / 2), 1f, SpriteEffects.None, 0f);
-                            spriteBatch.DrawString(ArialNarrow, "Music By", new Vector2(640f, (float)(360 - imagesequoia.Height / 2)), Color.Black, 0f, new Vector2(ArialNarrow.MeasureString("Music By").X / 2f, 0.0f), 1f, SpriteEffects.None, 0f);
+                            spriteBatch.DrawString(ArialNarrow, "Music By", new Vector2(640f, 360 - imagesequoia.Height / 2), Color.Black, 0f, new Vector2(ArialNarrow.MeasureString("Music By").X / 2f, 0.0f), 1f, SpriteEffects.None, 0f);
                         }
                     }
                     else if (CurrentState == GameState.TitleScreen)
                     {
-                        spriteBatch.Draw(imagetitlescreen, new Vector2(640.0f, 360.0f), null, new Color((byte) 255, (byte) 255, (byte) 255, (byte) 255), 0f, new Vector2(imagetitlescreen.Width / 2, imagetitlescreen.Height / 2), 1f, SpriteEffects.None, 0f);
+                        spriteBatch.Draw(imagetitlescreen, new Vector2(640.0f, 360.0f), null, Color.White, 0f, new Vector2(imagetitlescreen.Width / 2, imagetitlescreen.Height / 2), 1f, SpriteEffects.None, 0f);
                         spriteBatch.Draw(imagetitleframe, new Vector2(630f, 243f), null, ColorBrown, 0f, new Vector2(imagetitleframe.Width / 2, imagetitleframe.Height / 2), 1f, SpriteEffects.None, 0f);
                         spriteBatch.Draw(imageblow, new Vector2(640f, 306f), null, ColorGreen, 0f, new Vector2(imageblow.Width / 2, imageblow.Height / 2), 1f, SpriteEffects.None, 0f);
                         spriteBatch.Draw(imageo, Bubbles[0].Position, null, ColorGreen, 0f, new Vector2(imageo.Width / 2, imageo.Height / 2), 1f, SpriteEffects.None, 0f);
                         spriteBatch.Draw(imagefans[Fans[0].Frame - 1], Fans[0].Position, null, Color.White, 0f, new Vector2(imagefan.Width / 2, imagefan.Height / 2), 1f, SpriteEffects.None, 0f);
                         MenuTitle();
-                        spriteBatch.Draw(imagewing, Feys[0].Position + new Vector2(-3f, -3f), null, Feys[0].Colour, (float)Math.Sin((double)MathHelper.ToRadians(Feys[0].WingAngle)), new Vector2(0.0f, imagewing.Height / 2), 1f, SpriteEffects.None, 0f);
-                        spriteBatch.Draw(imagewing, Feys[0].Position + new Vector2(3f, -3f), null, Feys[0].Colour, (float)Math.Sin((double)MathHelper.ToRadians(Feys[0].WingAngle + 180f)), new Vector2(imagewing.Width, imagewing.Height / 2), 1f, SpriteEffects.None, 0f);
+                        spriteBatch.Draw(imagewing, Feys[0].Position + new Vector2(-3f, -3f), null, Feys[0].Colour, (float)Math.Sin(MathHelper.ToRadians(Feys[0].WingAngle)), new Vector2(0.0f, imagewing.Height / 2), 1f, SpriteEffects.None, 0f);
+                        spriteBatch.Draw(imagewing, Feys[0].Position + new Vector2(3f, -3f), null, Feys[0].Colour, (float)Math.Sin(MathHelper.ToRadians(Feys[0].WingAngle + 180f)), new Vector2(imagewing.Width, imagewing.Height / 2), 1f, SpriteEffects.None, 0f);
                         spriteBatch.Draw(imagefey, Feys[0].Position, null, Feys[0].Colour, MathHelper.ToRadians((Feys[0].Position.X - Feys[0].OldPosition.X) * 5f), new Vector2(imagefey.Width / 2, imagefey.Height / 2), 1f, SpriteEffects.None, 0f);
                         for (int effect = 0; effect < Effects.Length; ++effect)
                         {
@@ -329,7 +329,7 @@ namespace Blow
                                 if (BackShrubs[backShrub].Active)
                                     spriteBatch.Draw(imagebackshrub, BackShrubs[backShrub].Position + View / BackShrubs[backShrub].ScrollSpeed, null, Color.Black, BackShrubs[backShrub].Angle, new Vector2(imagebackshrub.Width / 2, imagebackshrub.Height / 2), BackShrubs[backShrub].Scale, SpriteEffects.None, 0f);
                             }
-                            spriteBatch.Draw(imagewhitebox, new Rectangle(0, 0, 1280, 720), new Color((byte) 0, (byte) 0, (byte) 0, (byte) 150));
+                            spriteBatch.Draw(imagewhitebox, new Rectangle(0, 0, 1280, 720), new Color(0, 0, 0, 150));
                             for (int particle = 0; particle < Particles.Length; ++particle)
                             {
                                 if (Particles[particle].Active && !Particles[particle].InFront)
@@ -541,7 +541,7 @@ namespace Blow
                                 }
                             }
                             if (LevelStats.Dim_Border)
-                                spriteBatch.Draw(imageforeground, new Vector2(640.0f, 360.0f), null, new Color((byte) 255, (byte) 255, (byte) 255, (byte) 128), 0f, new Vector2(imageforeground.Width / 2, imageforeground.Height / 2), 1f, SpriteEffects.None, 0f);
+                                spriteBatch.Draw(imageforeground, new Vector2(640.0f, 360.0f), null, new Color(255, 255, 255, 128), 0f, new Vector2(imageforeground.Width / 2, imageforeground.Height / 2), 1f, SpriteEffects.None, 0f);
                             else
                                 spriteBatch.Draw(imageforeground, new Vector2(640.0f, 360.0f), null, Color.White, 0f, new Vector2(imageforeground.Width / 2, imageforeground.Height / 2), 1f, SpriteEffects.None, 0f);
                             if (!Paused || Paused && QuickFlame)
@@ -571,8 +571,8 @@ namespace Blow
                                     }
                                     if (GameMode == TypeOfGameMode.Adventure)
                                     {
-                                        spriteBatch.Draw(imagefan, new Vector2((float)(635.0 - imagegold.Width / 2 - (imagefan.Width * 0.600000023841858 + ArialNarrow.MeasureString((LevelStats.MaxFans - LevelStats.FansInPlay).ToString()).X)), 51f), null, Color.White, 0f, new Vector2(0.0f, imagefan.Height / 2), 0.6f, SpriteEffects.None, 0f);
-                                        spriteBatch.DrawString(ArialNarrow, (LevelStats.MaxFans - LevelStats.FansInPlay).ToString(), new Vector2((float)(635.0 - imagegold.Width / 2 - (imagefan.Width * 0.600000023841858 + ArialNarrow.MeasureString((LevelStats.MaxFans - LevelStats.FansInPlay).ToString()).X) + imagefan.Width * 0.600000023841858), 53f), new Color((byte) 255, (byte) 117, (byte) 43), 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                                        spriteBatch.Draw(imagefan, new Vector2((float)(635.0 - imagegold.Width / 2 - (imagefan.Width * 0.6f + ArialNarrow.MeasureString((LevelStats.MaxFans - LevelStats.FansInPlay).ToString()).X)), 51f), null, Color.White, 0f, new Vector2(0.0f, imagefan.Height / 2), 0.6f, SpriteEffects.None, 0f);
+                                        spriteBatch.DrawString(ArialNarrow, (LevelStats.MaxFans - LevelStats.FansInPlay).ToString(), new Vector2((float)(635.0 - imagegold.Width / 2 - (imagefan.Width * 0.6f + ArialNarrow.MeasureString((LevelStats.MaxFans - LevelStats.FansInPlay).ToString()).X) + imagefan.Width * 0.6f), 53f), new Color(255, 117, 43), 0f, new Vector2(0.0f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                                     }
                                 }
                                 if (!Pointer.EnergyWarning || Pointer.FlashCounter >= 30 || FollowKing || WonLevel)
@@ -668,7 +668,7 @@ namespace Blow
                                             spriteBatch.Draw(imageguidehi, Fans[PointerFan].Position, null, Pointer.GuideColour, MathHelper.ToRadians(Fans[PointerFan].Angle), new Vector2(imageguidehi.Width / 2, imageguidehi.Height - 38), 1f, SpriteEffects.None, 0f);
                                     }
                                     if (Pointer.Overlap == Overlapping.Scene)
-                                        spriteBatch.Draw(imagedots, Fans[PointerFan].Position, null, new Color((byte) 255, (byte) 255, (byte) 0, (byte) 64), MathHelper.ToRadians(Fans[PointerFan].Angle), new Vector2(imagedots.Width / 2, imagedots.Height / 2), 1f, SpriteEffects.None, 0f);
+                                        spriteBatch.Draw(imagedots, Fans[PointerFan].Position, null, new Color(255, 255, 0, 64), MathHelper.ToRadians(Fans[PointerFan].Angle), new Vector2(imagedots.Width / 2, imagedots.Height / 2), 1f, SpriteEffects.None, 0f);
                                     else
                                         spriteBatch.Draw(imagedots, Fans[PointerFan].Position, null, Color.White, MathHelper.ToRadians(Fans[PointerFan].Angle), new Vector2(imagedots.Width / 2, imagedots.Height / 2), 1f, SpriteEffects.None, 0f);
                                     spriteBatch.Draw(imagefan, Fans[PointerFan].Position, null, Color.White, MathHelper.ToRadians(Fans[PointerFan].Angle), new Vector2(imagefan.Width / 2, imagefan.Height / 2), 1f, SpriteEffects.None, 0f);
@@ -733,9 +733,9 @@ namespace Blow
                                             else
                                                 spriteBatch.Draw(imageflowerpedals, Cues[cue].FlowerPosition + View, null, new Color(Cues[cue].Colour.R, Cues[cue].Colour.G, Cues[cue].Colour.B, (byte) MathHelper.Lerp(0.0f, byte.MaxValue, Cues[cue].Fade / Cues[cue].FadeMax)), MathHelper.ToRadians(PulseCounter * 2f), new Vector2(imageflowerpedals.Width / 2, imageflowerpedals.Height / 2), 1f, SpriteEffects.None, 0f);
                                             if (Cues[cue].Stage < 2)
-                                                spriteBatch.DrawString(ArialNarrow, Cues[cue].Total.ToString(), Cues[cue].Position + View, new Color((byte) byte.MaxValue, (byte) byte.MaxValue, (byte) 0, (byte) MathHelper.Lerp(byte.MaxValue, 0.0f, Cues[cue].Scale / Cues[cue].ScaleMax)), 0f, new Vector2(ArialNarrow.MeasureString(Cues[cue].Total.ToString()).X / 2f, ArialNarrow.MeasureString(Cues[cue].Total.ToString()).Y / 2f), MathHelper.Lerp(1f, 4f, Cues[cue].Scale / Cues[cue].ScaleMax), SpriteEffects.None, 0f);
+                                                spriteBatch.DrawString(ArialNarrow, Cues[cue].Total.ToString(), Cues[cue].Position + View, new Color(byte.MaxValue, byte.MaxValue, (byte) 0, (byte) MathHelper.Lerp(byte.MaxValue, 0.0f, Cues[cue].Scale / Cues[cue].ScaleMax)), 0f, new Vector2(ArialNarrow.MeasureString(Cues[cue].Total.ToString()).X / 2f, ArialNarrow.MeasureString(Cues[cue].Total.ToString()).Y / 2f), MathHelper.Lerp(1f, 4f, Cues[cue].Scale / Cues[cue].ScaleMax), SpriteEffects.None, 0f);
                                             else
-                                                spriteBatch.DrawString(ArialNarrow, Cues[cue].Total.ToString(), Cues[cue].Position, new Color((byte) byte.MaxValue, (byte) byte.MaxValue, (byte) 0, (byte) MathHelper.Lerp(byte.MaxValue, 0.0f, Cues[cue].Scale / Cues[cue].ScaleMax)), 0f, new Vector2(ArialNarrow.MeasureString(Cues[cue].Total.ToString()).X / 2f, ArialNarrow.MeasureString(Cues[cue].Total.ToString()).Y / 2f), MathHelper.Lerp(1f, 4f, Cues[cue].Scale / Cues[cue].ScaleMax), SpriteEffects.None, 0f);
+                                                spriteBatch.DrawString(ArialNarrow, Cues[cue].Total.ToString(), Cues[cue].Position, new Color(byte.MaxValue, byte.MaxValue, (byte) 0, (byte) MathHelper.Lerp(byte.MaxValue, 0.0f, Cues[cue].Scale / Cues[cue].ScaleMax)), 0f, new Vector2(ArialNarrow.MeasureString(Cues[cue].Total.ToString()).X / 2f, ArialNarrow.MeasureString(Cues[cue].Total.ToString()).Y / 2f), MathHelper.Lerp(1f, 4f, Cues[cue].Scale / Cues[cue].ScaleMax), SpriteEffects.None, 0f);
                                             if (Cues[cue].Stage < 2)
                                                 spriteBatch.DrawString(BubbleGum, Cues[cue].Title, new Vector2(Cues[cue].FlowerPosition.X, Cues[cue].FlowerPosition.Y - 35f) + View, new Color(Color.Orange.R, Color.Orange.G, Color.Orange.B, (byte) MathHelper.Lerp(byte.MaxValue, 0.0f, Cues[cue].Scale / Cues[cue].ScaleMax)), 0f, new Vector2(BubbleGum.MeasureString(Cues[cue].Title).X / 2f, BubbleGum.MeasureString(Cues[cue].Title).Y / 2f), MathHelper.Lerp(1f, 4f, Cues[cue].Scale / Cues[cue].ScaleMax), SpriteEffects.None, 0f);
                                             else
@@ -764,9 +764,9 @@ namespace Blow
             if (TargetState == GameState.InitLevel)
             {
                 if (GameMode == TypeOfGameMode.Adventure)
-                    spriteBatch.DrawString(BubbleGum, "creating level...", new Vector2(640f, 360f), new Color((byte) byte.MaxValue, (byte) byte.MaxValue, (byte) byte.MaxValue, (byte) Fade), 0f, new Vector2(BubbleGum.MeasureString("creating level...").X / 2f, BubbleGum.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                    spriteBatch.DrawString(BubbleGum, "creating level...", new Vector2(640f, 360f), new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue, (byte) Fade), 0f, new Vector2(BubbleGum.MeasureString("creating level...").X / 2f, BubbleGum.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                 else
-                    spriteBatch.DrawString(BubbleGum, "loading level...", new Vector2(640f, 360f), new Color((byte) byte.MaxValue, (byte) byte.MaxValue, (byte) byte.MaxValue, (byte) Fade), 0f, new Vector2(BubbleGum.MeasureString("loading level...").X / 2f, BubbleGum.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                    spriteBatch.DrawString(BubbleGum, "loading level...", new Vector2(640f, 360f), new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue, (byte) Fade), 0f, new Vector2(BubbleGum.MeasureString("loading level...").X / 2f, BubbleGum.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
             }
             spriteBatch.End();
             base.Draw(gameTime);

@@ -225,32 +225,32 @@ namespace Blow
 
             //Draw green border in the case of wider screens and pan
             spriteBatch.Draw(imagewhitebox, new Rectangle(0, 0, (int)(Left * Zoom.Scale + Zoom.Adjust.X +
-                (ScreenPosition.X - 640) * Zoom.Scale), 720), new Color((byte)0, (byte)45, (byte)00));
+                (ScreenPosition.X - 640) * Zoom.Scale), 720), new Color(0, 45, 0));
             spriteBatch.Draw(imagewhitebox, new Rectangle((int)(Left *Zoom.Scale + Zoom.Adjust.X) +
                 (int)((Right - Left) * Zoom.Scale) + (int)((ScreenPosition.X - 640) * Zoom.Scale),
                 0, (int)(1280 - (Right * Zoom.Scale + Zoom.Adjust.X)) + (int)((640 - ScreenPosition.X) * Zoom.Scale), 720),
-                new Color((byte)0, (byte)45, (byte)00));
+                new Color(0, 45, 0));
 
             //Draw green border in the case of taller screens and pan
-            spriteBatch.Draw(imagewhitebox, new Rectangle(0, 0, 1280, (int)(Top * Zoom.Scale + Zoom.Adjust.Y + (ScreenPosition.Y - 360) * Zoom.Scale)), new Color((byte)0, (byte)45, (byte)00));
+            spriteBatch.Draw(imagewhitebox, new Rectangle(0, 0, 1280, (int)(Top * Zoom.Scale + Zoom.Adjust.Y + (ScreenPosition.Y - 360) * Zoom.Scale)), new Color(0, 45, 0));
             spriteBatch.Draw(imagewhitebox, new Rectangle(0, (int)(Top * Zoom.Scale + Zoom.Adjust.Y) + (int)((Bottom - Top) * Zoom.Scale) + (int)((ScreenPosition.Y - 360) * Zoom.Scale),
-                1280, (int)(720 - (Bottom * Zoom.Scale + Zoom.Adjust.Y)) + (int)((360 - ScreenPosition.Y) * Zoom.Scale)), new Color((byte)0, (byte)45, (byte)00));
+                1280, (int)(720 - (Bottom * Zoom.Scale + Zoom.Adjust.Y)) + (int)((360 - ScreenPosition.Y) * Zoom.Scale)), new Color(0, 45, 0));
 
             //Draw lime border
             spriteBatch.Draw(imagewhitebox, new Rectangle((int)(Left * Zoom.Scale + Zoom.Adjust.X + (ScreenPosition.X - 640) * Zoom.Scale) - 3,
                 (int)(Top * Zoom.Scale + Zoom.Adjust.Y + (ScreenPosition.Y - 360) * Zoom.Scale) - 3, (int)((Right - Left) * Zoom.Scale) + 6, 3),
-                new Color((byte)179, (byte)218, (byte)94));
+                new Color(179, 218, 94));
             spriteBatch.Draw(imagewhitebox, new Rectangle((int)(Left * Zoom.Scale + Zoom.Adjust.X + (ScreenPosition.X - 640) * Zoom.Scale) - 3, (int)(Top * Zoom.Scale +
                 Zoom.Adjust.Y + (ScreenPosition.Y - 360) * Zoom.Scale), 3, (int)((Bottom - Top) * Zoom.Scale)),
-                new Color((byte)179, (byte)218, (byte)94));
+                new Color(179, 218, 94));
             spriteBatch.Draw(imagewhitebox, new Rectangle((int)(Left * Zoom.Scale + Zoom.Adjust.X + (ScreenPosition.X - 640) * Zoom.Scale) - 3,
                 (int)(Top * Zoom.Scale + Zoom.Adjust.Y + (ScreenPosition.Y - 360) * Zoom.Scale) +
                 (int)((Bottom - Top) * Zoom.Scale), (int)((Right - Left) * Zoom.Scale) + 6, 3),
-                new Color((byte)179, (byte)218, (byte)94));
+                new Color(179, 218, 94));
             spriteBatch.Draw(imagewhitebox, new Rectangle((int)(Left * Zoom.Scale + Zoom.Adjust.X + (ScreenPosition.X - 640) * Zoom.Scale) +
                 (int)((Right - Left) * Zoom.Scale), (int)(Top * Zoom.Scale + Zoom.Adjust.Y + (ScreenPosition.Y - 360) * Zoom.Scale), 
                 3, (int)((Bottom - Top) * Zoom.Scale)),
-                new Color((byte)179, (byte)218, (byte)94));
+                new Color(179, 218, 94));
             spriteBatch.Draw(imagewhitebox, new Rectangle((int)(128 * Zoom.Scale + Zoom.Adjust.X), (int)(72 * Zoom.Scale + Zoom.Adjust.Y), (int)(1024 * Zoom.Scale), 2), Color.White);
             spriteBatch.Draw(imagewhitebox, new Rectangle((int)(128 * Zoom.Scale + Zoom.Adjust.X), (int)(72 * Zoom.Scale + Zoom.Adjust.Y), 2, (int)(576 * Zoom.Scale)), Color.White);
             spriteBatch.Draw(imagewhitebox, new Rectangle((int)(128 * Zoom.Scale + Zoom.Adjust.X), (int)(72 * Zoom.Scale + Zoom.Adjust.Y) + (int)(576 * Zoom.Scale) - 2,

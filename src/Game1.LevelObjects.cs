@@ -45,9 +45,9 @@ namespace Blow
                             Weather.DirectionShow = MyMath.GetVector(MathHelper.ToRadians(90));
                         if (LevelStats.Theme == TypeOfTheme.Summer)
                         {
-                            LevelStats.BorderColor = new Color((byte)230, (byte)235, (byte)107);
+                            LevelStats.BorderColor = new Color(230, 235, 107);
                             LevelStats.LogColor = LogBrown;
-                            LevelStats.BackColor = new Color((byte)230, (byte)235, (byte)107);
+                            LevelStats.BackColor = new Color(230, 235, 107);
                         }
                         else if (LevelStats.Theme == TypeOfTheme.Winter)
                         {
@@ -57,31 +57,31 @@ namespace Blow
                         }
                         else if (LevelStats.Theme == TypeOfTheme.Autumn)
                         {
-                            LevelStats.BorderColor = new Color((byte)222, (byte)174, (byte)6);
+                            LevelStats.BorderColor = new Color(222, 174, 6);
                             LevelStats.LogColor = LogBrown;
-                            LevelStats.BackColor = new Color((byte)222, (byte)174, (byte)6);
+                            LevelStats.BackColor = new Color(222, 174, 6);
                         }
                         else
                         {
-                            LevelStats.BorderColor = new Color((byte)178, (byte)255, (byte)146);
+                            LevelStats.BorderColor = new Color(178, 255, 146);
                             LevelStats.LogColor = LogBrown;
-                            LevelStats.BackColor = new Color((byte)178, (byte)255, (byte)146);
+                            LevelStats.BackColor = new Color(178, 255, 146);
                         }
                     }
                     else if (Column == 1 && Row == 0)
                     {
                         Weather.WindSpeed = Pixels[Column + Row * levelmap.Width].R;
-                        Weather.DirectionActual = Weather.DirectionShow * ((float)Weather.WindSpeed / 5000f);
+                        Weather.DirectionActual = Weather.DirectionShow * (Weather.WindSpeed / 5000f);
                         if (Pixels[Column + Row * levelmap.Width].G > 0)
                         {
                             Weather.TemperatureShow = Pixels[Column + Row * levelmap.Width].G;
-                            Weather.TemperatureActual = MathHelper.Lerp(0.001f, 0.01f, (float)Weather.TemperatureShow / 136f);
+                            Weather.TemperatureActual = MathHelper.Lerp(0.001f, 0.01f, Weather.TemperatureShow / 136f);
                         }
                         else if (Pixels[Column + Row * levelmap.Width].B > 0)
                         {
                             Weather.TemperatureShow = Pixels[Column + Row * levelmap.Width].B;
                             Weather.TemperatureShow = 0 - Weather.TemperatureShow;
-                            Weather.TemperatureActual = MathHelper.Lerp(-0.001f, -0.01f, (float)Weather.TemperatureShow / -136f);
+                            Weather.TemperatureActual = MathHelper.Lerp(-0.001f, -0.01f, Weather.TemperatureShow / -136f);
                         }
                         else
                         {
@@ -103,31 +103,31 @@ namespace Blow
 
                     #region OBJECTS
 
-                    else if (Pixels[Column + Row * levelmap.Width] != new Color((byte)255, (byte)255, (byte)255, (byte)255)) //White Is "I Don't Care" Border
+                    else if (Pixels[Column + Row * levelmap.Width] != Color.White) //White Is "I Don't Care" Border
                     {
-                        if (Pixels[Column + Row * levelmap.Width] == new Color((byte)0, (byte)0, (byte)0, (byte)255))
+                        if (Pixels[Column + Row * levelmap.Width] == new Color(0, 0, 0, 255))
                         {
                             EnterHole.Position = new Vector2((Column * 32) + 16 + Left, (Row * 32) + 16 + Top);
                             EnterHole.Boundry.Radius = imagehole.Width / 4;
                             EnterHole.Boundry.Center = new Vector3(EnterHole.Position, 0);
 
                         }
-                        else if (Pixels[Column + Row * levelmap.Width] == new Color((byte)0, (byte)1, (byte)0, (byte)255))
+                        else if (Pixels[Column + Row * levelmap.Width] == new Color(0, 1, 0, 255))
                         {
                             ExitHole.Position = new Vector2((Column * 32) + 16 + Left, (Row * 32) + 16 + Top);
                             ExitHole.Boundry.Radius = imagehole.Width / 4;
                             ExitHole.Boundry.Center = new Vector3(ExitHole.Position, 0);
                             Rift.Position = ExitHole.Position;
                         }
-                        else if (Pixels[Column + Row * levelmap.Width] == new Color((byte)1, (byte)0, (byte)0, (byte)255)
-                            || Pixels[Column + Row * levelmap.Width] == new Color((byte)1, (byte)1, (byte)0, (byte)255))
+                        else if (Pixels[Column + Row * levelmap.Width] == new Color(1, 0, 0, 255)
+                            || Pixels[Column + Row * levelmap.Width] == new Color(1, 1, 0, 255))
                         {
                             Logs[LogCount].Active = true;
                             Logs[LogCount].Position = new Vector2((Column * 32) + 16 + Left, (Row * 32) + 16 + Top);
                             Logs[LogCount].Scale = 1f;
                             Logs[LogCount].Boundry.Radius = (imagelog.Width / 2) * Logs[LogCount].Scale;
                             Logs[LogCount].Boundry.Center = new Vector3(Logs[LogCount].Position, 0);
-                            if (Pixels[Column + Row * levelmap.Width] == new Color((byte)1, (byte)0, (byte)0, (byte)255))
+                            if (Pixels[Column + Row * levelmap.Width] == new Color(1, 0, 0, 255))
                                 Logs[LogCount].Angle = MathHelper.ToRadians(90);
                             else
                                 Logs[LogCount].Angle = 0;
@@ -146,7 +146,7 @@ namespace Blow
                                 Shrubs[ShrubCount].IsBouncy = true;
                             ShrubCount++;
                         }
-                        else if (Pixels[Column + Row * levelmap.Width] == new Color((byte)3, (byte)0, (byte)0, (byte)255))
+                        else if (Pixels[Column + Row * levelmap.Width] == new Color(3, 0, 0, 255))
                         {
                             Flowers[FlowerCount].Active = true;
                             Flowers[FlowerCount].Position = new Vector2((Column * 32) + 16 + Left, (Row * 32) + 16 + Top);

@@ -707,7 +707,7 @@ namespace Blow
 
                         for ( int rarity = maxRarity; rarity >= 0; rarity-- )
                         {
-                            if ( MyMath.GetRandomInteger( 1, ( int )Math.Pow( ( double )BaseRarity, ( double )rarity ) ) == 1 )
+                            if ( MyMath.GetRandomInteger( 1, ( int )Math.Pow( BaseRarity, rarity ) ) == 1 )
                             {
                                 if ( rarity == 0 )
                                     flameNumber = MyMath.GetRandomInteger( 0, 15 );
@@ -729,7 +729,7 @@ namespace Blow
 
                         Flames[ a ].Active = true;
                         Flames[ a ].FlameNumber = flameNumber;
-                        Flames[ a ].Price = ( int )Math.Pow( ( double )( Flames[ a ].FlameNumber + 1 ), 2 );
+                        Flames[ a ].Price = ( int )Math.Pow( Flames[ a ].FlameNumber + 1, 2 );
                         Flames[ a ].Size = 0.5f;
                         Flames[ a ].Boundry.Radius = 31.25f;
 

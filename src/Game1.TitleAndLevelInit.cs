@@ -235,7 +235,7 @@ namespace Blow
 
             for (int i = 0; i < 5; i++)
             {
-                Effects[i].Rotation = MathHelper.ToRadians(MathHelper.Lerp(190, 260, (float)((float)i / (float)4)));
+                Effects[i].Rotation = MathHelper.ToRadians(MathHelper.Lerp(190, 260, i / 4f));
                 Effects[i].Position = new Vector2(1024 + 128, 72);
                 Effects[i].Image = imagefxlight;
                 Effects[i].Colour = new Color(185, 242, 185);
@@ -427,13 +427,13 @@ namespace Blow
                 Fans[PointerFan].Speed = SpeedSetting.Medium;
                 Fans[PointerFan].OriginalSpeed = Fans[PointerFan].Speed;
                 SetFanSpeed(PointerFan);
-                LevelStats.EnemyFans = (int)MathHelper.Lerp(0, 4, (float)LevelStats.Month / 11);
-                LevelStats.Flowers = (int)MathHelper.Lerp(2, 6, (float)LevelStats.Month / 11);
-                LevelStats.Flames = (int)MathHelper.Lerp(2, 6, (float)LevelStats.Month / 11);
-                LevelStats.Wheels = (int)MathHelper.Lerp(0, 4, (float)LevelStats.Month / 11);
-                LevelStats.Zones = (int)MathHelper.Lerp(0, 5, (float)LevelStats.Month / 11);
-                LevelStats.Lights = (int)MathHelper.Lerp(1, 5, (float)LevelStats.Month / 11);
-                LevelStats.MinPathTurns = (int)MathHelper.Lerp(5, 10, (float)LevelStats.Month / 11);
+                LevelStats.EnemyFans = (int)MathHelper.Lerp(0, 4, LevelStats.Month / 11);
+                LevelStats.Flowers = (int)MathHelper.Lerp(2, 6, LevelStats.Month / 11);
+                LevelStats.Flames = (int)MathHelper.Lerp(2, 6, LevelStats.Month / 11);
+                LevelStats.Wheels = (int)MathHelper.Lerp(0, 4, LevelStats.Month / 11);
+                LevelStats.Zones = (int)MathHelper.Lerp(0, 5, LevelStats.Month / 11);
+                LevelStats.Lights = (int)MathHelper.Lerp(1, 5, LevelStats.Month / 11);
+                LevelStats.MinPathTurns = (int)MathHelper.Lerp(5, 10, LevelStats.Month / 11);
                 LevelStats.Ticks = MaxTicks;
                 LevelStats.FansInPlay = 0;
                 Gold.Position = new Vector2(640, 51);
@@ -442,12 +442,12 @@ namespace Blow
 
                 int x = 0;
                 int y = 0;
-                float Ratio = (float)16 / (float)9;
+                float Ratio = 16f / 9f;
                 if (GameMode == TypeOfGameMode.Adventure)
                 {
                     if(LevelStats.Month > 0){
-                        x = (int)MathHelper.Lerp(5, 20, (float)LevelStats.Month / 11) * 32;
-                        y = (int)((float)MathHelper.Lerp(5, 20, (float)LevelStats.Month / 11) / Ratio) * 32;
+                        x = (int)MathHelper.Lerp(5, 20, LevelStats.Month / 11) * 32;
+                        y = (int)(MathHelper.Lerp(5, 20, LevelStats.Month / 11) / Ratio) * 32;
                     }else{
                         x = 0;
                         y = 0;
