@@ -247,7 +247,7 @@ namespace Blow
                                 LevelStats.FansInPlay--;
                                 MySoundBank.PlayCue("sounderase");
                             }
-                            else if ((!Pointer.IsBlowingWheel && Gold.Total - ((int)Fans[PointerFan].Speed + 2) >= 0) || (Pointer.IsBlowingWheel && Gold.Total - 3 >= 0))
+                            else if ((!Pointer.IsBlowingWheel && Gold.Total - ((int)Fans[PointerFan].Speed + 2) >= 0) || (Pointer.IsBlowingWheel && Gold.Total - WheelCost >= 0))
                             {
                                 if (LevelStats.FansInPlay < LevelStats.MaxFans)
                                 {
@@ -280,7 +280,7 @@ namespace Blow
                                                 Gold.Total -= (int)Fans[i].Speed + 2;
                                                 Gold.Timer = 10;
                                             }
-                                            if (Gold.Total <= 5 && Bonus.AdventurePoints >= 50 && GameMode == TypeOfGameMode.Adventure && Help.ShowTips) HelpCallText(TypeOfTip.WARNING_GoToFlames, 360, false);
+                                            if (Gold.Total <= 5 && Bonus.AdventurePoints >= FlameCost && GameMode == TypeOfGameMode.Adventure && Help.ShowTips) HelpCallText(TypeOfTip.WARNING_GoToFlames, 360, false);
                                             Pointer.Overlap = Overlapping.Fan;
                                             Pointer.SelectedFan = i;
                                             Pointer.FineTuningOn = false;

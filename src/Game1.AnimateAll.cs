@@ -58,7 +58,7 @@ namespace Blow
                         {
                             if (Bubbles[count].Scale > 0)
                             {
-                                Bubbles[count].Scale -= (1f / 300f);
+                                Bubbles[count].Scale -= BubbleScaleFactor;
                             }
                             else
                             {
@@ -921,7 +921,7 @@ namespace Blow
 
             //Low on juice
 
-            if ((Pointer.IsBlowingWheel == false && Gold.Total - ((int)Fans[PointerFan].Speed + 2) >= 0) || (Pointer.IsBlowingWheel == true && Gold.Total - 3 >= 0))
+            if ((Pointer.IsBlowingWheel == false && Gold.Total - ((int)Fans[PointerFan].Speed + 2) >= 0) || (Pointer.IsBlowingWheel == true && Gold.Total - WheelCost >= 0))
                 Pointer.EnergyWarning = false;
             else
                 Pointer.EnergyWarning = true;

@@ -16,8 +16,8 @@ namespace Blow
             spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
             if (CurrentView == ViewState.Controls)
             {
-                spriteBatch.Draw(imagebackdrop, new Vector2(640.0f, 360.0f), null, Color.White, 0f, new Vector2(imagebackdrop.Width / 2, imagebackdrop.Height / 2), 1f, SpriteEffects.None, 0f);
-                spriteBatch.Draw(imagecontrols, new Vector2(640.0f, 360.0f), null, Color.White, 0f, new Vector2(imagecontrols.Width / 2, imagecontrols.Height / 2), 1f, SpriteEffects.None, 0f);
+                spriteBatch.Draw(imagebackdrop, Center, null, Color.White, 0f, new Vector2(imagebackdrop.Width / 2, imagebackdrop.Height / 2), 1f, SpriteEffects.None, 0f);
+                spriteBatch.Draw(imagecontrols, Center, null, Color.White, 0f, new Vector2(imagecontrols.Width / 2, imagecontrols.Height / 2), 1f, SpriteEffects.None, 0f);
                 spriteBatch.DrawString(ArialNarrow, "Speed Select", new Vector2(1130f - ArialNarrow.MeasureString("Speed Select").X, 160f), Color.White, 0f, new Vector2(0.0f, BubbleGum.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                 spriteBatch.DrawString(ArialNarrow, "Quick Flames View", new Vector2(1130f - ArialNarrow.MeasureString("Quick Flames View").X, 211f), Color.White, 0f, new Vector2(0.0f, BubbleGum.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                 spriteBatch.DrawString(ArialNarrow, "Place/Remove Fan", new Vector2(1130f - ArialNarrow.MeasureString("Place/Remove Fan").X, 262f), Color.White, 0f, new Vector2(0.0f, BubbleGum.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
@@ -30,7 +30,7 @@ namespace Blow
                 spriteBatch.DrawString(ArialNarrow, "Set Temperature", new Vector2(150f, 270f), Color.White, 0f, new Vector2(0.0f, BubbleGum.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                 spriteBatch.DrawString(ArialNarrow, "Rotate Guide Left", new Vector2(150f, 426f), Color.White, 0f, new Vector2(0.0f, BubbleGum.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                 spriteBatch.DrawString(ArialNarrow, "Toggle Focus", new Vector2(150f, 481f), Color.White, 0f, new Vector2(0.0f, BubbleGum.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
-                spriteBatch.Draw(imageuserinterface, new Vector2(640.0f, 360.0f), null, Color.White, 0f, new Vector2(imageuserinterface.Width / 2, imageuserinterface.Height / 2), 1f, SpriteEffects.None, 0f);
+                spriteBatch.Draw(imageuserinterface, Center, null, Color.White, 0f, new Vector2(imageuserinterface.Width / 2, imageuserinterface.Height / 2), 1f, SpriteEffects.None, 0f);
                 spriteBatch.DrawString(BubbleGum, "CONTROLS", new Vector2(640f, 56f), Color.SkyBlue, 0f, new Vector2(BubbleGum.MeasureString("CONTROLS").X / 2f, BubbleGum.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                 spriteBatch.Draw(imagebuttonb, new Vector2(270f, 667f), null, Color.White, 0f, new Vector2(0.0f, imagebuttonb.Height / 2), 1f, SpriteEffects.None, 0f);
                 spriteBatch.DrawString(BubbleGum, "EXIT", new Vector2(315f, 669f), Color.LightCoral, 0f, new Vector2(0.0f, BubbleGum.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
@@ -39,7 +39,7 @@ namespace Blow
             {
                 if (CurrentView == ViewState.Flames)
                 {
-                    spriteBatch.Draw(imagebackdrop, new Vector2(640.0f, 360.0f), null, Color.White, 0f, new Vector2(imagebackdrop.Width / 2, imagebackdrop.Height / 2), 1f, SpriteEffects.None, 0f);
+                    spriteBatch.Draw(imagebackdrop, Center, null, Color.White, 0f, new Vector2(imagebackdrop.Width / 2, imagebackdrop.Height / 2), 1f, SpriteEffects.None, 0f);
                     spriteBatch.DrawString(BubbleGum, "common", new Vector2(640f, FlameView.ViewY + 125f), Color.LightGray, 0f, new Vector2(BubbleGum.MeasureString("common").X / 2f, BubbleGum.MeasureString("H").Y / 2f), 0.75f, SpriteEffects.None, 0f);
                     spriteBatch.DrawString(BubbleGum, "uncommon", new Vector2(640f, FlameView.ViewY + 925f), Color.SkyBlue, 0f, new Vector2(BubbleGum.MeasureString("uncommon").X / 2f, BubbleGum.MeasureString("H").Y / 2f), 0.75f, SpriteEffects.None, 0f);
                     spriteBatch.DrawString(BubbleGum, "rare", new Vector2(640f, FlameView.ViewY + 1725f), Color.LawnGreen, 0f, new Vector2(BubbleGum.MeasureString("rare").X / 2f, BubbleGum.MeasureString("H").Y / 2f), 0.75f, SpriteEffects.None, 0f);
@@ -89,7 +89,7 @@ namespace Blow
                             spriteBatch.DrawString(ArialNarrow, "x" + FlameView.Rarities[row / 4], new Vector2(640f, row * 200 + 500 + FlameView.ViewY + 2f), Color.White, 0f, new Vector2(ArialNarrow.MeasureString("x" + FlameView.Rarities[row / 4]).X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                         }
                     }
-                    spriteBatch.Draw(imageuserinterface, new Vector2(640.0f, 360.0f), null, Color.White, 0f, new Vector2(imageuserinterface.Width / 2, imageuserinterface.Height / 2), 1f, SpriteEffects.None, 0f);
+                    spriteBatch.Draw(imageuserinterface, Center, null, Color.White, 0f, new Vector2(imageuserinterface.Width / 2, imageuserinterface.Height / 2), 1f, SpriteEffects.None, 0f);
                     if (GameMode == TypeOfGameMode.Adventure)
                     {
                         spriteBatch.DrawString(BubbleGum, "Gold ", new Vector2(270f, 56f), Color.Gold, 0f, new Vector2(0.0f, BubbleGum.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
@@ -126,8 +126,8 @@ namespace Blow
                 }
                 else if (CurrentView == ViewState.HowToPlay)
                 {
-                    spriteBatch.Draw(imagebackdrop, new Vector2(640.0f, 360.0f), null, Color.White, 0f, new Vector2(imagebackdrop.Width / 2, imagebackdrop.Height / 2), 1f, SpriteEffects.None, 0f);
-                    spriteBatch.Draw(imageuserinterface, new Vector2(640.0f, 360.0f), null, Color.White, 0f, new Vector2(imageuserinterface.Width / 2, imageuserinterface.Height / 2), 1f, SpriteEffects.None, 0f);
+                    spriteBatch.Draw(imagebackdrop, Center, null, Color.White, 0f, new Vector2(imagebackdrop.Width / 2, imagebackdrop.Height / 2), 1f, SpriteEffects.None, 0f);
+                    spriteBatch.Draw(imageuserinterface, Center, null, Color.White, 0f, new Vector2(imageuserinterface.Width / 2, imageuserinterface.Height / 2), 1f, SpriteEffects.None, 0f);
                     spriteBatch.DrawString(BubbleGum, "HOW TO PLAY", new Vector2(640f, 56f), Color.SkyBlue, 0f, new Vector2(BubbleGum.MeasureString("HOW TO PLAY").X / 2f, BubbleGum.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                     spriteBatch.Draw(imagebuttonb, new Vector2(270f, 54f), null, Color.White, 0f, new Vector2(0.0f, imagebuttonb.Height / 2), 1f, SpriteEffects.None, 0f);
                     spriteBatch.DrawString(BubbleGum, "EXIT", new Vector2(315f, 56f), Color.LightCoral, 0f, new Vector2(0.0f, BubbleGum.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
@@ -146,8 +146,8 @@ namespace Blow
                 }
                 else if (CurrentView == ViewState.Credits)
                 {
-                    spriteBatch.Draw(imagebackdrop, new Vector2(640.0f, 360.0f), null, Color.White, 0f, new Vector2(imagebackdrop.Width / 2, imagebackdrop.Height / 2), 1f, SpriteEffects.None, 0f);
-                    spriteBatch.Draw(imageuserinterface, new Vector2(640.0f, 360.0f), null, Color.White, 0f, new Vector2(imageuserinterface.Width / 2, imageuserinterface.Height / 2), 1f, SpriteEffects.None, 0f);
+                    spriteBatch.Draw(imagebackdrop, Center, null, Color.White, 0f, new Vector2(imagebackdrop.Width / 2, imagebackdrop.Height / 2), 1f, SpriteEffects.None, 0f);
+                    spriteBatch.Draw(imageuserinterface, Center, null, Color.White, 0f, new Vector2(imageuserinterface.Width / 2, imageuserinterface.Height / 2), 1f, SpriteEffects.None, 0f);
                     spriteBatch.DrawString(BubbleGum, "CREDITS", new Vector2(640f, 56f), Color.SkyBlue, 0f, new Vector2(BubbleGum.MeasureString("CREDITS").X / 2f, BubbleGum.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                     for (int line = 0; line < 5; ++line)
                     {
@@ -202,22 +202,22 @@ namespace Blow
                 {
                     if (CurrentState == GameState.Loading)
                     {
-                        spriteBatch.DrawString(ArialNarrow, "LOADING", new Vector2(640f, 360f), Color.White, 0f, new Vector2(ArialNarrow.MeasureString("LOADING").X / 2f, ArialNarrow.MeasureString("0").Y / 2f), 1f, SpriteEffects.None, 0f);
+                        spriteBatch.DrawString(ArialNarrow, "LOADING", Center, Color.White, 0f, new Vector2(ArialNarrow.MeasureString("LOADING").X / 2f, ArialNarrow.MeasureString("0").Y / 2f), 1f, SpriteEffects.None, 0f);
                     }
                     else if (CurrentState == GameState.cyroren)
                     {
                         if (LogoStage == 0 && FadeTarget == 0 || LogoStage == 1 || (LogoStage == 2 && FadeTarget == byte.MaxValue))
-                            spriteBatch.Draw(imagecyroren, new Vector2(640.0f, 360.0f), null, Color.White, 0f, new Vector2(imagecyroren.Width / 2, imagecyroren.Height / 2), 1f, SpriteEffects.None, 0f);
+                            spriteBatch.Draw(imagecyroren, Center, null, Color.White, 0f, new Vector2(imagecyroren.Width / 2, imagecyroren.Height / 2), 1f, SpriteEffects.None, 0f);
                         else if (LogoStage == 2 && FadeTarget == 0 || LogoStage == 3 || LogoStage == 4)
                         {
                             spriteBatch.Draw(imagewhitebox, new Rectangle(0, 0, 1280, 720), Color.White);
-                            spriteBatch.Draw(imagesequoia, new Vector2(640.0f, 360.0f), null, Color.White, 0f, new Vector2(imagesequoia.Width / 2, imagesequoia.Height / 2), 1f, SpriteEffects.None, 0f);
+                            spriteBatch.Draw(imagesequoia, Center, null, Color.White, 0f, new Vector2(imagesequoia.Width / 2, imagesequoia.Height / 2), 1f, SpriteEffects.None, 0f);
                             spriteBatch.DrawString(ArialNarrow, "Music By", new Vector2(640f, 360 - imagesequoia.Height / 2), Color.Black, 0f, new Vector2(ArialNarrow.MeasureString("Music By").X / 2f, 0.0f), 1f, SpriteEffects.None, 0f);
                         }
                     }
                     else if (CurrentState == GameState.TitleScreen)
                     {
-                        spriteBatch.Draw(imagetitlescreen, new Vector2(640.0f, 360.0f), null, Color.White, 0f, new Vector2(imagetitlescreen.Width / 2, imagetitlescreen.Height / 2), 1f, SpriteEffects.None, 0f);
+                        spriteBatch.Draw(imagetitlescreen, Center, null, Color.White, 0f, new Vector2(imagetitlescreen.Width / 2, imagetitlescreen.Height / 2), 1f, SpriteEffects.None, 0f);
                         spriteBatch.Draw(imagetitleframe, new Vector2(630f, 243f), null, ColorBrown, 0f, new Vector2(imagetitleframe.Width / 2, imagetitleframe.Height / 2), 1f, SpriteEffects.None, 0f);
                         spriteBatch.Draw(imageblow, new Vector2(640f, 306f), null, ColorGreen, 0f, new Vector2(imageblow.Width / 2, imageblow.Height / 2), 1f, SpriteEffects.None, 0f);
                         spriteBatch.Draw(imageo, Bubbles[0].Position, null, ColorGreen, 0f, new Vector2(imageo.Width / 2, imageo.Height / 2), 1f, SpriteEffects.None, 0f);
@@ -246,8 +246,8 @@ namespace Blow
                     }
                     else if (CurrentState == GameState.Trial)
                     {
-                        spriteBatch.Draw(imagetitlescreen, new Vector2(640.0f, 360.0f), null, Color.White, 0f, new Vector2(imagetitlescreen.Width / 2, imagetitlescreen.Height / 2), 1f, SpriteEffects.None, 0f);
-                        spriteBatch.Draw(imageuserinterface, new Vector2(640.0f, 360.0f), null, Color.White, 0f, new Vector2(imageuserinterface.Width / 2, imageuserinterface.Height / 2), 1f, SpriteEffects.None, 0f);
+                        spriteBatch.Draw(imagetitlescreen, Center, null, Color.White, 0f, new Vector2(imagetitlescreen.Width / 2, imagetitlescreen.Height / 2), 1f, SpriteEffects.None, 0f);
+                        spriteBatch.Draw(imageuserinterface, Center, null, Color.White, 0f, new Vector2(imageuserinterface.Width / 2, imageuserinterface.Height / 2), 1f, SpriteEffects.None, 0f);
                         spriteBatch.Draw(imagebuttona, new Vector2((float)(640.0 - (45.0 + BubbleGum.MeasureString("Unlock Full Game").X) / 2.0), 54f), null, Color.White, 0f, new Vector2(0.0f, imagebuttona.Height / 2), 1f, SpriteEffects.None, 0f);
                         spriteBatch.DrawString(BubbleGum, "Unlock Full Game", new Vector2((float)(640.0 - (45.0 + BubbleGum.MeasureString("Unlock Full Game").X) / 2.0 + 45.0), 56f), Color.LightGreen, 0f, new Vector2(0.0f, BubbleGum.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                         spriteBatch.Draw(imagebuttonx, new Vector2(270f, 667f), null, Color.White, 0f, new Vector2(0.0f, imagebuttonx.Height / 2), 1f, SpriteEffects.None, 0f);
@@ -255,14 +255,14 @@ namespace Blow
                         spriteBatch.Draw(imagebuttonb, new Vector2(1010 - imagebuttonb.Width, 667f), null, Color.White, 0f, new Vector2(0.0f, imagebuttonb.Height / 2), 1f, SpriteEffects.None, 0f);
                         spriteBatch.DrawString(BubbleGum, "Return To Title", new Vector2(965f - BubbleGum.MeasureString("Return To Title").X, 669f), Color.LightCoral, 0f, new Vector2(0.0f, BubbleGum.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                         spriteBatch.DrawString(ArialNarrow, "Explore all 70 handcrafted levels", new Vector2(640f, 310f), Color.White, 0f, new Vector2(ArialNarrow.MeasureString("Explore all 70 handcrafted levels").X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
-                        spriteBatch.DrawString(ArialNarrow, "Challenge infinite randomly generated levels in the Adventure mode", new Vector2(640f, 360f), Color.White, 0f, new Vector2(ArialNarrow.MeasureString("Challenge infinite randomly generated levels in the Adventure mode").X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                        spriteBatch.DrawString(ArialNarrow, "Challenge infinite randomly generated levels in the Adventure mode", Center, Color.White, 0f, new Vector2(ArialNarrow.MeasureString("Challenge infinite randomly generated levels in the Adventure mode").X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                         spriteBatch.DrawString(ArialNarrow, "Capture all 96 Flames and become a Master collector", new Vector2(640f, 410f), Color.White, 0f, new Vector2(ArialNarrow.MeasureString("Capture all 96 Flames and become a Master collector").X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                     }
                     else if (CurrentState == GameState.Ending)
                     {
-                        spriteBatch.Draw(imagebackdrop, new Vector2(640.0f, 360.0f), null, Color.White, 0f, new Vector2(imagebackdrop.Width / 2, imagebackdrop.Height / 2), 1f, SpriteEffects.None, 0f);
-                        spriteBatch.Draw(imageflames[FIN.Flame1], new Vector2(640.0f, 360.0f), null, new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue, (byte) (byte.MaxValue - FIN.Fade)), PulseCounter / 20f, new Vector2(imageflames[FIN.Flame1].Width / 2, imageflames[FIN.Flame1].Height / 2), 10f, SpriteEffects.None, 0f);
-                        spriteBatch.Draw(imageflames[FIN.Flame2], new Vector2(640.0f, 360.0f), null, new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue, (byte) FIN.Fade), PulseCounter / 20f, new Vector2(imageflames[FIN.Flame2].Width / 2, imageflames[FIN.Flame2].Height / 2), 10f, SpriteEffects.None, 0f);
+                        spriteBatch.Draw(imagebackdrop, Center, null, Color.White, 0f, new Vector2(imagebackdrop.Width / 2, imagebackdrop.Height / 2), 1f, SpriteEffects.None, 0f);
+                        spriteBatch.Draw(imageflames[FIN.Flame1], Center, null, new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue, (byte) (byte.MaxValue - FIN.Fade)), PulseCounter / 20f, new Vector2(imageflames[FIN.Flame1].Width / 2, imageflames[FIN.Flame1].Height / 2), 10f, SpriteEffects.None, 0f);
+                        spriteBatch.Draw(imageflames[FIN.Flame2], Center, null, new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue, (byte) FIN.Fade), PulseCounter / 20f, new Vector2(imageflames[FIN.Flame2].Width / 2, imageflames[FIN.Flame2].Height / 2), 10f, SpriteEffects.None, 0f);
                         for (int line = 0; line < 5; ++line)
                         {
                             if (line == 0)
@@ -309,7 +309,7 @@ namespace Blow
                             else if (line == 12)
                                 spriteBatch.DrawString(ArialNarrow, "All songs copyright 1996-2002 Earth Vision Music", new Vector2(640f, CreditsStart + line * CreditsSpacing), Color.PaleGreen, 0f, new Vector2(ArialNarrow.MeasureString("All songs copyright 1996-2002 Earth Vision Music").X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                         }
-                        spriteBatch.Draw(imageuserinterface, new Vector2(640.0f, 360.0f), null, Color.White, 0f, new Vector2(imageuserinterface.Width / 2, imageuserinterface.Height / 2), 1f, SpriteEffects.None, 0f);
+                        spriteBatch.Draw(imageuserinterface, Center, null, Color.White, 0f, new Vector2(imageuserinterface.Width / 2, imageuserinterface.Height / 2), 1f, SpriteEffects.None, 0f);
                         spriteBatch.DrawString(BubbleGum, "Thank You for playing Blow", new Vector2(640f, 56f), Color.SkyBlue, 0f, new Vector2(BubbleGum.MeasureString("Thank You for playing Blow").X / 2f, BubbleGum.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                         if (CreditsStart == 145.0)
                         {
@@ -323,7 +323,7 @@ namespace Blow
                             DrawMap();
                         else
                         {
-                            spriteBatch.Draw(imagebackground, new Vector2(640.0f, 360.0f), null, LevelStats.BackColor, 0f, new Vector2(imagebackground.Width / 2, imagebackground.Height / 2), 1f, SpriteEffects.None, 0f);
+                            spriteBatch.Draw(imagebackground, Center, null, LevelStats.BackColor, 0f, new Vector2(imagebackground.Width / 2, imagebackground.Height / 2), 1f, SpriteEffects.None, 0f);
                             for (int backShrub = 0; backShrub < BackShrubs.Length; ++backShrub)
                             {
                                 if (BackShrubs[backShrub].Active)
@@ -541,9 +541,9 @@ namespace Blow
                                 }
                             }
                             if (LevelStats.Dim_Border)
-                                spriteBatch.Draw(imageforeground, new Vector2(640.0f, 360.0f), null, new Color(255, 255, 255, 128), 0f, new Vector2(imageforeground.Width / 2, imageforeground.Height / 2), 1f, SpriteEffects.None, 0f);
+                                spriteBatch.Draw(imageforeground, Center, null, new Color(255, 255, 255, 128), 0f, new Vector2(imageforeground.Width / 2, imageforeground.Height / 2), 1f, SpriteEffects.None, 0f);
                             else
-                                spriteBatch.Draw(imageforeground, new Vector2(640.0f, 360.0f), null, Color.White, 0f, new Vector2(imageforeground.Width / 2, imageforeground.Height / 2), 1f, SpriteEffects.None, 0f);
+                                spriteBatch.Draw(imageforeground, Center, null, Color.White, 0f, new Vector2(imageforeground.Width / 2, imageforeground.Height / 2), 1f, SpriteEffects.None, 0f);
                             if (!Paused || Paused && QuickFlame)
                             {
                                 if ((GameMode == TypeOfGameMode.Adventure || GameMode == TypeOfGameMode.Arcade && LevelStats.Level > 52.0) && (FollowKing || WonLevel))
@@ -764,9 +764,9 @@ namespace Blow
             if (TargetState == GameState.InitLevel)
             {
                 if (GameMode == TypeOfGameMode.Adventure)
-                    spriteBatch.DrawString(BubbleGum, "creating level...", new Vector2(640f, 360f), new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue, (byte) Fade), 0f, new Vector2(BubbleGum.MeasureString("creating level...").X / 2f, BubbleGum.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                    spriteBatch.DrawString(BubbleGum, "creating level...", Center, new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue, (byte) Fade), 0f, new Vector2(BubbleGum.MeasureString("creating level...").X / 2f, BubbleGum.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                 else
-                    spriteBatch.DrawString(BubbleGum, "loading level...", new Vector2(640f, 360f), new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue, (byte) Fade), 0f, new Vector2(BubbleGum.MeasureString("loading level...").X / 2f, BubbleGum.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
+                    spriteBatch.DrawString(BubbleGum, "loading level...", Center, new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue, (byte) Fade), 0f, new Vector2(BubbleGum.MeasureString("loading level...").X / 2f, BubbleGum.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
             }
             spriteBatch.End();
             base.Draw(gameTime);

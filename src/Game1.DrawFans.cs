@@ -87,8 +87,8 @@ namespace Blow
                     spriteBatch.Draw(imagegold, Fans[Fan].Position + FanOffset - MyMath.GetVector(MathHelper.ToRadians(Fans[Fan].Angle)) * 17, null, Color.Black, 0, new Vector2(imagegold.Width / 2, imagegold.Height / 2), .35f, SpriteEffects.None, 0);
                     spriteBatch.Draw(imagegear, Fans[Fan].Position + FanOffset - MyMath.GetVector(MathHelper.ToRadians(Fans[Fan].Angle)) * 17, null, Color.White, MathHelper.ToRadians(Wheels[Fans[Fan].MyWheel].Rotation), new Vector2(imagegear.Width / 2, imagegear.Height / 2), .35f, SpriteEffects.None, 0);
                     spriteBatch.Draw(imagegear, Fans[Fan].Position + FanOffset - MyMath.GetVector(MathHelper.ToRadians(Fans[Fan].Angle)) * 17, null, new Color(0, 0, 0, 128), MathHelper.ToRadians(Wheels[Fans[Fan].MyWheel].Rotation), new Vector2(imagegear.Width / 2, imagegear.Height / 2), .35f, SpriteEffects.None, 0);
-                    if (Fan == PointerFan && Gold.Total - 3 < 0) spriteBatch.Draw(imageno, Fans[Fan].Position + FanOffset - MyMath.GetVector(MathHelper.ToRadians(Fans[Fan].Angle)) * 17, null, Color.White, 0, new Vector2(imageno.Width / 2, imageno.Height / 2), 1f, SpriteEffects.None, 0);
-                    spriteBatch.DrawString(ArialNarrow, "3", new Vector2(Fans[Fan].Position.X, Fans[Fan].Position.Y + 2) + FanOffset - MyMath.GetVector(MathHelper.ToRadians(Fans[Fan].Angle)) * 17, Color.Gold, 0, new Vector2(ArialNarrow.MeasureString("3").X / 2, ArialNarrow.MeasureString("H").Y / 2), 1f, SpriteEffects.None, 0);
+                    if (Fan == PointerFan && Gold.Total - WheelCost < 0) spriteBatch.Draw(imageno, Fans[Fan].Position + FanOffset - MyMath.GetVector(MathHelper.ToRadians(Fans[Fan].Angle)) * 17, null, Color.White, 0, new Vector2(imageno.Width / 2, imageno.Height / 2), 1f, SpriteEffects.None, 0);
+                    spriteBatch.DrawString(ArialNarrow, WheelCost.ToString(), new Vector2(Fans[Fan].Position.X, Fans[Fan].Position.Y + 2) + FanOffset - MyMath.GetVector(MathHelper.ToRadians(Fans[Fan].Angle)) * 17, Color.Gold, 0, new Vector2(ArialNarrow.MeasureString(WheelCost.ToString()).X / 2, ArialNarrow.MeasureString("H").Y / 2), 1f, SpriteEffects.None, 0);
                 }
                 else
                 {
@@ -104,7 +104,7 @@ namespace Blow
                 {
                     spriteBatch.Draw(imagegold, Fans[Fan].Position + FanOffset - MyMath.GetVector(MathHelper.ToRadians(Fans[Fan].Angle)) * 17, null, Color.Black, 0, new Vector2(imagegold.Width / 2, imagegold.Height / 2), .35f, SpriteEffects.None, 0);
                     spriteBatch.Draw(imagegear, Fans[Fan].Position + FanOffset - MyMath.GetVector(MathHelper.ToRadians(Fans[Fan].Angle)) * 17, null, Color.Black, MathHelper.ToRadians(Wheels[Fans[Fan].MyWheel].Rotation), new Vector2(imagegear.Width / 2, imagegear.Height / 2), .35f, SpriteEffects.None, 0);
-                    spriteBatch.DrawString(ArialNarrow, "3", new Vector2(Fans[Fan].Position.X, Fans[Fan].Position.Y + 2) + FanOffset - MyMath.GetVector(MathHelper.ToRadians(Fans[Fan].Angle)) * 17, new Color((byte)(Color.Gold.R / 2), (byte)(Color.Gold.G / 2), (byte)(Color.Gold.B / 2)), 0, new Vector2(ArialNarrow.MeasureString("3").X / 2, ArialNarrow.MeasureString("H").Y / 2), 1f, SpriteEffects.None, 0);
+                    spriteBatch.DrawString(ArialNarrow, WheelCost.ToString(), new Vector2(Fans[Fan].Position.X, Fans[Fan].Position.Y + 2) + FanOffset - MyMath.GetVector(MathHelper.ToRadians(Fans[Fan].Angle)) * 17, new Color((byte)(Color.Gold.R / 2), (byte)(Color.Gold.G / 2), (byte)(Color.Gold.B / 2)), 0, new Vector2(ArialNarrow.MeasureString(WheelCost.ToString()).X / 2, ArialNarrow.MeasureString("H").Y / 2), 1f, SpriteEffects.None, 0);
                 }
                 else
                 {

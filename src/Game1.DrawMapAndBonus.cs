@@ -310,7 +310,7 @@ namespace Blow
                   
 
             Bonus.Gold = 0;
-            for (int fan = 0; fan < Fans.Length - 1; fan++)
+            for (int fan = 0; fan < PointerFan; fan++)
             {
                 if (Fans[fan].Active && !Fans[fan].Enemy)
                 {

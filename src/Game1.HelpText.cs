@@ -688,7 +688,7 @@ namespace Blow
             else if(Tip == TypeOfTip.WARNING_NotEnoughGold)
             {
                 if(!Pointer.IsBlowingWheel) Help.Text[0] = "You are trying to place a fan worth " + ((int)Fans[PointerFan].Speed + 2) + " Gold.";
-                else Help.Text[0] = "You are trying to place a fan worth 3 Gold";
+                else Help.Text[0] = "You are trying to place a fan worth " + WheelCost + " Gold";
                 if(GameMode == TypeOfGameMode.Arcade)
                 {
                     Help.Text[1] = "You only have " + Gold.Total + " Gold in the bank.";

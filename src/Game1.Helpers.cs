@@ -170,7 +170,7 @@ namespace Blow
         private void ScreenScroll(Vector2 Direction)
         {
             ScreenPosition += Direction;
-            View = ScreenPosition - new Vector2(640, 360);
+            View = ScreenPosition - Center;
             Fans[PointerFan].Position += Direction;
         }
         
@@ -252,7 +252,7 @@ namespace Blow
                 SkillLevel += (float)Math.Pow(Index + 1, 2) * Player.Flames[Index];
                 
             // find the number of perfect rows
-            for (Index = 0; Index < 24; Index++)
+            for (Index = 0; Index < FlameView.Rows.Length; Index++)
             {
                 CompleteSets = 1000000;
                 for (int Index2 = 0; Index2 < 4; Index2++)
@@ -264,7 +264,7 @@ namespace Blow
             }
             
             // find the new skill level after row changes
-            for (Index = 0; Index < 24; Index++)
+            for (Index = 0; Index < FlameView.Rows.Length; Index++)
             {
                 if (FlameView.Rows[Index] > 0)
                 {
@@ -276,7 +276,7 @@ namespace Blow
             }
             
             // find the number of perfect groups
-            for (Index = 0; Index < 6; Index++)
+            for (Index = 0; Index < FlameView.Rarities.Length; Index++)
             {
                 CompleteSets = 1000000;
                 for (int Index4 = 0; Index4 < 4; Index4++)
@@ -291,7 +291,7 @@ namespace Blow
             }
             
             // find the new skill level after group changes
-            for (Index = 0; Index < 6; Index++)
+            for (Index = 0; Index < FlameView.Rarities.Length; Index++)
             {
                 if (FlameView.Rarities[Index] > 0)
                 {
@@ -408,7 +408,7 @@ namespace Blow
                 {
                     Paused = true;
                     Menu.Type = TypeOfMenu.Pause;
-                    Menu.Position = new Vector2(640, 360);
+                    Menu.Position = Center;
 
                     if (QuickFlame)
                         SetMenuPosition(1);

@@ -139,7 +139,7 @@ namespace Blow
                         Menu.Text[4] = "Exit";
                         Menu.Choices = 5;
                     }
-                    Menu.Position = new Vector2(640, 360);
+                    Menu.Position = Center;
                 }
                 else if (Menu.Type == TypeOfMenu.HelpOptions)
                 {
@@ -148,14 +148,14 @@ namespace Blow
                     Menu.Text[2] = "Settings";
                     Menu.Text[3] = "Credits";
                     Menu.Choices = 4;
-                    Menu.Position = new Vector2(640, 360);
+                    Menu.Position = Center;
                 } 
                 else if (Menu.Type == TypeOfMenu.ReturnToTitle)
                 {
                     Menu.Text[0] = "No";
                     Menu.Text[1] = "Yes";
                     Menu.Choices = 2;
-                    Menu.Position = new Vector2(640, 360);
+                    Menu.Position = Center;
                 }
                 else if (Menu.Type == TypeOfMenu.Settings)
                 {
@@ -176,7 +176,7 @@ namespace Blow
                     Menu.Text[5] = "Release Number";
 
                     Menu.Choices = 6;
-                    Menu.Position = new Vector2(640, 360);
+                    Menu.Position = Center;
                 } 
 
                 if (!QuickFlame)

@@ -18,7 +18,7 @@ namespace Blow {
                 Help.Temp_FairyY = Help.Temp_Y;
             }
             FlameView.ViewY = 0f;
-            Pointer.MoneyPointer = new Vector2(640, 360);
+            Pointer.MoneyPointer = Center;
             Pointer.Overlap = Overlapping.None;
             FindSkillLevel();
             FadeTo(TypeOfFade.ViewState, GameState.NA, ViewState.Flames);

@@ -419,7 +419,7 @@ namespace Blow
             if (!WonGame)
             {
                 Fans[PointerFan].Active = true;
-                Fans[PointerFan].Position = new Vector2(640, 360);
+                Fans[PointerFan].Position = Center;
                 Fans[PointerFan].Angle = 0;
                 Fans[PointerFan].Frame = 1;
                 Fans[PointerFan].Temperature = 0;
@@ -484,8 +484,8 @@ namespace Blow
                 else ActiveProfileName = "";
 
                 HelpReset();
-                ScreenPosition = new Vector2(640, 360);
-                View = ScreenPosition - new Vector2(640, 360);
+                ScreenPosition = Center;
+                View = ScreenPosition - Center;
                 AllFlowersOn = false;
                 FollowKing = false;
                 Rift.Move = TypeOfMove.MovingIn;
@@ -495,7 +495,7 @@ namespace Blow
                 if (GameMode == TypeOfGameMode.Adventure)
                 {
                     BuildRandomLevel();
-                    if (LevelStats.Replay) Gold.Total = 50;
+                    if (LevelStats.Replay) Gold.Total = StartingGold;
                 }
                 else BuildDefinedLevel();
 
