@@ -726,7 +726,7 @@ namespace Blow
 
 
 
-                                    //New Check #1 -> If fan is in line with the gear, the wheel will spin in the opposite direction
+                                    //If fan is in line with the gear, the wheel will spin in the opposite direction
                                     var Angle = 90 - Fans[count].Angle;
                                     var Angle2 = MathHelper.ToDegrees(MyMath.GetAngle(MyMath.PointTo(Wheels[count3].PositionGear, Fans[count].Position - FanOffset)));
                                     TempFanPosition = Wheels[count3].PositionGear + MyMath.GetVector(MathHelper.ToRadians(Angle2 + Angle)) * Length;
