@@ -311,7 +311,7 @@ namespace Blow
                         }
                         spriteBatch.Draw(imageuserinterface, Center, null, Color.White, 0f, new Vector2(imageuserinterface.Width / 2, imageuserinterface.Height / 2), 1f, SpriteEffects.None, 0f);
                         spriteBatch.DrawString(BubbleGum, "Thank You for playing Blow", new Vector2(640f, 56f), Color.SkyBlue, 0f, new Vector2(BubbleGum.MeasureString("Thank You for playing Blow").X / 2f, BubbleGum.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
-                        if (CreditsStart == 145.0)
+                        if (CreditsStart == 145)
                         {
                             spriteBatch.Draw(imagebuttonb, new Vector2(270f, 667f), null, Color.White, 0f, new Vector2(0.0f, imagebuttonb.Height / 2), 1f, SpriteEffects.None, 0f);
                             spriteBatch.DrawString(BubbleGum, "EXIT", new Vector2(315f, 669f), Color.LightCoral, 0f, new Vector2(0.0f, BubbleGum.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
@@ -427,7 +427,7 @@ namespace Blow
                             spriteBatch.Draw(imagehole, EnterHole.Position + View, null, Color.White, 0f, new Vector2(imagehole.Width / 2, imagehole.Height / 2), 0.5f, SpriteEffects.None, 0f);
                             spriteBatch.Draw(imageholeflower, ExitHole.Position + View, null, Color.White, MathHelper.ToRadians(PulseCounter * 5f), new Vector2(imageholeflower.Width / 2, imageholeflower.Height / 2), MathHelper.Lerp(1f, 0.5f, Rift.Scale), SpriteEffects.None, 0f);
                             spriteBatch.Draw(imagehole, ExitHole.Position + View, null, Color.White, 0f, new Vector2(imagehole.Width / 2, imagehole.Height / 2), 0.5f + Rift.Scale / 2f, SpriteEffects.None, 0f);
-                            if (ExitHole.Position.X < 640.0)
+                            if (ExitHole.Position.X < 640)
                                 spriteBatch.Draw(imageexitsign, ExitHole.Position + View, null, Color.White, 0f, new Vector2(imageexitsign.Width / 2, imageexitsign.Height / 2), 0.5f + Rift.Scale / 2f, SpriteEffects.FlipHorizontally, 0f);
                             else
                                 spriteBatch.Draw(imageexitsign, ExitHole.Position + View, null, Color.White, 0f, new Vector2(imageexitsign.Width / 2, imageexitsign.Height / 2), 0.5f + Rift.Scale / 2f, SpriteEffects.None, 0f);
@@ -443,7 +443,7 @@ namespace Blow
                                     if (flower < Flowers.Length)
                                         spriteBatch.Draw(imageflowerpedals, Flowers[flower].Position + View, null, Flowers[flower].Colour, MathHelper.ToRadians(Flowers[flower].Rotation), new Vector2(imageflowerpedals.Width / 2, imageflowerpedals.Height / 2), Flowers[flower].Scale, SpriteEffects.None, 0f);
                                     spriteBatch.Draw(imageholeglowbig, Flowers[flower].Position + View, null, Flowers[flower].Colour, 0f, new Vector2(imageholeglowbig.Width / 2, imageholeglowbig.Height / 2), MathHelper.Lerp(1f, 25f / imagehole.Width * 2f, Flowers[flower].Fade / 25f), SpriteEffects.None, 0f);
-                                    if (Flowers[flower].Fade != 25.0)
+                                    if (Flowers[flower].Fade != 25)
                                     {
                                         if (!Flowers[flower].IsTouchedByGhost)
                                             spriteBatch.Draw(imagehole, Flowers[flower].Position + View, null, Color.White, 0f, new Vector2(imagehole.Width / 2, imagehole.Height / 2), MathHelper.Lerp(0.5f, 25f / imagehole.Width, Flowers[flower].Fade / 25f), SpriteEffects.None, 0f);
@@ -455,9 +455,9 @@ namespace Blow
                                         spriteBatch.Draw(imageholesmall, Flowers[flower].Position + View, null, Color.White, 0f, new Vector2(imageholesmall.Width / 2, imageholesmall.Height / 2), 1f, SpriteEffects.None, 0f);
                                 }
                             }
-                            for (float layer = 0.0f; layer < 5.0; ++layer)
+                            for (float layer = 0.0f; layer < 5; ++layer)
                                 spriteBatch.Draw(imagerift, Rift.Position + View, null, new Color((byte) MathHelper.Lerp(byte.MaxValue, 128f, layer / 4f), (byte) MathHelper.Lerp(byte.MaxValue, 128f, layer / 4f), (byte) MathHelper.Lerp(byte.MaxValue, 128f, layer / 4f), byte.MaxValue), MathHelper.ToRadians(Rift.Rotation * (layer + 1f)), new Vector2(imagerift.Width / 2, imagerift.Height / 2), MathHelper.Lerp(Rift.Scale, Rift.Scale / 2f, layer / 4f), SpriteEffects.None, 0f);
-                            if (GameMode == TypeOfGameMode.Arcade && LevelStats.Level >= 30.0 && LevelStats.Level <= 32.0)
+                            if (GameMode == TypeOfGameMode.Arcade && LevelStats.Level >= 30 && LevelStats.Level <= 32)
                             {
                                 for (int dot = 0; dot < Dots.Length; ++dot)
                                 {
@@ -465,7 +465,7 @@ namespace Blow
                                         spriteBatch.Draw(Dots[dot].Image, Dots[dot].Position + View, null, Dots[dot].Colour, 0f, new Vector2(Dots[dot].Image.Width / 2, Dots[dot].Image.Height / 2), 1f, SpriteEffects.None, 0f);
                                 }
                             }
-                            if (FollowKing && (GameMode == TypeOfGameMode.Adventure || GameMode == TypeOfGameMode.Arcade && LevelStats.Level > 52.0))
+                            if (FollowKing && (GameMode == TypeOfGameMode.Adventure || GameMode == TypeOfGameMode.Arcade && LevelStats.Level > 52))
                             {
                                 for (int dot = 0; dot < Dots.Length; ++dot)
                                 {
@@ -546,7 +546,7 @@ namespace Blow
                                 spriteBatch.Draw(imageforeground, Center, null, Color.White, 0f, new Vector2(imageforeground.Width / 2, imageforeground.Height / 2), 1f, SpriteEffects.None, 0f);
                             if (!Paused || Paused && QuickFlame)
                             {
-                                if ((GameMode == TypeOfGameMode.Adventure || GameMode == TypeOfGameMode.Arcade && LevelStats.Level > 52.0) && (FollowKing || WonLevel))
+                                if ((GameMode == TypeOfGameMode.Adventure || GameMode == TypeOfGameMode.Arcade && LevelStats.Level > 52) && (FollowKing || WonLevel))
                                 {
                                     if (GameMode == TypeOfGameMode.Adventure)
                                     {
@@ -577,7 +577,7 @@ namespace Blow
                                 }
                                 if (!Pointer.EnergyWarning || Pointer.FlashCounter >= 30 || FollowKing || WonLevel)
                                 {
-                                    if (Gold.Timer <= 5.0)
+                                    if (Gold.Timer <= 5)
                                     {
                                         spriteBatch.Draw(imagegold, new Vector2(640f, Gold.Position.Y), null, Color.White, 0f, new Vector2(imagegold.Width / 2, imagegold.Height / 2), MathHelper.Lerp(1f, 1.25f, Gold.Timer / 5f), SpriteEffects.None, 0f);
                                         spriteBatch.Draw(imagegold, new Vector2(640f, Gold.Position.Y), null, new Color((byte) 0, (byte) 0, (byte) 0, (byte) MathHelper.Lerp(192f, 0.0f, Gold.Timer / 5f)), 0f, new Vector2(imagegold.Width / 2, imagegold.Height / 2), MathHelper.Lerp(1f, 1.25f, Gold.Timer / 5f), SpriteEffects.None, 0f);
@@ -600,12 +600,12 @@ namespace Blow
                                 }
                                 if (GameMode == TypeOfGameMode.Arcade)
                                 {
-                                    if (LevelStats.Level < 28.0)
+                                    if (LevelStats.Level < 28)
                                     {
                                         spriteBatch.DrawString(BubbleGum, "level ", new Vector2(1010f - (BubbleGum.MeasureString("level ").X + BubbleGum.MeasureString("1").X), 53f), new Color((byte) 207, (byte) 193, byte.MaxValue), 0f, new Vector2(0.0f, BubbleGum.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                                         spriteBatch.DrawString(BubbleGum, "1", new Vector2((float)(1010.0 - (BubbleGum.MeasureString("level ").X + BubbleGum.MeasureString("1").X) + BubbleGum.MeasureString("level ").X), 53f), Color.White, 0f, new Vector2(0.0f, BubbleGum.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                                     }
-                                    else if (LevelStats.Level >= 28.0 && LevelStats.Level <= 52.0)
+                                    else if (LevelStats.Level >= 28 && LevelStats.Level <= 52)
                                     {
                                         spriteBatch.DrawString(BubbleGum, "level ", new Vector2(1010f - (BubbleGum.MeasureString("level ").X + BubbleGum.MeasureString("2").X), 53f), new Color((byte) 207, (byte) 193, byte.MaxValue), 0f, new Vector2(0.0f, BubbleGum.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                                         spriteBatch.DrawString(BubbleGum, "2", new Vector2((float)(1010.0 - (BubbleGum.MeasureString("level ").X + BubbleGum.MeasureString("2").X) + BubbleGum.MeasureString("level ").X), 53f), Color.White, 0f, new Vector2(0.0f, BubbleGum.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
@@ -624,17 +624,17 @@ namespace Blow
                             }
                             else
                                 spriteBatch.DrawString(ArialNarrow, "P A U S E", new Vector2(640f, 53f), Color.White, 0f, new Vector2(ArialNarrow.MeasureString("P A U S E").X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
-                            if (Weather.WindSpeed > 0.0 || Weather.TemperatureShow != 0.0)
+                            if (Weather.WindSpeed > 0 || Weather.TemperatureShow != 0)
                             {
                                 spriteBatch.Draw(imageweather, new Vector2(640f, 663f), null, Color.White, 0f, new Vector2(imageweather.Width / 2, imageweather.Height / 2), 1f, SpriteEffects.None, 0f);
-                                if (Weather.WindSpeed > 0.0)
+                                if (Weather.WindSpeed > 0)
                                 {
                                     spriteBatch.Draw(imageweatherarrow, new Vector2(640f, 663f) + Weather.DirectionShow * 20f, null, Color.White, MyMath.GetAngle(Weather.DirectionShow), new Vector2(imageweatherarrow.Width / 2, imageweatherarrow.Height / 2), 1f, SpriteEffects.None, 0f);
                                     spriteBatch.DrawString(ArialNarrow, ((int)Weather.WindSpeed).ToString(), new Vector2(640f, 665f), Color.SkyBlue, 0f, new Vector2(ArialNarrow.MeasureString(((int)Weather.WindSpeed).ToString()).X / 2f, ArialNarrow.MeasureString("H").Y / 2f), 1f, SpriteEffects.None, 0f);
                                 }
-                                if (Weather.TemperatureShow != 0.0)
+                                if (Weather.TemperatureShow != 0)
                                 {
-                                    if (Weather.TemperatureShow < 0.0)
+                                    if (Weather.TemperatureShow < 0)
                                         spriteBatch.Draw(imagetemparrows, new Vector2(607f + Weather.TemperatureShow, 663f), null, Color.White, 0f, new Vector2(imagetemparrows.Width / 2, imagetemparrows.Height / 2), 1f, SpriteEffects.None, 0f);
                                     else
                                         spriteBatch.Draw(imagetemparrows, new Vector2(673f + Weather.TemperatureShow, 663f), null, Color.White, 0f, new Vector2(imagetemparrows.Width / 2, imagetemparrows.Height / 2), 1f, SpriteEffects.None, 0f);
@@ -652,9 +652,9 @@ namespace Blow
                             {
                                 if (Pointer.Overlap == Overlapping.Scene || Pointer.Overlap == Overlapping.None)
                                 {
-                                    if (Fans[PointerFan].Temperature > 0.0)
+                                    if (Fans[PointerFan].Temperature > 0)
                                         Pointer.GuideColour = new Color((byte) 255, (byte) (byte.MaxValue - 40f * Fans[PointerFan].Temperature), (byte) (byte.MaxValue - 40f * Fans[PointerFan].Temperature));
-                                    else if (Fans[PointerFan].Temperature < 0.0)
+                                    else if (Fans[PointerFan].Temperature < 0)
                                         Pointer.GuideColour = new Color((byte) (byte.MaxValue + 40f * Fans[PointerFan].Temperature), (byte) (byte.MaxValue + 40f * Fans[PointerFan].Temperature), byte.MaxValue);
                                     else
                                         Pointer.GuideColour = new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue);
@@ -720,7 +720,7 @@ namespace Blow
                                 spriteBatch.Draw(imagelocator, new Vector2(MathHelper.Clamp(ExitHole.Position.X + View.X, 128 + imagelocator.Width / 2, 1152 - imagelocator.Width / 2), MathHelper.Clamp(ExitHole.Position.Y + View.Y, 72 + imagelocator.Height / 2, 648 - imagelocator.Height / 2)), null, Color.LightBlue, 0f, new Vector2(imagelocator.Width / 2, imagelocator.Height / 2), 1f, SpriteEffects.None, 0f);
                             if (FollowKing)
                             {
-                                if ((GameMode == TypeOfGameMode.Adventure || GameMode == TypeOfGameMode.Arcade && LevelStats.Level > 52.0) && FollowKing)
+                                if ((GameMode == TypeOfGameMode.Adventure || GameMode == TypeOfGameMode.Arcade && LevelStats.Level > 52) && FollowKing)
                                 {
                                     if (Bonus.LastFan != 999 && !Bubbles[KingBubble].Exit)
                                         spriteBatch.DrawString(ArialNarrow, ((int)Bonus.Distance).ToString(), new Vector2(Bubbles[KingBubble].Position.X, Bubbles[KingBubble].Position.Y + 15f) + View, Color.White, 0f, new Vector2(ArialNarrow.MeasureString(((int)Bonus.Distance).ToString()).X / 2f, 0.0f), 1f, SpriteEffects.None, 0f);
