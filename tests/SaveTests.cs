@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Blow.Tests
 {
-    // Jobs 9, 10, 11: save and load, trial and upsell, sign-out and profile change
+    // Save and load, trial and upsell, sign-out and profile change
     public class SaveTests
     {
         static string SaveFile(GameDriver driver)
