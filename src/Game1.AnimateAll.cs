@@ -433,7 +433,7 @@ namespace Blow
                             if (Ghost.IsOnWheel == false)
                             {
                                 Ghost.IsOnWheel = true;
-                                Ghost.WheelVelocity = Ghost.Direction.Length(); ;
+                                Ghost.WheelVelocity = Ghost.Direction.Length();
                                 Ghost.MyWheel = count2;
                                 Ghost.WheelCounter = 180;
                                 Ghost.WheelAngle = MathHelper.ToDegrees(MyMath.GetAngle(MyMath.PointTo(Wheels[count2].PositionWheel, Ghost.Position)));

@@ -21,7 +21,7 @@ namespace Blow
 
             else if (Help.Tip == TypeOfTip.Touching_Explain5) { LevelStats.Level++; HelpCallText(TypeOfTip.Touching_Do6, 620f, false); }
 
-            else if (Help.Tip == TypeOfTip.LightUp7) { LevelStats.Level++; HelpCallText(TypeOfTip.Place8, 620f, false); ; }
+            else if (Help.Tip == TypeOfTip.LightUp7) { LevelStats.Level++; HelpCallText(TypeOfTip.Place8, 620f, false); }
 
             else if (Help.Tip == TypeOfTip.Remove_Explain9) { LevelStats.Level++; HelpCallText(TypeOfTip.Remove_Do10, 620f, false); }
 
